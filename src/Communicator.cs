@@ -1,0 +1,62 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Picks up the rescued girl: attaches her to the player's Chest wrist point.
+/// </summary>
+public class Communicator : MonoBehaviour
+{
+	public GameObject Player;
+	private GameObject Wrist;
+	bool true_false;
+	private GameObject Girl;
+
+	public Vector3[] PosRotSiz;
+
+	public float TimeToLift = 1.0f;
+
+	// Start is called before the first frame update
+	void Start()
+	{
+		Player = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER);
+		// The wrist is the first Chest found under the player, so the player needs one.
+		Wrist = Player.GetComponentInChildren<Chest>().gameObject;
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+
+	IEnumerator TimerToStop()
+	{
+		yield return new WaitForSeconds(TimeToLift);
+		true_false = false;
+	}
+
+	void PickMeUP()
+	{
+		Animator Player_Animator = Player.GetComponent<Animator>();
+		Player_Animator.SetTrigger("StandUp");
+	}
+
+	void MakeMeChild()
+	{
+		NavMeshAgent Girl_Animator = GetComponentInParent<NavMeshAgent>();
+		Girl = Girl_Animator.gameObject;
+		// The agent and box colliders are switched off so they do not drag or push the carried
+		// body.
+		Girl_Animator.enabled = false;
+		BoxCollider[] Colliders = Girl.GetComponents<BoxCollider>();
+		foreach (BoxCollider c in Colliders)
+		{
+			c.enabled = false;
+		}
+		Girl.transform.SetParent(Wrist.transform);
+		// Slot 0 holds the local position and slot 1 the Euler rotation.
+		Girl.transform.localPosition = PosRotSiz[0];
+		Girl.transform.localRotation = Quaternion.Euler(PosRotSiz[1]);
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class EnemyDamge : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    void OnTriggerEnter(Collider collision)
+    {
+
+        // Enemy-tagged objects must carry a HealthController on the same GameObject.
+        if (collision.gameObject.tag.Equals(Constants.TANK3D_TAG_ENEMY))
+        {
+            HealthController hc = collision.gameObject.GetComponent<HealthController>();
+            hc.getHitWithDamage(50.0f, 1, true);
+
+        }
+
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// No behaviour.
+/// </summary>
+public class dummyScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class medalsBar : FillerBar {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+    void OnEnable()
+    {
+        // The bar is filled from player cash, re-read each time the object is enabled.
+        float currentMedals = PreferenceManager.getPlayerCash();
+        updateBar(currentMedals);
+    }
+
+    void OnDisable()
+    {
+
+    }
+
+
+}

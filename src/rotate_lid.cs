@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class rotate_lid : MonoBehaviour
+{
+
+    public GameObject pivot;
+    public float angle, time;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Turns the pivot to angle when the player enters and back to zero on exit, each over time
+    /// seconds.
+    /// </summary>
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag(Constants.TANK3D_TAG_PLAYER))
+        {
+            LeanTween.rotateY(pivot, angle, time);
+        }
+    }
+
+    void OnTriggerExit(Collider other)
+    {
+        if (other.CompareTag(Constants.TANK3D_TAG_PLAYER))
+        {
+            LeanTween.rotateY(pivot, 0f, time);
+        }
+    }
+
+}

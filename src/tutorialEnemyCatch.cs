@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class tutorialEnemyCatch : MonoBehaviour {
+    private  bool local_Lock=false;
+	// Use this for initialization
+	void Start () {
+		// In the fight tutorial, before the tutorial is done, all colliders are enabled both at
+		// start and when re-enabled.
+		if(Constants.Selected_Level == Constants.fightTutorialLevel && PreferenceManager.getFighttutorial() != 1){
+            var colla = gameObject.GetComponents<Collider>();
+            foreach (var item in colla)
+            {
+                item.enabled = true;
+            }
+        }
+	}
+
+    void OnEnable()
+    {
+        if (Constants.Selected_Level == Constants.fightTutorialLevel && PreferenceManager.getFighttutorial() != 1)
+        {
+            var colla = gameObject.GetComponents<Collider>();
+            foreach (var item in colla)
+            {
+                item.enabled = true;
+            }
+        }
+    }
+
+    void OnTriggerEnter(Collider other) {
+        if (other.CompareTag(Constants.TANK3D_TAG_PLAYER))
+        {            
+            // local_Lock makes each instance add to tutorialIncremental only once.
+            if(Constants.Selected_Level == Constants.fightTutorialLevel && PreferenceManager.getFighttutorial() != 1 && local_Lock==false)
+            {
+                local_Lock = true;
+                Constants.tutorialIncremental++;
+                GameObject enemyHolder = gameObject.transform.parent.gameObject;
+            }
+               
+        }
+    }
+}
