@@ -492,6 +492,7 @@ namespace UnityEngine
             Input.Reset();
             Physics.Reset();
             Resources.registry.Clear();
+            Social.Active = null;
             Application.loadedLevelName = "";
         }
     }
