@@ -26,7 +26,7 @@ public class EscapeFrom : MonoBehaviour {
 
 	private void Update()
 	{
-		if(Constants.HINT_COUNT==hintTarget)
+		if(PlayerLevelEndEscape.HINT_COUNT==hintTarget)
 		{
 			EscapeCam.SetActive(true);
 			Cam.SetActive(false);

@@ -31,14 +31,14 @@ public class DumpCarInWater : MonoBehaviour {
 		}
 		else
 		{
-			Constants.HINT_COUNT = 0;
+			PlayerLevelEndEscape.HINT_COUNT = 0;
 		}
 		
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(targetHint == Constants.HINT_COUNT)
+		if(targetHint == PlayerLevelEndEscape.HINT_COUNT)
 		{
 			Debug.LogError("move towards car");
 			PlayerPush();

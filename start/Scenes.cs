@@ -9,6 +9,15 @@ public static partial class Scenes
     public static void RegisterAll()
     {
         EngineHost.RegisterScene("Menu", BuildMenu);
+        EngineHost.RegisterScene("LoadingScene", BuildLoading);
+    }
+
+    // The loading screen between the menu and a level: SwitchScreenScript goes on to its Target.
+    static void BuildLoading()
+    {
+        Camera("Main Camera", Vector3.zero);
+        Label("LoadingText", Canvas("Canvas").transform, new Vector3(640f, 360f, 0f), "Loading...");
+        Obj("SwitchScreen").AddComponent<SwitchScreenScript>();
     }
 
     // ---- small helpers for the builders ----

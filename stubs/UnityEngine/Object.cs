@@ -172,6 +172,8 @@ namespace UnityEngine
         }
     }
 
+    public class ScriptableObject : Object { }
+
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum Space { World, Self }
 

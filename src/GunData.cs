@@ -1,0 +1,7 @@
+/// <summary>
+/// One gun's entry in LoadGunData's list.
+/// </summary>
+[System.Serializable]
+public class GunData
+{
+}

@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using System.IO;
+using ExtMethods;
+using OBDEZA;
+using UnityEngine;
+using Xunit;
+
+// Job 24: the utility libraries Methods, ExtMethods and OBDEZA.
+public class UtilityTests : Play
+{
+    public class Saved
+    {
+        public string name;
+        public int level;
+    }
+
+    [Fact]
+    public void UtilityLibrariesFindThePlayerSetAxesAndSaveJson()
+    {
+        GameObject first = new GameObject("Stickman") { tag = "Player" };
+        Assert.Same(first, Methods.getPlayer());
+        Object.Destroy(first);
+        EngineHost.Frame();
+        GameObject second = new GameObject("Stickman") { tag = "Player" };
+        Assert.Same(second, Methods.getPlayer());
+
+        second.SetLocalPosition(GOExt.FIELD.XZ, 1f, 2f);
+        Assert.Equal(new Vector3(1f, 0f, 2f), second.transform.localPosition);
+        List<int> list = new List<int>();
+        list.AddMany(4, 5, 6);
+        Assert.Equal(6, list.ExtGet(-1));
+
+        string file = Path.Combine(Path.GetTempPath(), "dump-test.json");
+        Dumper.Dump(new Saved { name = "escape", level = 3 }, file);
+        Saved read = Json.ToObj<Saved>(File.ReadAllText(file));
+        File.Delete(file);
+        Assert.Equal("escape", read.name);
+        Assert.Equal(3, read.level);
+
+        Vector3 look = new Vector3(1f, 0f, 1f).normalized;
+        Assert.Equal(look, QUtil.LookAt(LookAtMtd.ZY, look, Vector3.up) * Vector3.forward);
+    }
+}
