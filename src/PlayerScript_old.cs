@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's health as the old cannon template sees it, kept on the player's HealthController.
+/// </summary>
+public class PlayerScript_old : MonoBehaviour {
+
+	public bool isPlayerDead () {
+		return GetComponent<HealthController>().health <= 0f;
+	}
+
+	public void setDamage (int damage) {
+		GetComponent<HealthController>().getHitWithDamage(damage, 0, true);
+	}
+}
