@@ -52,7 +52,7 @@ public class PlayerPetrol : MonoBehaviour
 
     void GotoNextPoint()
     {
-        if (points.Length == 0 || shouldStop)
+        if (points.Length == 0 || shouldStop || !enabled)
         {
             return;
         }
@@ -106,6 +106,7 @@ public class PlayerPetrol : MonoBehaviour
 
     void Update()
     {
+        if (agent != null) agent.speed = movementSpeed;
     }
 
 
