@@ -30,7 +30,8 @@ public static class Constants
     public const string pandaTag = "Panda";
     public const string flowerTag = "Flower";
 
-    // Level ids. Levels run from 1 to 40; the first tutorialLevels are the tutorials.
+    // Level ids. Levels run from 1 to 40; the first tutorialLevels are the tutorials. A level may
+    // hold more than one of these.
     public const int tutorialLevels = 3;
     public const int endTutorialLevel = 3;
     public const int MovementTutorial = 1;
@@ -52,7 +53,7 @@ public static class Constants
     public const int TorchLevel = 18;
     public const int flameThrowerLevel = 19;
     public const int playerFireLevel = 20;
-    public const int MustDieLevel = 21;
+    public const int MustDieLevel = 8;
 
     // Selection and scene flow.
     public static int Selected_Level = 1;
