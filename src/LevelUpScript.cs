@@ -24,6 +24,7 @@ public class LevelUpScript :MonoBehaviour
         if (Constants.ShouldShowLevelUp)
         {
             Constants.ShouldShowLevelUp = false;
+            _menu.OnLevelUpScreen();
             ShowLevelUpScreen( PreferenceManager.getXP_LEVEL());
             
         }
@@ -45,7 +46,6 @@ public class LevelUpScript :MonoBehaviour
         _LevelNo.text = level.ToString();
         levelUpReward.text = "1";
         Constants.incrementPlayerCoins(1);
-        _LevelNo.text = ""+Constants.getPlayerCoins();
         if (TopBarScript.Instance != null)
         {
             TopBarScript.Instance.UpdateLevelUpInTopBar();

@@ -258,6 +258,7 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
         LevelModes.OutAnimation();
         LevelsEpisode.InAnimation();
         LevelScreenBottomBar.InAnimation();
+        BackButton.InAnimation();
         Constants.CURRENT_EPISODE = EpisodeNo;
 
         MenuAct menuAct = new MenuAct();
@@ -309,6 +310,7 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
         menuAct.MenuPop += (() =>
             {
                 LevelsEpisode.InAnimation();
+                BackButton.InAnimation();
                 StoreMenu.MachineBottomBar.OutAnimation();
                 StoreMenu.ButtonsCategorySection.OutAnimation();
                 StoreMenu.GunsModel.OutAnimation();
@@ -394,6 +396,16 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
             MainMenuBottomBar.OutAnimation();
             BackButton.InAnimation();
             LevelModes.InAnimation();
+
+            // Back from the mode screen returns to the main menu.
+            MenuAct menuAct = new MenuAct();
+            menuAct.MenuPop += (() =>
+                {
+                    LevelModes.OutAnimation();
+                    MainMenuBottomBar.InAnimation();
+                });
+            PushMenuAct(menuAct);
+
             GameModes LevelModesResolution = LevelModes.gameObject.GetComponent<GameModes>();
             if (LevelModesResolution != null)
             {
@@ -416,6 +428,25 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
             });
 
         PushMenuAct(menuAct);
+    }
+
+    /// <summary>
+    /// The sound setting is saved; the music setting holds for the run.
+    /// </summary>
+    public void OnSoundPressed()
+    {
+        PreferenceManager.setSoundStatus(!PreferenceManager.getSoundStatus());
+        playClickSound();
+    }
+
+    public void OnMusicPressed()
+    {
+        Methods.isMusicEnabled = !Methods.isMusicEnabled;
+        AudioSource music = GameObject.FindGameObjectWithTag("BackGroundMusic").GetComponent<AudioSource>();
+        if (Methods.isMusicEnabled)
+            Methods.playMusic(music);
+        else
+            Methods.stopMusic(music);
     }
 
     public void OnBackPressed()

@@ -10,6 +10,7 @@ public class PlayBgMusic : MonoBehaviour {
 
 	
 	void Start () {
+		Methods.playMusic(bgMusic);
 		if (!Constants.isBGPlay) {
 
 			Constants.isBGPlay = true;

@@ -145,6 +145,11 @@ public static class PreferenceManager
         return PlayerPrefs.GetInt("Sound", 1) == 1;
     }
 
+    public static void setSoundStatus(bool on)
+    {
+        PlayerPrefs.SetInt("Sound", on ? 1 : 0);
+    }
+
     public static void SetCineMaticHasPlayed()
     {
         PlayerPrefs.SetInt("CinematicPlayed", 1);

@@ -146,6 +146,11 @@ namespace UnityEngine
                 Object mapped;
                 return map.TryGetValue(o, out mapped) ? mapped : value;
             }
+            // A listener on a component of the copied hierarchy (a button's onClick) calls the copy.
+            Delegate call = value as Delegate;
+            Object mappedTarget;
+            if (call != null && call.Target is Object && map.TryGetValue((Object)call.Target, out mappedTarget))
+                return Delegate.CreateDelegate(call.GetType(), mappedTarget, call.Method);
             Type type = value.GetType();
             if (type.IsArray)
             {

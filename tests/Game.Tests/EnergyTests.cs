@@ -1,30 +1,35 @@
+using System;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
-// Job 5: energy.
+// Job 5: energy, through the start's "Menu" scene.
 public class EnergyTests : Play
 {
     [Fact]
-    public void SpendingEnergyEmptiesItAndTellsListeners()
+    public void PlayingSpendsEnergyAndWithoutItTheEnergyPanelOpensUntilItRefills()
     {
-        float reported = -1f;
-        System.Action<float> listener = v => reported = v;
-        EnergyManager.onEnergyUpdate += listener;
-        int plays = 0;
-        while (EnergyManager.HasEnoughEnergyToPlay() && plays < 100)
-        {
-            EnergyManager.UseEnergy();
-            plays++;
-        }
-        EnergyManager.onEnergyUpdate -= listener;
-        Assert.True(plays > 1 && plays < 100);
-        Assert.Equal(0f, reported);
-        Assert.Equal(0f, EnergyManager.EnergyPercentage);
-        EnergyManager.UseEnergy();
-        Assert.False(EnergyManager.HasEnoughEnergyToPlay());
+        PreferenceManager.setLevelNumber(5);
+        PlayerPrefs.SetInt("Energy", 1);
+        StartGame();
+        Image bar = GameObject.Find("EnergyBar").GetComponent<Image>();
+        Assert.Equal(0.2f, bar.fillAmount);
+        Open("Play");
+        Click("Level5");
+        Assert.Equal(0f, bar.fillAmount);
+        Assert.Equal("LoadingScene", EngineHost.SceneName);
 
-        // Saved: a new run of the game finds the energy spent.
-        EngineHost.Reset();
-        Assert.False(EnergyManager.HasEnoughEnergyToPlay());
+        StartGame();
+        Open("Play");
+        Open("Episode1");
+        Open("PlayLevel");
+        Assert.Equal("Menu", EngineHost.SceneName);
+        Assert.Contains("EnergyValue: 0%", Screen());
+
+        // Twenty minutes later two units have come back.
+        PlayerPrefs.SetString("EnergyRefillStart", (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 1200).ToString());
+        Click("EnergyClose");
+        Assert.Equal(0.4f, GameObject.Find("EnergyBar").GetComponent<Image>().fillAmount);
+        Assert.True(EnergyManager.HasEnoughEnergyToPlay());
     }
 }

@@ -1,27 +1,21 @@
-using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
-// Job 6: coins and cash.
+// Job 6: coins and cash, through the start's "Menu" scene.
 public class MoneyTests : Play
 {
     [Fact]
-    public void CoinAndCashBarsShowTheSavedAmounts()
+    public void TheTopBarAndTheShopShowTheSavedCoinsAndCash()
     {
         PreferenceManager.setPlayerCoins(120);
-        Constants.incrementPlayerCoins(5);
         PreferenceManager.setPlayerCash(40);
-        GameObject bars = new GameObject("Bars");
-        bars.SetActive(false);
-        cashbar coins = bars.AddComponent<cashbar>();
-        coins.valueText = bars.AddComponent<Text>();
-        GameObject cashObject = new GameObject("Cash");
-        cashObject.SetActive(false);
-        medalsBar cash = cashObject.AddComponent<medalsBar>();
-        cash.valueText = cashObject.AddComponent<Text>();
-        bars.SetActive(true);
-        cashObject.SetActive(true);
-        Assert.Equal("125", coins.valueText.text);
-        Assert.Equal("40", cash.valueText.text);
+        PreferenceManager.setLevelNumber(5);
+        StartGame();
+        Assert.Contains("Coins: 120", Screen());
+        Assert.Contains("Cash: 40", Screen());
+        Open("Play");
+        Open("Episode1");
+        Open("StoreButton");
+        Assert.Contains("StoreCoins: 120", Screen());
+        Assert.Contains("StoreCash: 40", Screen());
     }
 }

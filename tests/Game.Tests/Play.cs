@@ -37,5 +37,12 @@ public abstract class Play : IDisposable
         EngineHost.Frame();
     }
 
+    // Clicks, then lets the menu panels slide into place.
+    protected static void Open(string name)
+    {
+        Click(name);
+        EngineHost.RunSeconds(0.5f);
+    }
+
     protected static string Screen() { return EngineHost.Describe(); }
 }
