@@ -20,11 +20,6 @@ public class LevelPlayScript: MonoBehaviour {
 	/// </summary>
 	public void OnLevelPlay()
 	{
-        if (!EnergyManager.HasEnoughEnergyToPlay())
-        {
-            SingeltonBase<MainMenuManager>.Instance.OnEnergyPressed();
-            return;
-        }
         EnergyManager.UseEnergy();
 		SwitchScreenScript.Target="Level"+ Constants.Selected_Level;
 		Constants.Current_Scene = Constants.Current_Scene = Constants.Android_Scene.GAMEPLAY;

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the scene's single managers. Instance finds the scene's T; when the scene has none, one
-/// is created on a new GameObject, so callers never get null.
+/// is created on a new GameObject, so callers never get null. A manager kept across scene loads
+/// stays the one: the next scene's copy removes itself.
 /// </summary>
 public class SingeltonBase<T> : MonoBehaviour where T : MonoBehaviour
 {
@@ -22,6 +23,18 @@ public class SingeltonBase<T> : MonoBehaviour where T : MonoBehaviour
                 }
             }
             return instance;
+        }
+    }
+
+    void Awake()
+    {
+        if (instance == null)
+        {
+            instance = this as T;
+        }
+        else if (instance != this)
+        {
+            Destroy(gameObject);
         }
     }
 }

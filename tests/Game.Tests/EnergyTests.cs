@@ -21,8 +21,7 @@ public class EnergyTests : Play
 
         StartGame();
         Open("Play");
-        Open("Episode1");
-        Open("PlayLevel");
+        Open("Level5");
         Assert.Equal("Menu", EngineHost.SceneName);
         Assert.Contains("EnergyValue: 0%", Screen());
 
