@@ -151,6 +151,7 @@ public class LevelWinFail: MonoBehaviour
                 SingeltonBase<NORRELIATapdaqHandler>.Instance.ShowCrossPromotionOnNoInventory(Constants.Selected_Level);
             }
 
+			SingeltonBase<LeaderBoardManager>.Instance.GetPlayerScore();
 			StartCoroutine (WaitingLeaderboard ());
         }
         catch(Exception e)
@@ -215,6 +216,7 @@ public class LevelWinFail: MonoBehaviour
 	void ShowLevelWinFail()
     {
         MainScreen.InAnimation();
+        LevelWinFailAnimation();
     }
 	
 	#region Button Methods
@@ -369,6 +371,7 @@ public class LevelWinFail: MonoBehaviour
 	
 	public void showLB()
 	{
+		SingeltonBase<LeaderBoardManager>.Instance.OnShowLeaderBoard();
 	}
 	#endregion
 	
@@ -551,7 +554,7 @@ public class LevelWinFail: MonoBehaviour
 			Constants.shoulShowSuggestionScreen = false;
 			if (PreferenceManager.getLevelNumber() != 31 && Constants.Selected_Level == PreferenceManager.getLevelNumber() && Constants.Selected_Level > 0)
 			{
-				PreferenceManager.setLevelNumber(Constants.Selected_Level);
+				PreferenceManager.setLevelNumber(Constants.Selected_Level + 1);
 			}
 			else if (Constants.Selected_Level < 0)
 			{
@@ -613,6 +616,14 @@ public class LevelWinFail: MonoBehaviour
 	
 	void SetValuesToPreference(int cashToGive, int goldToGive, int killPointsToGive, int xpToGive, bool won)
 	{
+        if (won)
+        {
+            int rank = PreferenceManager.getXP_LEVEL();
+            PreferenceManager.setPlayerCash(PreferenceManager.getPlayerCash() + cashToGive);
+            PreferenceManager.addXP(xpToGive);
+            if (PreferenceManager.getXP_LEVEL() > rank)
+                Constants.ShouldShowLevelUp = true;
+        }
         Constants.AppendIfContainsAndLog (ref Constants.EventTutorialFinish,":LoadingEnd","TutorialComplete");
     }
 	

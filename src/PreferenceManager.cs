@@ -115,6 +115,11 @@ public static class PreferenceManager
         return rank;
     }
 
+    public static void addXP(int xp)
+    {
+        PlayerPrefs.SetInt(XP, PlayerPrefs.GetInt(XP) + xp);
+    }
+
     public static int getPlayerCoins()
     {
         return PlayerPrefs.GetInt("PlayerCoins");

@@ -10,6 +10,7 @@ public static partial class Scenes
     {
         EngineHost.RegisterScene("Menu", BuildMenu);
         EngineHost.RegisterScene("LoadingScene", BuildLoading);
+        RegisterGameplay();
     }
 
     // The loading screen between the menu and a level: SwitchScreenScript goes on to its Target.

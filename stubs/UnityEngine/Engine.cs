@@ -404,6 +404,7 @@ namespace UnityEngine
 
         internal static void Frame(float dt)
         {
+            if (pendingScene != null) LoadNow(); // asked for between frames (a click): before this frame runs
             Time.frameCount++;
             Time.unscaledDeltaTime = dt;
             Time.deltaTimeField = dt * Time.timeScale;
