@@ -56,6 +56,9 @@ public static partial class Scenes
         AudioSource bgMusic = Audio(music);
         bgMusic.loop = true;
         Obj("LeaderBoardManager").AddComponent<LeaderBoardManager>();
+        GameObject criticalShot = Obj("CriticalShotSound");
+        criticalShot.tag = "CriticalShot";
+        Audio(criticalShot);
         Obj("InteriorOnOff").AddComponent<InteriorOnOff>().allInteriors = new GameObject[0];
 
         // The player: the "PlayerPosition" root that levels place, the "Player" body that moves.
@@ -149,6 +152,10 @@ public static partial class Scenes
         spawn.BGMusicAudioSrc = bgMusic;
         spawn.BGMusic = new[] { new AudioClip("PrisonTheme", 60f) };
         spawn.playerMaterial = new Material();
+        spawn.civilianTexture = new Texture { name = "Prisoner" };
+        spawn.EnemiesTexture = new Texture[10];
+        for (int i = 0; i < 10; i++) spawn.EnemiesTexture[i] = new Texture { name = "Guard" + i };
+        spawn.HolyEffect = EngineHost.NewPrefab("HolyEffect");
         spawn.PlayerCamera = cam;
         spawn.escapeCheckPoint = checkpoint;
         spawn.HUDscript = hud;
@@ -161,10 +168,13 @@ public static partial class Scenes
         spawn.enemyPrefabs = new[] { GuardPrefab() };
         spawn.civilianPrefabs = new[] { CivilianPrefab() };
         spawn.hurdlesPrefabs = new GameObject[8];
-        spawn.hurdlesPrefabs[0] = EngineHost.NewPrefab("FloorFire");
-        spawn.hurdlesPrefabs[0].AddComponent<ParticleSystem>();
-        spawn.hurdlesPrefabs[0].AddComponent<fire_collision>();
-        Trigger("Flames", spawn.hurdlesPrefabs[0].transform, new Vector3(0f, 0.5f, 0f), new Vector3(2f, 1f, 2f));
+        GameObject fire = spawn.hurdlesPrefabs[0] = EngineHost.NewPrefab("FloorFire");
+        fire.AddComponent<ParticleSystem>();
+        fire.AddComponent<fire_collision>();
+        BoxCollider flames = fire.AddComponent<BoxCollider>();
+        flames.isTrigger = true;
+        flames.center = new Vector3(0f, 0.6f, 0f);
+        flames.size = new Vector3(2f, 1f, 2f);
         spawn.hurdlesPrefabs[5] = EngineHost.NewPrefab("MovingTile");
         Trigger("Tile", spawn.hurdlesPrefabs[5].transform, Vector3.zero, new Vector3(2f, 0.5f, 2f)).AddComponent<TileMovement>();
         spawn.kidsPrefabs = new GameObject[0];
@@ -185,9 +195,17 @@ public static partial class Scenes
         ladderTop.is_ladder = true;
         ladderTop.anim = anim;
         GameObject cameraFloor = Inactive(Obj("LookoutFloor"));
-        Trigger("LookoutPoint", cameraFloor.transform, new Vector3(0f, 1f, 5f), new Vector3(4f, 2f, 1f)).AddComponent<CameraSwitchingOnHintCollect>().CameraType = 1;
-        spawn.Floors = new[] { ladder, cameraFloor };
-        spawn.topImages = new[] { new Sprite { name = "LadderMap" }, new Sprite { name = "LookoutMap" } };
+        Trigger("LookoutPoint", cameraFloor.transform, new Vector3(0f, 1f, 3f), new Vector3(4f, 2f, 1f)).AddComponent<CameraSwitchingOnHintCollect>().CameraType = 1;
+        GameObject changingRoom = Inactive(Obj("ChangingRoomFloor"));
+        PlayerChangeCloth cloth = Trigger("ChangingRoom", changingRoom.transform, new Vector3(0f, 1f, 6f), new Vector3(4f, 2f, 1f)).AddComponent<PlayerChangeCloth>();
+        cloth.camSwitch = cameras;
+        cloth.playerCon = controls;
+        cloth.hud = hud;
+        cloth.playerMaterial = spawn.playerMaterial;
+        cloth.clothTexture = new Texture { name = "GuardUniform" };
+        cloth.HolyEffect = spawn.HolyEffect;
+        spawn.Floors = new[] { ladder, cameraFloor, changingRoom };
+        spawn.topImages = new[] { new Sprite(), new Sprite(), new Sprite() };
 
         AddEnemyPrefabs(spawn);
         AddObjectivePrefabs(spawn);
@@ -204,7 +222,9 @@ public static partial class Scenes
         Animator anim = guard.AddComponent<Animator>();
         Audio(guard);
         EnemiesType type = guard.AddComponent<EnemiesType>();
-        guard.AddComponent<HealthController>();
+        HealthController health = guard.AddComponent<HealthController>();
+        health.EnemyMaterial = new Material();
+        health.enemyRenderer = guard.AddComponent<SkinnedMeshRenderer>();
         AttackAnimationEventReciever attack = guard.AddComponent<AttackAnimationEventReciever>();
         attack.weapon = Trigger("Weapon", guard.transform, new Vector3(0.4f, 1f, 0.6f), Vector3.one * 0.5f).AddComponent<WeaponData>();
         AIController ai = guard.AddComponent<AIController>();
@@ -234,7 +254,7 @@ public static partial class Scenes
         ai.help = Audio(civilian);
         ai.petrol = civilian.AddComponent<CivilianPetrol>();
         ai.petrol.enabled = false;
-        ai.petrol.points = new Transform[0];
+        ai.petrol.points = ai.points = new Transform[0];
         return civilian;
     }
 

@@ -38,4 +38,34 @@ public abstract class Play : IDisposable
     }
 
     protected static string Screen() { return EngineHost.Describe(); }
+
+    // Starts level n as the menu does (its SceneSpawnManager kept, the level selected, the gameplay
+    // scene loaded), then presses Continue on the objective; returns the objective screen.
+    protected static string StartLevel(int n)
+    {
+        Scenes.Obj("SceneSpawnManager").AddComponent<SceneSpawnManager>().Levels = Scenes.LevelInfos();
+        Constants.reset();
+        Constants.HeadShots = 0;
+        Constants.is_attacking = false;
+        Constants.Selected_Level = n;
+        EngineHost.LoadScene(new SceneSpawnManager().getSceneName(n));
+        EngineHost.Frame();
+        EngineHost.Frame();
+        string objective = Screen();
+        Click("Continue");
+        return objective;
+    }
+
+    protected static Transform Player { get { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).transform; } }
+
+    // What the game writes to the console (the stand-ins' log) while act runs.
+    protected static string Log(Action act)
+    {
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        try { act(); }
+        finally { Console.SetOut(console); }
+        return log.ToString();
+    }
 }

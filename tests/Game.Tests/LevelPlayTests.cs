@@ -1,0 +1,115 @@
+// Playing a level: the player's controls (job 11), hints (job 16), cameras and cinematics (job 21).
+using UnityEngine;
+using Xunit;
+
+public class LevelPlayTests : Play
+{
+    static HintDesc Hint(Transform parent, string desc, float z)
+    {
+        GameObject go = Scenes.Obj("Hint", parent, new Vector3(0f, 1f, z));
+        BoxCollider box = go.AddComponent<BoxCollider>();
+        box.isTrigger = true;
+        HintDesc hint = go.AddComponent<HintDesc>();
+        hint.desc = desc;
+        hint.descText = Scenes.Obj("HintText", go.transform).AddComponent<TextMesh>();
+        hint.descText.gameObject.SetActive(false);
+        return hint;
+    }
+
+    static void CameraAt(Vector3 offset)
+    {
+        Assert.True((Player.position + offset - Camera.main.transform.position).magnitude < 0.05f);
+    }
+
+    [Fact]
+    public void KeysWalkJumpSneakAndClimbThePlayer()
+    {
+        Scenes.Level(6, "Up the ladder").Floors = new[] { 0 };
+        StartLevel(6);
+        EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
+        Assert.Equal(2f, Player.position.z, 1);
+        EngineHost.PressKey(KeyCode.Space, 0.1f);
+        Assert.True(Player.position.y > 0.5f);
+        EngineHost.RunSeconds(1f);
+        Assert.Equal(0f, Player.position.y, 2);
+        Click("Sneak");
+        EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
+        Assert.Equal(3f, Player.position.z, 1);
+        Assert.Equal(1, Constants.sneakMode);
+        Click("Sneak");
+        Assert.DoesNotContain("ClimbLadder", Screen());
+        EngineHost.PressKey(KeyCode.UpArrow, 0.25f);
+        Click("ClimbLadder");
+        EngineHost.PressKey(KeyCode.UpArrow, 2.5f);
+        EngineHost.RunSeconds(0.5f);
+        Assert.Equal(3f, Player.position.y, 2);
+        Assert.False(Constants.isHangingWithObject);
+    }
+
+    [Fact]
+    public void WalkingIntoAHintPopsItsTextUpOnceAndOnlyAfterItsKills()
+    {
+        StickManSpawnDef def = Scenes.Level(6, "Read the hints");
+        HintDesc locked = Hint(def.transform, "Take out a guard first", 6f);
+        locked.enemiesNeedtokilled = 1;
+        def.PopUpDes = new[] { Hint(def.transform, "Guards hear running", 3f), locked };
+        StartLevel(6);
+        int hints = PlayerLevelEndEscape.HINT_COUNT;
+        EngineHost.PressKey(KeyCode.UpArrow, 1.5f);
+        string screen = Screen();
+        Assert.Contains("HintText: Guards hear running", screen);
+        Assert.DoesNotContain("Take out a guard first", screen);
+        Assert.Equal(hints + 1, PlayerLevelEndEscape.HINT_COUNT);
+        EngineHost.RunSeconds(3f);
+        Assert.DoesNotContain("HintText", Screen());
+        EngineHost.PressKey(KeyCode.DownArrow, 1.5f);
+        Assert.DoesNotContain("HintText", Screen());
+        Assert.Equal(hints + 1, PlayerLevelEndEscape.HINT_COUNT);
+    }
+
+    [Fact]
+    public void SerialHintsAreTakenOnlyInTheirOrder()
+    {
+        StickManSpawnDef def = Scenes.Level(6, "Follow the hints");
+        GameObject hints = Scenes.Obj("HintSerializer", def.transform);
+        hints.tag = "HintSerializer";
+        hints.AddComponent<HintsSerialActivation>().Hints = new[] { Hint(hints.transform, "First", 6f), Hint(hints.transform, "Second", 3f) };
+        def.TutorialColliderObj = hints;
+        StartLevel(6);
+        EngineHost.PressKey(KeyCode.UpArrow, 1f);
+        Assert.DoesNotContain("HintText", Screen());
+        EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
+        Assert.Contains("HintText: First", Screen());
+        EngineHost.PressKey(KeyCode.DownArrow, 1f);
+        Assert.Contains("HintText: Second", Screen());
+    }
+
+    [Fact]
+    public void TheCameraFollowsSwitchesAndCutsToTheDanceAndFirstPerson()
+    {
+        StickManSpawnDef def = Scenes.Level(6, "Change into the uniform");
+        def.Floors = new[] { 1, 2 };
+        LevelPositionData guard = Scenes.Marker(def, "Guard", new Vector3(0f, 0f, 1.5f)).gameObject.AddComponent<LevelPositionData>();
+        guard.health = 40f;
+        guard.is_TextureChangingEnemy = true;
+        guard.TextureId = 2;
+        def.positions = new[] { guard };
+        StartLevel(6);
+        EngineHost.RunSeconds(1.5f);
+        CameraAt(new Vector3(0f, 6f, -6f));
+        Click("Attack");
+        EngineHost.Frame();
+        Assert.Equal("DanceCamera", Camera.main.name);
+        EngineHost.RunSeconds(3.5f);
+        Assert.Equal("Guard2", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
+        EngineHost.PressKey(KeyCode.UpArrow, 0.75f);
+        EngineHost.RunSeconds(1.5f);
+        CameraAt(new Vector3(0f, 12f, -3f));
+        EngineHost.PressKey(KeyCode.UpArrow, 0.6f);
+        EngineHost.RunSeconds(1.2f);
+        Assert.Equal("FirstPersonCamera", Camera.main.name);
+        EngineHost.RunSeconds(2.5f);
+        Assert.Equal("GuardUniform", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Screen());
+    }
+}
