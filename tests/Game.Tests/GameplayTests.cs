@@ -27,6 +27,53 @@ public class GameplayTests : Play
         return def;
     }
 
+    // Goes on from the result screen through the loading screen.
+    static void Leave(string button)
+    {
+        Click(button);
+        Assert.Contains("LoadingText: Loading...", Screen());
+        EngineHost.RunSeconds(0.6f);
+    }
+
+    // A level chosen in the menu is played to its end; Retry, Next and Menu go on through the
+    // loading screen, each play spending energy. (The Menu scene is another helper's: until it is
+    // merged this test registers a menu with the level button the code gives it.)
+    [Fact]
+    public void ALevelChosenInTheMenuIsPlayedThenRetriedThenNextThenBackToTheMenu()
+    {
+        EngineHost.RegisterScene("Menu", () =>
+        {
+            Scenes.Obj("SceneSpawnManager").AddComponent<SceneSpawnManager>().Levels = Scenes.LevelInfos();
+            LevelButtonController level = Scenes.Obj("4", Scenes.Canvas("Canvas").transform).AddComponent<LevelButtonController>();
+            level.level = 4;
+            level.isEscapeLevel = true;
+            level.menu = Scenes.Obj("MainMenu").AddComponent<MainMenu>();
+            level.activeState = level.SelectedState = Scenes.Button("Level4", level.transform, new Vector3(640f, 360f, 0f), () => level.SendMessage("OnPlayPressed")).gameObject;
+            level.lockedState = new GameObject("Locked");
+        });
+        PreferenceManager.setLevelNumber(4);
+        StartGame();
+        Click("Level4");
+        EngineHost.RunSeconds(0.6f);
+        Click("Continue");
+        Escape();
+        Assert.Contains("Menu [button]", Screen());
+        Assert.Equal(5, PreferenceManager.getEscapeLevel());
+        Leave("Retry");
+        Click("Continue");
+        Escape();
+        Leave("Next");
+        Assert.Contains("ObjectiveText: Slip out of the prison", Screen());
+        Assert.Equal(5, Constants.Selected_Level);
+        Click("Continue");
+        Escape();
+        Assert.Equal(6, PreferenceManager.getEscapeLevel());
+        Assert.Equal(0.4f, EnergyManager.EnergyPercentage);
+        Leave("Menu");
+        Assert.Equal("Menu", EngineHost.SceneName);
+        Assert.Equal(0.4f, EnergyManager.EnergyPercentage);
+    }
+
     [Fact]
     public void TheLevelsGuardCivilianHazardKeyAndObjectiveComeFromItsDefinition()
     {

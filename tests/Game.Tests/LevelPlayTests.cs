@@ -4,15 +4,22 @@ using Xunit;
 
 public class LevelPlayTests : Play
 {
-    static HintDesc Hint(Transform parent, string desc, float z)
+    // A trigger on the level with its hidden text.
+    static TextMesh Popup(Transform parent, float z)
     {
         GameObject go = Scenes.Obj("Hint", parent, new Vector3(0f, 1f, z));
-        BoxCollider box = go.AddComponent<BoxCollider>();
-        box.isTrigger = true;
-        HintDesc hint = go.AddComponent<HintDesc>();
+        go.AddComponent<BoxCollider>().isTrigger = true;
+        TextMesh text = Scenes.Obj("HintText", go.transform).AddComponent<TextMesh>();
+        text.gameObject.SetActive(false);
+        return text;
+    }
+
+    static HintDesc Hint(Transform parent, string desc, float z)
+    {
+        TextMesh text = Popup(parent, z);
+        HintDesc hint = text.transform.parent.gameObject.AddComponent<HintDesc>();
         hint.desc = desc;
-        hint.descText = Scenes.Obj("HintText", go.transform).AddComponent<TextMesh>();
-        hint.descText.gameObject.SetActive(false);
+        hint.descText = text;
         return hint;
     }
 
@@ -68,20 +75,31 @@ public class LevelPlayTests : Play
     }
 
     [Fact]
-    public void SerialHintsAreTakenOnlyInTheirOrder()
+    public void TheLevelsSerialHintsAreTakenInOrderAndItsKeyPopupShowsOnItsLevel()
     {
         StickManSpawnDef def = Scenes.Level(6, "Follow the hints");
-        GameObject hints = Scenes.Obj("HintSerializer", def.transform);
+        GameObject popups = Scenes.Obj("Popups", def.transform);
+        GameObject hints = Scenes.Obj("HintSerializer", popups.transform);
         hints.tag = "HintSerializer";
         hints.AddComponent<HintsSerialActivation>().Hints = new[] { Hint(hints.transform, "First", 6f), Hint(hints.transform, "Second", 3f) };
-        def.TutorialColliderObj = hints;
+        TextMesh keyText = Popup(popups.transform, 1f);
+        keyPopup key = keyText.transform.parent.gameObject.AddComponent<keyPopup>();
+        key.msgLevel = 6;
+        key.msg = "Pick up the key";
+        key.keymsg = keyText;
+        key.keyicon = Scenes.Obj("KeyIcon", key.transform);
+        key.HandAnim = Scenes.Obj("Hand", key.transform);
+        def.TutorialColliderObj = popups;
         StartLevel(6);
         EngineHost.PressKey(KeyCode.UpArrow, 1f);
-        Assert.DoesNotContain("HintText", Screen());
+        Assert.Contains("HintText: Pick up the key", Screen());
+        Assert.DoesNotContain("Second", Screen());
         EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
         Assert.Contains("HintText: First", Screen());
         EngineHost.PressKey(KeyCode.DownArrow, 1f);
         Assert.Contains("HintText: Second", Screen());
+        EngineHost.RunSeconds(3f);
+        Assert.DoesNotContain("HintText", Screen());
     }
 
     [Fact]
