@@ -170,6 +170,7 @@ public class GameplayTests : Play
         Escape();
         Assert.Equal(2, PreferenceManager.getXP_LEVEL());
         Assert.True(Constants.ShouldShowLevelUp);
+        Constants.ShouldShowLevelUp = false;
     }
 
     [Fact]
