@@ -55,7 +55,6 @@ public static partial class Scenes
         music.tag = "BackGroundMusic";
         AudioSource bgMusic = Audio(music);
         bgMusic.loop = true;
-        Obj("LeaderBoardManager").AddComponent<LeaderBoardManager>();
         GameObject criticalShot = Obj("CriticalShotSound");
         criticalShot.tag = "CriticalShot";
         Audio(criticalShot);

@@ -44,6 +44,7 @@ public class GameplayTests : Play
         EngineHost.RegisterScene("Menu", () =>
         {
             Scenes.Obj("SceneSpawnManager").AddComponent<SceneSpawnManager>().Levels = Scenes.LevelInfos();
+            Scenes.Obj("LeaderBoardManager").AddComponent<LeaderBoardManager>();
             LevelButtonController level = Scenes.Obj("4", Scenes.Canvas("Canvas").transform).AddComponent<LevelButtonController>();
             level.level = 4;
             level.isEscapeLevel = true;

@@ -39,11 +39,14 @@ public abstract class Play : IDisposable
 
     protected static string Screen() { return EngineHost.Describe(); }
 
-    // Starts level n as the menu does (its SceneSpawnManager kept, the level selected, the gameplay
-    // scene loaded), then presses Continue on the objective; returns the objective screen.
+    // Starts level n as the menu does (the SceneSpawnManager and LeaderBoardManager it keeps, the
+    // level selected, the gameplay scene loaded), then presses Continue on the objective; returns
+    // the objective screen.
     protected static string StartLevel(int n)
     {
         Scenes.Obj("SceneSpawnManager").AddComponent<SceneSpawnManager>().Levels = Scenes.LevelInfos();
+        Scenes.Obj("LeaderBoardManager").AddComponent<LeaderBoardManager>();
+        EngineHost.Frame();
         Constants.reset();
         Constants.HeadShots = 0;
         Constants.is_attacking = false;
