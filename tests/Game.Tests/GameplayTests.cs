@@ -36,24 +36,13 @@ public class GameplayTests : Play
     }
 
     // A level chosen in the menu is played to its end; Retry, Next and Menu go on through the
-    // loading screen, each play spending energy. (The Menu scene is another helper's: until it is
-    // merged this test registers a menu with the level button the code gives it.)
+    // loading screen, each play spending energy.
     [Fact]
     public void ALevelChosenInTheMenuIsPlayedThenRetriedThenNextThenBackToTheMenu()
     {
-        EngineHost.RegisterScene("Menu", () =>
-        {
-            Scenes.Obj("SceneSpawnManager").AddComponent<SceneSpawnManager>().Levels = Scenes.LevelInfos();
-            Scenes.Obj("LeaderBoardManager").AddComponent<LeaderBoardManager>();
-            LevelButtonController level = Scenes.Obj("4", Scenes.Canvas("Canvas").transform).AddComponent<LevelButtonController>();
-            level.level = 4;
-            level.isEscapeLevel = true;
-            level.menu = Scenes.Obj("MainMenu").AddComponent<MainMenu>();
-            level.activeState = level.SelectedState = Scenes.Button("Level4", level.transform, new Vector3(640f, 360f, 0f), () => level.SendMessage("OnPlayPressed")).gameObject;
-            level.lockedState = new GameObject("Locked");
-        });
         PreferenceManager.setLevelNumber(4);
         StartGame();
+        Open("Play");
         Click("Level4");
         EngineHost.RunSeconds(0.6f);
         Click("Continue");
