@@ -47,6 +47,8 @@ public class LockerBreak : MonoBehaviour
             gems_reward.transform.position = this.transform.position + new Vector3(-0.3f, 0, 0);
             gems_reward.SetActive(true);
             this.gameObject.GetComponent<LockerBreak>().enabled = false;
+            // Collisions still reach a disabled script, so the spent lock is marked broken.
+            Locker_Strenght = -1f;
 
             if (hint_activation != null)
             {

@@ -64,6 +64,8 @@ public class StickManSpawnManager : MonoBehaviour {
 
 		Constants.GuardKeyLevel = false;
 		Constants.KeyEquipped = false;
+		Constants.NoOfKeys = 0;
+		Constants.isTimerShown = false;
 		Constants.enemieskilledinSession = 0;
 		Constants.CardEquiped = false;
 		Constants.firsttimedoorunlocked = false;

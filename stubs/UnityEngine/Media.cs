@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): what renders or plays, as data holders. Nothing is
-// drawn or heard: Animator keeps its parameters and state, AudioSource and ParticleSystem know
-// whether they play, renderers, materials, lights and text keep their values. Camera maps screen
-// points to rays with a plain perspective.
+// drawn or heard: Animator keeps its parameters and state and calls its clips' events,
+// AudioSource and ParticleSystem know whether they play, renderers, materials, lights and text
+// keep their values. Camera maps screen points to rays with a plain perspective.
 using System;
 using System.Collections.Generic;
 
@@ -14,16 +14,53 @@ namespace UnityEngine
         public float speed = 1f;
         public string currentState = "";
 
-        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public void SetBool(string name, bool value)
+        {
+            if (value && !GetBool(name)) PlayClip(name);
+            parameters[name] = value;
+        }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetTrigger(string name) { parameters[name] = true; }
+        public void SetTrigger(string name)
+        {
+            parameters[name] = true;
+            PlayClip(name);
+        }
         public void ResetTrigger(string name) { parameters[name] = false; }
         public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool && (bool)v; }
         public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
         public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0; }
-        public void Play(string stateName) { currentState = stateName; }
-        public void CrossFade(string stateName, float transitionDuration) { currentState = stateName; }
+        public void Play(string stateName) { currentState = stateName; PlayClip(stateName); }
+        public void CrossFade(string stateName, float transitionDuration) { currentState = stateName; PlayClip(stateName); }
+
+        // The clips' animation events, as the host gives them: setting a trigger (or a bool to
+        // true) or playing a state plays its clip, whose events call their function on this object
+        // that many seconds later.
+        readonly Dictionary<string, List<KeyValuePair<float, string>>> clipEvents = new Dictionary<string, List<KeyValuePair<float, string>>>();
+        List<KeyValuePair<float, string>> due = new List<KeyValuePair<float, string>>();
+
+        public void AddEvent(string parameter, float time, string functionName)
+        {
+            if (!clipEvents.ContainsKey(parameter)) clipEvents[parameter] = new List<KeyValuePair<float, string>>();
+            clipEvents[parameter].Add(new KeyValuePair<float, string>(time, functionName));
+        }
+
+        void PlayClip(string parameter)
+        {
+            List<KeyValuePair<float, string>> events;
+            if (!clipEvents.TryGetValue(parameter, out events)) return;
+            foreach (KeyValuePair<float, string> e in events) due.Add(new KeyValuePair<float, string>(Time.time + e.Key, e.Value));
+        }
+
+        internal override void EngineUpdate()
+        {
+            if (!enabled) return;
+            foreach (KeyValuePair<float, string> e in due.ToArray())
+            {
+                if (e.Key > Time.time || !due.Remove(e)) continue;
+                gameObject.SendMessage(e.Value, SendMessageOptions.DontRequireReceiver);
+            }
+        }
     }
 
     public class AudioClip : Object

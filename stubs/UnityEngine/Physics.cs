@@ -346,10 +346,12 @@ namespace UnityEngine
         public void ResetPath() { hasTarget = false; }
         public void Warp(Vector3 position) { transform.position = position; }
 
-        // Walks straight toward the destination on the ground plane, at its speed.
+        // Walks straight toward the destination on the ground plane, at its speed. A disabled agent
+        // drops its path, as Unity's does.
         internal override void EngineUpdate()
         {
             velocity = Vector3.zero;
+            if (!enabled) hasTarget = false;
             if (!enabled || isStopped || !hasTarget) return;
             Vector3 d = target - transform.position;
             d.y = 0f;
