@@ -66,6 +66,7 @@ public class StickManSpawnManager : MonoBehaviour {
 		Constants.KeyEquipped = false;
 		Constants.NoOfKeys = 0;
 		Constants.isTimerShown = false;
+		PlayerLevelEndEscape.HINT_COUNT = 0;
 		Constants.enemieskilledinSession = 0;
 		Constants.CardEquiped = false;
 		Constants.firsttimedoorunlocked = false;

@@ -67,7 +67,7 @@ public class GameplayTests : Play
     [Fact]
     public void TheLevelsGuardCivilianHazardKeyAndObjectiveComeFromItsDefinition()
     {
-        StickManSpawnDef def = Scenes.Level(6, "Grab the key and get out");
+        StickManSpawnDef def = Scenes.Level(30, "Grab the key and get out");
         LevelPositionData guard = Place<LevelPositionData>(def, "Guard", 5f, 5f);
         guard.health = 40f;
         guard.damage = 25f;
@@ -81,7 +81,7 @@ public class GameplayTests : Play
         def.Key = Scenes.Marker(def, "Key", new Vector3(3f, 0f, 3f));
         def.EscapeCheckPint.position = new Vector3(-4f, 0f, 15f);
 
-        Assert.Contains("ObjectiveText: Grab the key and get out", StartLevel(6));
+        Assert.Contains("ObjectiveText: Grab the key and get out", StartLevel(30));
         GameObject enemy = GameObject.FindWithTag(Constants.TANK3D_TAG_ENEMY);
         Assert.Equal(new Vector3(5f, 0f, 5f), enemy.transform.position);
         Assert.Equal(40f, enemy.GetComponent<HealthController>().health);
@@ -99,7 +99,8 @@ public class GameplayTests : Play
     public void WinningShowsAndSavesTheRewardsAndCallsTheAd()
     {
         Constants.CashReward = 200;
-        StartLevel(6);
+        Scenes.Level(30, "Reach the escape point");
+        StartLevel(30);
         string log = Log(Escape);
         string screen = Screen();
         Assert.Contains("WinTitle: LEVEL COMPLETE", screen);
@@ -116,8 +117,8 @@ public class GameplayTests : Play
     [Fact]
     public void DyingFailsTheLevelAndRetrySpendsEnergyToPlayItAgain()
     {
-        FireLevel(7);
-        StartLevel(7);
+        FireLevel(31);
+        StartLevel(31);
         Escape();
         Assert.True(Player.GetComponent<Controller3DExample>().isDead);
         string screen = Screen();
@@ -129,7 +130,7 @@ public class GameplayTests : Play
         EngineHost.RunSeconds(1f);
         Assert.Equal(0.8f, EnergyManager.EnergyPercentage);
         Assert.Contains("Continue [button]", Screen());
-        Assert.Equal(7, Constants.Selected_Level);
+        Assert.Equal(31, Constants.Selected_Level);
     }
 
     [Fact]
@@ -149,7 +150,9 @@ public class GameplayTests : Play
     [Fact]
     public void KillPointsAreXpAndARankUpFlagsTheLevelUpScreen()
     {
-        StartLevel(6);
+        Scenes.Level(30, "Reach the escape point");
+        Scenes.Level(31, "Reach the escape point");
+        StartLevel(30);
         Constants.enemieskilledinSession = 99;
         Escape();
         Assert.False(Constants.ShouldShowLevelUp);
@@ -166,7 +169,8 @@ public class GameplayTests : Play
     [Fact]
     public void TheResultScreenRanksThePlayersBestCoinTotal()
     {
-        StartLevel(6);
+        Scenes.Level(30, "Reach the escape point");
+        StartLevel(30);
         Escape();
         Click("Retry");
         EngineHost.RunSeconds(1f);

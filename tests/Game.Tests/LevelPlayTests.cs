@@ -31,8 +31,8 @@ public class LevelPlayTests : Play
     [Fact]
     public void KeysWalkJumpSneakAndClimbThePlayer()
     {
-        Scenes.Level(6, "Up the ladder").Floors = new[] { 0 };
-        StartLevel(6);
+        Scenes.Level(30, "Up the ladder").Floors = new[] { 0 };
+        StartLevel(30);
         EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
         Assert.Equal(2f, Player.position.z, 1);
         EngineHost.PressKey(KeyCode.Space, 0.1f);
@@ -56,11 +56,11 @@ public class LevelPlayTests : Play
     [Fact]
     public void WalkingIntoAHintPopsItsTextUpOnceAndOnlyAfterItsKills()
     {
-        StickManSpawnDef def = Scenes.Level(6, "Read the hints");
+        StickManSpawnDef def = Scenes.Level(30, "Read the hints");
         HintDesc locked = Hint(def.transform, "Take out a guard first", 6f);
         locked.enemiesNeedtokilled = 1;
         def.PopUpDes = new[] { Hint(def.transform, "Guards hear running", 3f), locked };
-        StartLevel(6);
+        StartLevel(30);
         int hints = PlayerLevelEndEscape.HINT_COUNT;
         EngineHost.PressKey(KeyCode.UpArrow, 1.5f);
         string screen = Screen();
@@ -77,20 +77,20 @@ public class LevelPlayTests : Play
     [Fact]
     public void TheLevelsSerialHintsAreTakenInOrderAndItsKeyPopupShowsOnItsLevel()
     {
-        StickManSpawnDef def = Scenes.Level(6, "Follow the hints");
+        StickManSpawnDef def = Scenes.Level(30, "Follow the hints");
         GameObject popups = Scenes.Obj("Popups", def.transform);
         GameObject hints = Scenes.Obj("HintSerializer", popups.transform);
         hints.tag = "HintSerializer";
         hints.AddComponent<HintsSerialActivation>().Hints = new[] { Hint(hints.transform, "First", 6f), Hint(hints.transform, "Second", 3f) };
         TextMesh keyText = Popup(popups.transform, 1f);
         keyPopup key = keyText.transform.parent.gameObject.AddComponent<keyPopup>();
-        key.msgLevel = 6;
+        key.msgLevel = 30;
         key.msg = "Pick up the key";
         key.keymsg = keyText;
         key.keyicon = Scenes.Obj("KeyIcon", key.transform);
         key.HandAnim = Scenes.Obj("Hand", key.transform);
         def.TutorialColliderObj = popups;
-        StartLevel(6);
+        StartLevel(30);
         EngineHost.PressKey(KeyCode.UpArrow, 1f);
         Assert.Contains("HintText: Pick up the key", Screen());
         Assert.DoesNotContain("Second", Screen());
@@ -105,14 +105,14 @@ public class LevelPlayTests : Play
     [Fact]
     public void TheCameraFollowsSwitchesAndCutsToTheDanceAndFirstPerson()
     {
-        StickManSpawnDef def = Scenes.Level(6, "Change into the uniform");
+        StickManSpawnDef def = Scenes.Level(30, "Change into the uniform");
         def.Floors = new[] { 1, 2 };
         LevelPositionData guard = Scenes.Marker(def, "Guard", new Vector3(0f, 0f, 1.5f)).gameObject.AddComponent<LevelPositionData>();
         guard.health = 40f;
         guard.is_TextureChangingEnemy = true;
         guard.TextureId = 2;
         def.positions = new[] { guard };
-        StartLevel(6);
+        StartLevel(30);
         EngineHost.RunSeconds(1.5f);
         CameraAt(new Vector3(0f, 6f, -6f));
         Click("Attack");
