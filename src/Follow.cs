@@ -1,29 +1,29 @@
 using UnityEngine;
 
 /// <summary>
-/// The main camera: eases toward the player at the level's camera offset, lerpFactor of the gap a
-/// second, and looks at it. Each camera type has its offset and its snowfall effect.
+/// On "CameraPivot", the main camera's rig: the pivot eases toward the player, lerpFactor of the gap
+/// a second, and carries the camera at the level's camera offset, looking at the player; turning the
+/// pivot swings the camera round. Each camera type has its offset and its snowfall effect.
 /// </summary>
 public class Follow : MonoBehaviour {
 
 	public Transform target;
+	public Transform view;
 	public Vector3[] camOffsets = { new Vector3(0f, 6f, -6f) };
 	public GameObject[] snowFalls = new GameObject[0];
 	public float lerpFactor = 5f;
 
-	Vector3 offset;
-
 	void Awake () {
-		offset = camOffsets[0];
+		EnableCambyType(0);
 	}
 
 	void LateUpdate () {
-		transform.position = Vector3.Lerp(transform.position, target.position + offset, Mathf.Clamp01(lerpFactor * Time.deltaTime));
-		transform.LookAt(target);
+		transform.position = Vector3.Lerp(transform.position, target.position, Mathf.Clamp01(lerpFactor * Time.deltaTime));
+		view.LookAt(target);
 	}
 
 	public void EnableCambyType (int camType) {
-		offset = camOffsets[camType];
+		view.localPosition = camOffsets[camType];
 	}
 
 	// Only the snowfall of the level's camera type falls, and only on a snowy level.

@@ -89,8 +89,9 @@ public static partial class Scenes
         CameraSwitch cameras = pivot.AddComponent<CameraSwitch>();
         GameObject cam = Camera("Main Camera", new Vector3(0f, 6f, -6f));
         cam.transform.SetParent(pivot.transform);
-        Follow follow = cam.AddComponent<Follow>();
+        Follow follow = pivot.AddComponent<Follow>();
         follow.target = player.transform;
+        follow.view = cam.transform;
         follow.camOffsets = new[] { new Vector3(0f, 6f, -6f), new Vector3(0f, 12f, -3f), new Vector3(6f, 4f, 0f) };
         follow.snowFalls = new[] { Inactive(Obj("SnowFall", cam.transform)) };
         CameraFollowExample tutorialCamera = cam.AddComponent<CameraFollowExample>();

@@ -354,7 +354,7 @@ public static partial class Scenes
             open.vault = Obj("VaultDoor", vault.transform, new Vector3(-1.5f, 0f, 10f));
             open.playerAnimator = anim;
             open.player = player;
-            open.CAM = spawn.PlayerCamera;
+            open.CAM = GameObject.Find("CameraPivot");
             open.HUD = spawn.HUDscript;
             open.timer = spawn.HUDscript.timerText.gameObject;
             open.light = Obj("AlarmLight", f, new Vector3(0f, 4f, 12f)).AddComponent<Light>();
