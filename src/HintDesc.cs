@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// A hint on the level: when the player reaches an active one, having killed the enemies it asks
 /// for, its description pops up for a while and the level's hint count goes up, which moves on
-/// the escape scripts that wait for it. A hint may also start the attack or jump tutorial step.
+/// the escape scripts that wait for it, or the car-coming level's car (CarMovement). A hint may
+/// also start the attack or jump tutorial step.
 /// </summary>
 public class HintDesc : MonoBehaviour {
 
@@ -20,6 +21,12 @@ public class HintDesc : MonoBehaviour {
 		}
 		IsAcTive = false;
 		PlayerLevelEndEscape.HINT_COUNT++;
+		CarMovement car = FindObjectOfType<CarMovement>();
+		if (car != null && Constants.CanCarCome) {
+			car.StartCarComing();
+		} else if (car != null && Constants.CanCarGo) {
+			car.CarGoingStart();
+		}
 		descText.text = desc;
 		descText.gameObject.SetActive(true);
 		Invoke("HideDesc", showTime);

@@ -113,7 +113,7 @@ public class StickManSpawnManager : MonoBehaviour {
 		// Stop before Play makes the clip start from the beginning, even if the source was already
 		// playing.
 		BGMusicAudioSrc.Stop ();
-		BGMusicAudioSrc.Play ();
+		Methods.playMusic (BGMusicAudioSrc);
 	}
 
 	public void spawnDayNight(){
