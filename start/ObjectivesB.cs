@@ -146,6 +146,7 @@ public static partial class Scenes
     {
         GameObject root = Obj("Level" + n + "Objects");
         root.AddComponent<EnableLevelEscape>().levelToEscape = n;
+        root.AddComponent<SceneEnabler>().Env = root;
         return root;
     }
 
@@ -214,6 +215,8 @@ public static partial class Scenes
         skulleyeanimat skull = Obj("DangerSkull", root, new Vector3(-2f, 2f, 4f)).AddComponent<skulleyeanimat>();
         skull.eye = Obj("SkullEyes", skull.transform, new Vector3(-2f, 2.2f, 4.1f));
         skull.waittime = 0.5f;
+        skull.gameObject.AddComponent<maintainLocalScale>();
+        Obj("TrapCourse", root).AddComponent<ReloadScene>();
 
         // The tunnel: the player comes out 8 units on, behind a fade.
         GameObject fadeSound = Obj("TunnelSound", root);
@@ -226,6 +229,7 @@ public static partial class Scenes
 
         // The van past the tunnel: the player runs to it and it drives off.
         GameObject van = Obj("Van", root, new Vector3(3f, 0f, 58f));
+        Obj("VanSign", van.transform, new Vector3(3f, 3f, 58f)).AddComponent<SceneToUIPosition>();
         GameObject vanCam = CamB("VanCamera", root, new Vector3(12f, 5f, 50f), van.transform.position);
         EscapeFrom escape = Obj("VanEscape", root).AddComponent<EscapeFrom>();
         escape.car = van;
@@ -262,12 +266,14 @@ public static partial class Scenes
         sequence.carDoor = Obj("CarDoor", car.transform, new Vector3(-39f, 1f, 21f));
         sequence.driver = Obj("Driver", car.transform, new Vector3(-40f, 0f, 22f));
         sequence.driverAnimator = sequence.driver.AddComponent<Animator>();
+        sequence.driver.AddComponent<DifferentIdleAnim>().anim = sequence.driverAnimator;
         sequence.agent = sequence.driver.AddComponent<NavMeshAgent>();
         sequence.agent.speed = 2f;
         sequence.driverTarget = Obj("DriverTarget", root, new Vector3(20f, 0f, 32f));
         sequence.carCamera = sequence.CAM = Obj("CarCamera", car.transform, new Vector3(-40f, 4f, 14f));
         sequence.carCamera.AddComponent<UnityEngine.Camera>();
         sequence.dummyPlayer = Inactive(Obj("DummyPlayer", car.transform, new Vector3(-40f, 1f, 22f)));
+        sequence.dummyPlayer.AddComponent<dummyScript>();
         sequence.carSound = SoundB(car, "CarEngine", 2f);
         sequence.carSound.loop = true;
         sequence.CarComing = PathB("CarComingPath", root, car.transform, 3f, car.transform.position, stop);
@@ -432,10 +438,21 @@ public static partial class Scenes
         escort.healthBar = Obj("FriendHealth", friend.transform, new Vector3(3f, 2.4f, 2f));
         escort.isEscapeLevel = true;
 
-        // A jet-ski at the dock with its rider, and the guards' boat that shadows it.
-        GameObject jetSki = Obj("JetSki", root, new Vector3(6f, 0f, 46f));
+        // The night's intro types itself out, then the harbour shows: a jet-ski with its rider, and
+        // the guards' boat that shadows it.
+        Transform harbour = Inactive(Obj("Harbour", root)).transform;
+        TextMesh intro = Obj("Intro", root, new Vector3(0f, 3f, 6f)).AddComponent<TextMesh>();
+        intro.text = "Snow over the bay. The last boat leaves tonight.";
+        LetterByLetterPrinting typing = intro.gameObject.AddComponent<LetterByLetterPrinting>();
+        Audio(intro.gameObject);
+        typing.boatScene = harbour.gameObject;
+        typing.prisoneScene = intro.gameObject;
+        typing.SoundToActive = Obj("Waves", root);
+        SoundB(typing.SoundToActive, "Waves", 30f).loop = true;
+        GameObject jetSki = Obj("JetSki", harbour, new Vector3(6f, 0f, 46f));
         ShipController ski = jetSki.AddComponent<ShipController>();
         ski.turret = Obj("Turret", jetSki.transform, new Vector3(6f, 1f, 46f)).transform;
+        ski.turret.gameObject.AddComponent<AimScript>().moveSpeed = 1f;
         ski.rocket = EngineHost.NewPrefab("Rocket").AddComponent<Rigidbody>();
         ski.rocket.useGravity = false;
         ski.rocket.gameObject.AddComponent<DestroyAfterTime>().waitTime = 2f;
@@ -447,7 +464,8 @@ public static partial class Scenes
         GameObject rider = Obj("Rider", jetSki.transform, new Vector3(6f, 0.5f, 46f));
         rider.AddComponent<Animator>();
         rider.AddComponent<jetsky_sitting_style>();
-        GameObject boat = Obj("GuardBoat", root, new Vector3(20f, 0f, 70f));
+        rider.AddComponent<temp_follow>();
+        GameObject boat = Obj("GuardBoat", harbour, new Vector3(20f, 0f, 70f));
         boat.AddComponent<NavMeshAgent>().speed = 2f;
         boat.AddComponent<boatFollow>().target = jetSki.transform;
     }
@@ -523,7 +541,7 @@ public static partial class Scenes
             HintB(def, new Vector3(8f, 0f, 8f), "The control tower: slip inside."),
             HintB(def, new Vector3(30f, 10f, 3f), "The radio: order the plane to stop."),
             HintB(def, new Vector3(30f, 10f, -3f), "Done. Back down before the guards come."),
-            HintB(def, new Vector3(30f, 0f, 58f), "Board the plane and take it!")
+            HintB(def, new Vector3(28f, 0f, 62f), "Board the plane and take it!")
         };
         def.Lights = new[] { LightB(def, 0, new Vector3(26f, 0f, 40f)), LightB(def, 0, new Vector3(34f, 0f, 40f)) };
 
@@ -534,7 +552,7 @@ public static partial class Scenes
         def.PopUpDes = new[]
         {
             HintB(def, new Vector3(-4f, 0f, 11f), "The guards' car: push it into the bay."),
-            HintB(def, new Vector3(-10f, 0f, 19f), "A getaway car! The jet will hook it.")
+            HintB(def, new Vector3(-10f, 0f, 17f), "A getaway car! The jet will hook it.")
         };
         HurdleB(def, 0, new Vector3(6f, 0f, 20f), 15f);
         HurdleData gate = HurdleB(def, 3, new Vector3(10f, 0f, 30f), 1f);

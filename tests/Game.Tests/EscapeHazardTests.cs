@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Jobs 19 (vehicles and escape endings), 20 (hazards and traps), 22 (audio) and 23 (effects),
-// through the start's levels 9, 12 and 20.
+// through the start's levels 9, 12, 16 and 20.
 public class EscapeHazardTests : Play
 {
     public EscapeHazardTests() { Methods.isMusicEnabled = true; }
@@ -22,6 +22,18 @@ public class EscapeHazardTests : Play
 
     static GameObject Find(string name) { return GameObject.Find(name); }
     static HealthController Player() { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>(); }
+    static AudioSource[] Steps() { return Find("Footsteps").GetComponents<AudioSource>(); }
+    static void Put(Vector3 position) { Player().transform.position = position; }
+
+    // Loads the level straight from the menu and begins play.
+    void Load(int level)
+    {
+        StartGame();
+        Constants.Selected_Level = level;
+        EngineHost.LoadScene(new SceneSpawnManager().getSceneName(level));
+        EngineHost.Frame();
+        Click("Continue");
+    }
 
     [Fact]
     public void TheCarComesTheDriverWalksOffAndTheStolenCarWinsTheLevel()
@@ -65,8 +77,6 @@ public class EscapeHazardTests : Play
         Assert.Contains("LoseTitle: LEVEL FAILED", Screen());
     }
 
-    static AudioSource[] Steps() { return Find("Footsteps").GetComponents<AudioSource>(); }
-
     [Fact]
     public void FootstepsSoundTheGroundAndTheLevelKeepsTheMusicSetting()
     {
@@ -90,9 +100,64 @@ public class EscapeHazardTests : Play
         Assert.True(splash.isPlaying);
         EngineHost.RunSeconds(2.5f);
         Assert.False(splash.isPlaying);
+        Assert.False(splash.GetComponent<CFX3_Demo_Translate>().enabled);
         Assert.NotNull(Find("SplashFX"));
         EngineHost.RunSeconds(1.6f);
         Assert.Null(Find("SplashFX"));
         Assert.Null(Find("Splash"));
+    }
+
+
+    [Fact]
+    public void EachLevelCountsHintsAfreshAndTrapsKeepTheirTimers()
+    {
+        // A count left from another level would take the player into the tower at once.
+        PlayerLevelEndEscape.HINT_COUNT = 1;
+        Load(16);
+        EngineHost.RunSeconds(2.5f);
+        Assert.Equal(0, PlayerLevelEndEscape.HINT_COUNT);
+        Assert.Equal(Vector3.zero, Player().transform.position);
+        Load(9);
+
+        // The tile lets go drop_time after the player steps on it.
+        Put(new Vector3(0f, 0.3f, 40f));
+        Rigidbody tile = Find("DropTile(Clone)/drop_tile").GetComponent<Rigidbody>();
+        EngineHost.RunSeconds(0.5f);
+        Assert.Equal(RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation, tile.constraints);
+        EngineHost.RunSeconds(0.6f);
+        Assert.Equal(RigidbodyConstraints.FreezeRotation, tile.constraints);
+        Assert.False(Find("DropTile(Clone)").GetComponent<Collider>().enabled);
+
+        // The dragon's flame burns every 0.2 s while it is out, and not while it is off.
+        Put(new Vector3(0f, 0f, 20f));
+        EngineHost.RunSeconds(1.2f);
+        float burnt = Player().health;
+        Assert.True(burnt < 100f);
+        EngineHost.RunSeconds(1.4f);
+        Assert.Equal(burnt, Player().health);
+        EngineHost.RunSeconds(0.6f);
+        Assert.True(Player().health < burnt);
+    }
+
+    [Fact]
+    public void StepsWaitOutTheSilenceJumpsAndLandingsSoundAndTheBulbsTakeTurns()
+    {
+        Load(12);
+        Assert.True(GameObject.FindWithTag("BackGroundMusic").GetComponent<AudioSource>().isPlaying);
+        EngineHost.PressKey(KeyCode.UpArrow, 0.8f);
+        Assert.All(Steps(), s => Assert.Null(s.lastOneShot));
+        EngineHost.RunSeconds(0.3f);
+        EngineHost.PressKey(KeyCode.Space, 0.02f);
+        Assert.Contains(Steps(), s => s.lastOneShot?.name == "GrassJump");
+        EngineHost.RunSeconds(0.6f);
+        Assert.Contains(Steps(), s => s.lastOneShot?.name == "GrassLand");
+
+        // One bulb of the string is lit at a time, the next one every half second.
+        Transform bulbs = Find("XmasLights(Clone)").transform;
+        System.Func<int> lit = () => Enumerable.Range(0, 6).Single(i => bulbs.GetChild(i).gameObject.activeSelf);
+        EngineHost.RunSeconds(2.5f);
+        int first = lit();
+        EngineHost.RunSeconds(0.5f);
+        Assert.Equal((first + 1) % 6, lit());
     }
 }
