@@ -26,6 +26,7 @@ public static partial class Scenes
         PlayDoorSound doors = player.AddComponent<PlayDoorSound>();
         doors.doorSound = SoundB(Obj("DoorSound", player.transform), "DoorBump", 0.5f);
         doors.steelDoor = SoundB(Obj("SteelDoorSound", player.transform), "SteelDoorBump", 0.8f);
+        player.AddComponent<riotModeWeaponHiding>();
 
         // The level's hint count starts from 0 (the counter is static); its own ending is elsewhere.
         Obj("HintCounter").AddComponent<PlayerLevelEndEscape>().hintTarget = 999;
@@ -199,6 +200,10 @@ public static partial class Scenes
     {
         Transform root = LevelRootB(9).transform;
         FloorB("Concrete", root, new Vector3(0f, 0f, 30f), 8f, 64f);
+        GameObject smoke = Obj("SmokeBurst", root, new Vector3(0f, 2f, 8f));
+        smoke.AddComponent<ParticleSystem>();
+        smoke.AddComponent<DeleteUnUseAsstes>();
+        smoke.AddComponent<DestroyOnFadeCompletion>();
         GameObject lava = Trigger("LavaPit", root, new Vector3(7f, 0.25f, 12f), new Vector3(6f, 0.5f, 8f));
         lava.GetComponent<Collider>().enabled = false;
         lava.AddComponent<ParticleSystem>();
@@ -208,6 +213,7 @@ public static partial class Scenes
         raft.is_floating = raft.is_around_y_axis = true;
         raft.float_range = 0.005f;
         rotate_lid furnace = Trigger("Furnace", root, new Vector3(-4f, 1f, 3f), new Vector3(3f, 2f, 3f)).AddComponent<rotate_lid>();
+        furnace.gameObject.AddComponent<CubeOrientation>();
         furnace.pivot = Obj("FurnaceLid", furnace.transform, new Vector3(-4f, 2f, 3f));
         furnace.angle = 90f;
         furnace.time = 0.5f;
@@ -352,6 +358,7 @@ public static partial class Scenes
         HeliEscape fly = heli.AddComponent<HeliEscape>();
         fly.playerCam = spawn.PlayerCamera;
         fly.HeliCam = CamB("HeliCamera", root, new Vector3(-20f, 6f, 0f), heli.transform.position);
+        fly.HeliCam.AddComponent<CFX_Demo_RotateCamera>().rotationCenter = heli.transform;
         fly.heli = PathB("HeliPath", root, heli.transform, 5f, heli.transform.position, new Vector3(-12f, 30f, 60f));
         fly.heliSound = SoundB(heli, "Rotor", 5f);
     }
@@ -436,6 +443,7 @@ public static partial class Scenes
         escort.safeArea = Obj("Dock", root, new Vector3(0f, 0f, 40f));
         escort.health = 15f;
         escort.healthBar = Obj("FriendHealth", friend.transform, new Vector3(3f, 2.4f, 2f));
+        escort.healthBar.AddComponent<pointToCamera>();
         escort.isEscapeLevel = true;
 
         // The night's intro types itself out, then the harbour shows: a jet-ski with its rider, and
@@ -497,6 +505,12 @@ public static partial class Scenes
 
     static void ObjectiveLevelsB()
     {
+        // What a bullet leaves where it hits (BulletController loads it).
+        GameObject impact = EngineHost.NewPrefab("BulletImpact");
+        impact.AddComponent<ParticleSystem>();
+        impact.AddComponent<DestroyBulletImpact>();
+        EngineHost.RegisterResource("BulletImpact", impact);
+
         StickManSpawnDef def = Level(9, "The factory is on fire! Get past the traps, through the tunnel, and out in the van.");
         def.isEscapeLevel = false;
         HurdleData spikes = HurdleB(def, 1, new Vector3(0f, 0f, 5f), 20f);
