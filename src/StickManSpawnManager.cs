@@ -66,7 +66,6 @@ public class StickManSpawnManager : MonoBehaviour {
 		Constants.KeyEquipped = false;
 		Constants.NoOfKeys = 0;
 		Constants.isTimerShown = false;
-		PlayerLevelEndEscape.HINT_COUNT = 0;
 		Constants.enemieskilledinSession = 0;
 		Constants.CardEquiped = false;
 		Constants.firsttimedoorunlocked = false;
@@ -116,7 +115,7 @@ public class StickManSpawnManager : MonoBehaviour {
 		// Stop before Play makes the clip start from the beginning, even if the source was already
 		// playing.
 		BGMusicAudioSrc.Stop ();
-		BGMusicAudioSrc.Play ();
+		Methods.playMusic (BGMusicAudioSrc);
 	}
 
 	public void spawnDayNight(){

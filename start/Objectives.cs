@@ -304,7 +304,7 @@ public static partial class Scenes
             take.guidingArrow = player.GetComponent<StickManEscape>().ArrowObject;
 
             // The escalator to the upper floor, whose lights come on as the player gets there.
-            Tagged(Trigger("Foot", player.transform, new Vector3(0f, 0.1f, 0f), new Vector3(0.4f, 0.2f, 0.4f)), "PlayerFoot");
+            Tagged(Trigger("Foot", player.transform, new Vector3(0f, 0.1f, 0f), new Vector3(0.4f, 0.2f, 0.4f)), "PlayerFoot").layer = 2;
             Escalator escalator = Obj("Escalator", f, At(-8f, 7f)).AddComponent<Escalator>();
             escalator.anim = escalator.gameObject.AddComponent<Animator>();
             escalator.IsMovingUp = true;

@@ -213,7 +213,8 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray.origin, ray.direction, out hit, maxDistance); }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity); }
 
-        // The nearest collider along the ray; colliders that hold the origin are passed over.
+        // The nearest collider along the ray; colliders that hold the origin, and those on the
+        // "Ignore Raycast" layer (2), are passed over.
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
         {
             hit = new RaycastHit();
@@ -221,6 +222,7 @@ namespace UnityEngine
             float best = maxDistance;
             foreach (Collider c in Active())
             {
+                if (c.gameObject.layer == 2) continue;
                 Bounds b = c.bounds;
                 float d;
                 if (b.Contains(origin) || !b.IntersectRay(ray, out d) || d > best) continue;

@@ -1,0 +1,163 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Jobs 19 (vehicles and escape endings), 20 (hazards and traps), 22 (audio) and 23 (effects),
+// through the start's levels 9, 12, 16 and 20.
+public class EscapeHazardTests : Play
+{
+    public EscapeHazardTests() { Methods.isMusicEnabled = true; }
+
+    // Chooses the level on the episode screen, as a user does, after the given menu clicks.
+    void Enter(int level, params string[] menuClicks)
+    {
+        PreferenceManager.setLevelNumber(20);
+        StartGame();
+        foreach (string name in menuClicks) Click(name);
+        Open("Play");
+        Click("Level" + level);
+        EngineHost.RunSeconds(1f);
+        Click("Continue");
+    }
+
+    static GameObject Find(string name) { return GameObject.Find(name); }
+    static HealthController Player() { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>(); }
+    static AudioSource[] Steps() { return Find("Footsteps").GetComponents<AudioSource>(); }
+    static void Put(Vector3 position) { Player().transform.position = position; }
+
+    // Loads the level straight from the menu and begins play.
+    void Load(int level)
+    {
+        StartGame();
+        Constants.Selected_Level = level;
+        EngineHost.LoadScene(new SceneSpawnManager().getSceneName(level));
+        EngineHost.Frame();
+        Click("Continue");
+    }
+
+    [Fact]
+    public void TheCarComesTheDriverWalksOffAndTheStolenCarWinsTheLevel()
+    {
+        Enter(12);
+        EngineHost.PressKey(KeyCode.UpArrow, 1.6f);
+        Assert.Equal(1, PlayerLevelEndEscape.HINT_COUNT);
+        Assert.Null(Find("GuardCar"));
+        EngineHost.PressKey(KeyCode.UpArrow, 1.6f);
+        Assert.NotNull(Find("GuardCar"));
+        EngineHost.RunSeconds(1.2f);
+        Assert.DoesNotContain("Attack", Screen());
+        EngineHost.RunSeconds(9f);
+        Assert.Equal(new Vector3(4f, 0f, 22f), Find("GuardCar").transform.position);
+        Assert.Null(Find("GuardCar/Driver"));
+        Assert.Contains("Attack [button]", Screen());
+
+        EngineHost.PressKey(KeyCode.RightArrow, 1f);
+        EngineHost.PressKey(KeyCode.UpArrow, 2.1f);
+        Assert.Equal(3, PlayerLevelEndEscape.HINT_COUNT);
+        EngineHost.RunSeconds(4f);
+        Assert.True(Find("DummyPlayer").activeSelf);
+        Assert.True(Find("Driver").GetComponent<Animator>().GetBool("luggageIsGone"));
+        EngineHost.RunSeconds(8f);
+        Assert.Equal(60f, Find("GuardCar").transform.position.x);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Screen());
+    }
+
+    [Fact]
+    public void RisingSpikesHurtThePlayerAndTheLavaKills()
+    {
+        Enter(9);
+        EngineHost.PressKey(KeyCode.UpArrow, 1.25f);
+        Assert.Equal(100f, Player().health);
+        EngineHost.RunSeconds(2f);
+        Assert.Equal(80f, Player().health);
+        EngineHost.PressKey(KeyCode.UpArrow, 1f);
+        EngineHost.PressKey(KeyCode.RightArrow, 1.5f);
+        Assert.Equal(0f, Player().health);
+        EngineHost.RunSeconds(2.5f);
+        Assert.Contains("LoseTitle: LEVEL FAILED", Screen());
+    }
+
+    [Fact]
+    public void FootstepsSoundTheGroundAndTheLevelKeepsTheMusicSetting()
+    {
+        Enter(12, "Music");
+        Assert.False(GameObject.FindWithTag("BackGroundMusic").GetComponent<AudioSource>().isPlaying);
+        EngineHost.PressKey(KeyCode.UpArrow, 0.9f);
+        Assert.All(Steps(), s => Assert.StartsWith("GrassStep", s.lastOneShot.name));
+        EngineHost.PressKey(KeyCode.UpArrow, 1.5f);
+        Assert.All(Steps(), s => Assert.StartsWith("AsphaltStep", s.lastOneShot.name));
+        Methods.isMusicEnabled = true;
+    }
+
+    [Fact]
+    public void TheDumpedCarsSplashPlaysStopsAndClearsAway()
+    {
+        Enter(20);
+        EngineHost.PressKey(KeyCode.LeftArrow, 1f);
+        EngineHost.PressKey(KeyCode.UpArrow, 2.75f);
+        EngineHost.RunSeconds(2.6f);
+        ParticleSystem splash = Find("Splash").GetComponent<ParticleSystem>();
+        Assert.True(splash.isPlaying);
+        EngineHost.RunSeconds(2.5f);
+        Assert.False(splash.isPlaying);
+        Assert.False(splash.GetComponent<CFX3_Demo_Translate>().enabled);
+        Assert.NotNull(Find("SplashFX"));
+        EngineHost.RunSeconds(1.6f);
+        Assert.Null(Find("SplashFX"));
+        Assert.Null(Find("Splash"));
+    }
+
+
+    [Fact]
+    public void EachLevelCountsHintsAfreshAndTrapsKeepTheirTimers()
+    {
+        // A count left from another level would take the player into the tower at once.
+        PlayerLevelEndEscape.HINT_COUNT = 1;
+        Load(16);
+        EngineHost.RunSeconds(2.5f);
+        Assert.Equal(0, PlayerLevelEndEscape.HINT_COUNT);
+        Assert.Equal(Vector3.zero, Player().transform.position);
+        Load(9);
+
+        // The tile lets go drop_time after the player steps on it.
+        Put(new Vector3(0f, 0.3f, 40f));
+        Rigidbody tile = Find("DropTile(Clone)/drop_tile").GetComponent<Rigidbody>();
+        EngineHost.RunSeconds(0.5f);
+        Assert.Equal(RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation, tile.constraints);
+        EngineHost.RunSeconds(0.6f);
+        Assert.Equal(RigidbodyConstraints.FreezeRotation, tile.constraints);
+        Assert.False(Find("DropTile(Clone)").GetComponent<Collider>().enabled);
+
+        // The dragon's flame burns every 0.2 s while it is out, and not while it is off.
+        Put(new Vector3(0f, 0f, 20f));
+        EngineHost.RunSeconds(1.2f);
+        float burnt = Player().health;
+        Assert.True(burnt < 100f);
+        EngineHost.RunSeconds(1.4f);
+        Assert.Equal(burnt, Player().health);
+        EngineHost.RunSeconds(0.6f);
+        Assert.True(Player().health < burnt);
+    }
+
+    [Fact]
+    public void StepsWaitOutTheSilenceJumpsAndLandingsSoundAndTheBulbsTakeTurns()
+    {
+        Load(12);
+        Assert.True(GameObject.FindWithTag("BackGroundMusic").GetComponent<AudioSource>().isPlaying);
+        EngineHost.PressKey(KeyCode.UpArrow, 0.8f);
+        Assert.All(Steps(), s => Assert.Null(s.lastOneShot));
+        EngineHost.RunSeconds(0.3f);
+        EngineHost.PressKey(KeyCode.Space, 0.02f);
+        Assert.Contains(Steps(), s => s.lastOneShot?.name == "GrassJump");
+        EngineHost.RunSeconds(0.6f);
+        Assert.Contains(Steps(), s => s.lastOneShot?.name == "GrassLand");
+
+        // One bulb of the string is lit at a time, the next one every half second.
+        Transform bulbs = Find("XmasLights(Clone)").transform;
+        System.Func<int> lit = () => Enumerable.Range(0, 6).Single(i => bulbs.GetChild(i).gameObject.activeSelf);
+        EngineHost.RunSeconds(2.5f);
+        int first = lit();
+        EngineHost.RunSeconds(0.5f);
+        Assert.Equal((first + 1) % 6, lit());
+    }
+}
