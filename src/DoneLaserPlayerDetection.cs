@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty hooks; the fence does no player detection here.
+/// A laser beam's (or a camera's view's) catch: while its trigger is on, a player inside it is
+/// killed, which fails the level; the must-die tutorial notes that the player has died by a laser.
 /// </summary>
 public class DoneLaserPlayerDetection : MonoBehaviour
 {
@@ -13,5 +14,11 @@ public class DoneLaserPlayerDetection : MonoBehaviour
     }
     private void OnTriggerStay(Collider other)
     {
+        if (other.CompareTag(Constants.TANK3D_TAG_PLAYER))
+        {
+            Constants.playerDieFromLaserFirstTimeTutorial = 1;
+            HealthController health = other.GetComponent<HealthController>();
+            health.getHitWithDamage(health.health, 0, false);
+        }
     }
 }

@@ -91,6 +91,7 @@ public class supermoveintroduction : MonoBehaviour
             supermoveEnemies.SetActive(true);
             gunPickUpColliders.SetActive(false);
             gunColliders.SetActive(true);
+            pingTutorial = true;
         }
 
         else if (Constants.Selected_Level == Constants.superMoveTutorial || Constants.Selected_Level == Constants.MagicMoveTutoral || Constants.Selected_Level == Constants.pandaLevel)
@@ -107,8 +108,8 @@ public class supermoveintroduction : MonoBehaviour
     void Update()
     {
 
-        // pingTutorial is set from outside; clearing it first starts the coroutine only once per
-        // set.
+        // pingTutorial is set once the gun is picked up, or at once on the panda path; clearing
+        // it first starts the coroutine only once per set.
         if (pingTutorial)
         {
             pingTutorial = false;
@@ -165,6 +166,8 @@ public class supermoveintroduction : MonoBehaviour
         gunPickUpColliders.SetActive(true);
 
         forcedTutorialColliders.SetActive(true);
+
+        pingTutorial = true;
     }
 
     /// <summary>

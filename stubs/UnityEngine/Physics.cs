@@ -213,7 +213,8 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { return Raycast(ray.origin, ray.direction, out hit, maxDistance); }
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity); }
 
-        // The nearest collider along the ray; colliders that hold the origin are passed over.
+        // The nearest collider along the ray; colliders that hold the origin, and those on the
+        // "Ignore Raycast" layer (2), are passed over.
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
         {
             hit = new RaycastHit();
@@ -223,7 +224,7 @@ namespace UnityEngine
             {
                 Bounds b = c.bounds;
                 float d;
-                if (b.Contains(origin) || !b.IntersectRay(ray, out d) || d > best) continue;
+                if (c.gameObject.layer == 2 || b.Contains(origin) || !b.IntersectRay(ray, out d) || d > best) continue;
                 best = d;
                 Vector3 p = ray.GetPoint(d), rel = p - b.center, n = Vector3.zero;
                 float bx = Mathf.Abs(rel.x) / Mathf.Max(b.extents.x, 1E-05f), by = Mathf.Abs(rel.y) / Mathf.Max(b.extents.y, 1E-05f), bz = Mathf.Abs(rel.z) / Mathf.Max(b.extents.z, 1E-05f);

@@ -1,0 +1,245 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Jobs 12 (enemy AI), 13 (combat, weapons and health), 14 (kill bonus and pickups) and 15
+// (tutorials), played on the levels the start builds for them.
+public class EnemyTests : Play
+{
+    public EnemyTests()
+    {
+        // A new run of the game: the shared state these levels read starts clear.
+        Constants.reset();
+        Constants.isPandaAlive = Constants.is_attacking = Constants.isAttackStart = Constants.gunEquiped = false;
+        Constants.sneakMode = Constants.playerDieFromLaserFirstTimeTutorial = Constants.HeadShots = 0;
+    }
+
+    // Plays a level from the menu's game: its scene, then Continue on the objective.
+    void PlayLevel(int level)
+    {
+        StartGame();
+        Constants.Selected_Level = level;
+        EngineHost.LoadScene(new SceneSpawnManager().getSceneName(level));
+        EngineHost.Frame();
+        Click("Continue");
+    }
+
+    static void Walk(float seconds) { EngineHost.PressKey(KeyCode.UpArrow, seconds); }
+    static GameObject Player { get { return GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER); } }
+    static T Of<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
+
+    [Fact]
+    public void GuardsPatrolThenSeeAndChaseThePlayerWhileCiviliansAndAnimalsFleeAndALaserFailsTheLevel()
+    {
+        PlayLevel(Constants.gunTutorial);
+        EngineHost.RunSeconds(6f);
+        AIController guard = Of<AIController>("Guard(Clone)");
+        Assert.False(guard.isAlert);
+        Assert.InRange(guard.transform.position.x, -3.5f, 4f);
+
+        Walk(1f);
+        Assert.False(Of<CivilianPetrol>("Deer(Clone)").enabled);
+        Assert.Equal(new Vector3(15f, 0f, 25f), Of<NavMeshAgent>("Deer(Clone)").destination);
+        EngineHost.RunSeconds(1f);
+        Assert.True(Of<AIController>("Villager(Clone)").isRunningAway);
+        Assert.True(Of<NavMeshAgent>("Villager(Clone)").destination.z > 12f);
+
+        Walk(1f);
+        EngineHost.RunSeconds(1f);
+        Assert.True(guard.isAlert && guard.isNeedToChase);
+        Assert.True(Vector3.Distance(guard.GetComponent<NavMeshAgent>().destination, Player.transform.position) < 0.5f);
+
+        PlayLevel(Constants.MustDieLevel);
+        Walk(1.5f);
+        EngineHost.RunSeconds(3f);
+        Assert.Equal(0f, Player.GetComponent<HealthController>().health);
+        Assert.Contains("LEVEL FAILED", Screen());
+    }
+
+    [Fact]
+    public void WeaponsArePickedUpAndSwitchedAndBlowsAndBulletsHurtUntilDeath()
+    {
+        PlayLevel(Constants.flameThrowerLevel);
+        EngineHost.RunSeconds(1f);
+        Walk(0.8f);
+        Controller3DExample controls = Player.GetComponent<Controller3DExample>();
+        Assert.True(controls.hasFireThrower);
+        Click("SwitchGun");
+        Assert.False(controls.hasFireThrower);
+        Assert.Equal("Gun", Player.GetComponent<SwitchFiring>().joystickRotator.sprite.name);
+
+        EngineHost.RunSeconds(3f);
+        HealthController player = Player.GetComponent<HealthController>();
+        Assert.True(player.health < 100f);
+        Assert.Equal(player.health / 100f, Of<Image>("HealthBar").fillAmount);
+        HealthController skeleton = Of<HealthController>("Skeleton(Clone)");
+        Click("Attack");
+        EngineHost.RunSeconds(0.6f);
+        Assert.Equal(50f, skeleton.health);
+        Click("Attack");
+        EngineHost.RunSeconds(0.6f);
+        Assert.True(skeleton.isEnemyDead);
+        Assert.False(skeleton.GetComponent<AIController>().enabled);
+
+        Walk(1f);
+        EngineHost.RunSeconds(4f);
+        Assert.True(Player.GetComponent<Animator>().GetBool("hitReaction"));
+        Click("Attack");
+        EngineHost.RunSeconds(4f);
+        Assert.True(Of<HealthController>("Vampire(Clone)").isEnemyDead);
+        Assert.Equal(2, Array.FindAll(UnityEngine.Object.FindObjectsOfType<AIController>(), ai => ai.name == "Bat(Clone)").Length);
+    }
+
+    [Fact]
+    public void AKnockedOutGuardDropsCashThatTheHudShowsAndTheWinSaves()
+    {
+        PlayLevel(Constants.gunTutorial);
+        int coins = PreferenceManager.getPlayerCoins();
+        EngineHost.RunSeconds(6f);
+        Walk(2f);
+        EngineHost.RunSeconds(1.5f);
+        Click("Attack");
+        EngineHost.RunSeconds(0.5f);
+        Assert.True(Of<HealthController>("Guard(Clone)").isEnemyDead);
+        // A one-blow knockout pays 10; the guard's 25 drops at the player's feet and is taken.
+        Assert.Contains("CriticalShot: Critical shot!", Screen());
+        Assert.Contains("CashText: 35", Screen());
+        Assert.Null(GameObject.Find("CashBonus(Clone)"));
+
+        Walk(4f);
+        EngineHost.RunSeconds(1f);
+        Assert.Contains("LEVEL COMPLETE", Screen());
+        Assert.Contains("Coins: 35", Screen());
+        Assert.Equal(coins + 10 + 35, PreferenceManager.getPlayerCoins());
+    }
+
+    [Fact]
+    public void TheFightTutorialWalksThroughItsStepsOnceAndIsSavedAsSeen()
+    {
+        PlayLevel(Constants.fightTutorialLevel);
+        EngineHost.RunSeconds(2.5f);
+        Assert.Contains("TutorialMsg: Tap on Screen for sneak mode", Screen());
+        Click("Sneak");
+        Walk(2.9f);
+        Assert.Contains("TutorialMsg: Tap on punch button.", Screen());
+        Click("Attack");
+        EngineHost.RunSeconds(3f);
+        Walk(3.9f);
+        Assert.Contains("TutorialMsg: Tap multiple time for combo.", Screen());
+        Click("Attack");
+        EngineHost.RunSeconds(0.6f);
+        Click("Attack");
+        EngineHost.RunSeconds(0.6f);
+        Assert.Equal(0, PreferenceManager.getFighttutorial());
+        Walk(6f);
+        Assert.Equal(1, PreferenceManager.getFighttutorial());
+        EngineHost.RunSeconds(1f);
+        Assert.Contains("LEVEL COMPLETE", Screen());
+
+        // Seen once, the level plays without the tutorial: the guards watch for the player.
+        PlayLevel(Constants.fightTutorialLevel);
+        EngineHost.RunSeconds(2.5f);
+        Assert.DoesNotContain("Tap on Screen", Screen());
+        Assert.True(Of<AIController>("Guard(Clone)").lineofsight.activeSelf);
+    }
+
+    [Fact]
+    public void TheGunTutorialCallsTheGhostsAfterThePickupAndIsSavedWhenTheyAreDown()
+    {
+        PlayLevel(Constants.superMoveTutorial);
+        EngineHost.RunSeconds(2.5f);
+        Assert.Contains("TutorialMsg: Pick up the Gun", Screen());
+        Walk(1f);
+        Assert.True(Constants.gunEquiped);
+        EngineHost.RunSeconds(6f);
+        Assert.Contains("TutorialMsg: Rotate Firing Joystick.", Screen());
+        Assert.Equal(2, Constants.superMoveEnemyCount);
+        Walk(0.5f);
+        Click("Attack");
+        EngineHost.RunSeconds(0.5f);
+        Assert.Equal(1, PreferenceManager.getSuperMovetutorial());
+        Assert.True(Of<AIController>("Ghost1").enabled);
+
+        PlayLevel(Constants.superMoveTutorial);
+        EngineHost.RunSeconds(2.5f);
+        Assert.DoesNotContain("Pick up the Gun", Screen());
+        Assert.NotNull(GameObject.Find("Ghost1"));
+    }
+
+    [Fact]
+    public void ThePandaButtonBringsThePandaThatTheGuardsTurnOn()
+    {
+        PlayLevel(Constants.pandaLevel);
+        EngineHost.RunSeconds(4f);
+        Assert.Contains("TutorialMsg: Press Panda Button for help", Screen());
+        Click("PandaButton");
+        Assert.True(Constants.isPandaAlive);
+        EngineHost.RunSeconds(3f);
+        HealthController ghost = Of<HealthController>("Ghost2");
+        Assert.True(ghost.health < 50f);
+        Assert.True(Vector3.Distance(ghost.GetComponent<NavMeshAgent>().destination, GameObject.FindGameObjectWithTag(Constants.pandaTag).transform.position) < 0.5f);
+    }
+
+    [Fact]
+    public void TheMustDieLaserKillsTheFirstTimeOnlyThenStandsAsideAndIsSaved()
+    {
+        PlayLevel(Constants.MustDieLevel);
+        Assert.Equal(1, PreferenceManager.getcarttutorial());
+        Walk(1.5f);
+        Assert.Equal(0f, Player.GetComponent<HealthController>().health);
+        EngineHost.RunSeconds(3f);
+        Click("Retry");
+        EngineHost.RunSeconds(1f);
+        Click("Continue");
+        Walk(4f);
+        Assert.Equal(1, PreferenceManager.getMustDie());
+        Assert.Equal(100f, Player.GetComponent<HealthController>().health);
+        Assert.Null(GameObject.Find("LaserFence(Clone)"));
+
+        // Saved, the fence blinks as on any level, and stays where it is.
+        PlayLevel(Constants.MustDieLevel);
+        Walk(0.9f);
+        EngineHost.RunSeconds(2f);
+        Assert.False(Of<Renderer>("LaserFence(Clone)").enabled);
+    }
+
+    [Fact]
+    public void ABribeSpendsCashOnlyWhenThereIsEnoughAndSendsTheGuardAway()
+    {
+        PreferenceManager.setPlayerCash(30);
+        PlayLevel(Constants.gunTutorial);
+        EngineHost.RunSeconds(2f);
+        Click("Bribe");
+        Assert.Contains("BribeText: Not enough cash", Screen());
+        Assert.Equal(30, PreferenceManager.getPlayerCash());
+
+        PreferenceManager.setPlayerCash(80);
+        Click("Bribe");
+        Assert.Equal(30, PreferenceManager.getPlayerCash());
+        Assert.DoesNotContain("Bribe [button]", Screen());
+        EngineHost.RunSeconds(8f);
+        Assert.True(Vector3.Distance(Of<Transform>("Guard(Clone)").position, new Vector3(-10f, 0f, 6f)) < 1f);
+    }
+
+    [Fact]
+    public void HealthBonusesHealUpToTheFullBarOnly()
+    {
+        PlayLevel(Constants.gunTutorial);
+        HealthController player = Player.GetComponent<HealthController>();
+        KillBonusManager kills = UnityEngine.Object.FindObjectOfType<KillBonusManager>();
+        player.getHitWithDamage(50f, 0, true);
+        Drop(kills.healthBonus, 20);
+        Assert.Equal(70f, player.health);
+        Assert.Equal(0.7f, Of<Image>("HealthBar").fillAmount, 3);
+        Drop(kills.healthBonus, 50);
+        Assert.Equal(100f, player.health);
+        Assert.Equal(1f, Of<Image>("HealthBar").fillAmount);
+    }
+
+    static void Drop(GameObject bonus, int value)
+    {
+        UnityEngine.Object.Instantiate(bonus, Player.transform.position, Quaternion.identity).GetComponent<Bonus>().value = value;
+        EngineHost.RunSeconds(0.1f);
+    }
+}
