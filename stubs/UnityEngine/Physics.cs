@@ -225,7 +225,7 @@ namespace UnityEngine
                 if (c.gameObject.layer == 2) continue;
                 Bounds b = c.bounds;
                 float d;
-                if (b.Contains(origin) || !b.IntersectRay(ray, out d) || d > best) continue;
+                if (c.gameObject.layer == 2 || b.Contains(origin) || !b.IntersectRay(ray, out d) || d > best) continue;
                 best = d;
                 Vector3 p = ray.GetPoint(d), rel = p - b.center, n = Vector3.zero;
                 float bx = Mathf.Abs(rel.x) / Mathf.Max(b.extents.x, 1E-05f), by = Mathf.Abs(rel.y) / Mathf.Max(b.extents.y, 1E-05f), bz = Mathf.Abs(rel.z) / Mathf.Max(b.extents.z, 1E-05f);
