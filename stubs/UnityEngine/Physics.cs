@@ -222,7 +222,6 @@ namespace UnityEngine
             float best = maxDistance;
             foreach (Collider c in Active())
             {
-                if (c.gameObject.layer == 2) continue;
                 Bounds b = c.bounds;
                 float d;
                 if (c.gameObject.layer == 2 || b.Contains(origin) || !b.IntersectRay(ray, out d) || d > best) continue;

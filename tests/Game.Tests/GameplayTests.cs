@@ -36,10 +36,12 @@ public class GameplayTests : Play
     }
 
     // A level chosen in the menu is played to its end; Retry, Next and Menu go on through the
-    // loading screen, each play spending energy.
+    // loading screen, each play spending energy. (Levels 4 and 5 are made plain escape levels here.)
     [Fact]
     public void ALevelChosenInTheMenuIsPlayedThenRetriedThenNextThenBackToTheMenu()
     {
+        Scenes.Level(4, "Slip out of the prison: reach the escape point.");
+        Scenes.Level(5, "Slip out of the prison: reach the escape point.");
         PreferenceManager.setLevelNumber(4);
         StartGame();
         Open("Play");
