@@ -674,11 +674,11 @@ public class AIController : MonoBehaviour
                                 Vector3 pos_dest = (player.transform.position - RayCastPositions[0].transform.position);
                                 RaycastHit objectHit;
                                 // The one-unit upward offset aims the ray above the target's
-                                // pivot. With shouldattack true but no hit, objectHit.collider is
-                                // null on the next line.
+                                // pivot. With shouldattack true but no hit, the target is the
+                                // player.
                                 if (Physics.Raycast(RayCastPositions[0].transform.position, (pos_dest) + new Vector3(0, 1, 0), out objectHit, RaycastSightDistance) || shouldattack)
                                 {
-                                    GameObject targetEnemy = objectHit.collider.gameObject;
+                                    GameObject targetEnemy = objectHit.collider ? objectHit.collider.gameObject : player;
 
                                     if(targetEnemy.tag.Equals(Constants.TANK3D_TAG_PLAYER) && isHumanFearingAnimal && !isattackedByHuman && !isRunningAway)
                                     {
@@ -761,7 +761,7 @@ public class AIController : MonoBehaviour
                                     if (Physics.Raycast(RayCastPositions[0].transform.position, (pos_dest) + new Vector3(0, 1, 0), out objectHit, RaycastSightDistance)
                                          || shouldattack)
                                     {
-                                        GameObject targetEnemy = objectHit.collider.gameObject;
+                                        GameObject targetEnemy = objectHit.collider ? objectHit.collider.gameObject : player;
                                         if (targetEnemy.tag.Equals(Constants.TANK3D_TAG_PLAYER) && isHumanFearingAnimal && !isattackedByHuman && !isRunningAway)
                                         {
                                             enemyPetrolController.CollideToPlayer = false;

@@ -36,8 +36,8 @@ public class BatsSpawning : MonoBehaviour {
 
 
 	void spawnData() {
-		// At most maxBats - 1 bats spawn, so the default 2 spawns one.
-		for (int i = 0; i < batsData.Length && i < maxBats - 1; i++) {
+		// At most maxBats bats spawn, one per spawn point.
+		for (int i = 0; i < batsData.Length && i < maxBats; i++) {
 			GameObject bd = (GameObject) Instantiate(Bat);
 			// The agent is disabled while placing so the move is not clamped to the navmesh
 			// position it started on.

@@ -47,6 +47,7 @@ public class ChaptersButton : MonoBehaviour {
 
 		else if (CurrentLevel > 10 && CurrentLevel <= 20 && chap2)
 		{
+			Chapter_1_DisabledButton.SetActive(false);
 			Chapter_1_EnabledButton.SetActive(true);
 			Chapter_2_DisabledButton.SetActive(false);
 			Chapter_2_EnabledButton.SetActive(true);
@@ -59,7 +60,9 @@ public class ChaptersButton : MonoBehaviour {
 		else if (CurrentLevel > 20 && CurrentLevel <= 30 && chap3)
 		{
 			
+			Chapter_1_DisabledButton.SetActive(false);
 			Chapter_1_EnabledButton.SetActive(true);
+			Chapter_2_DisabledButton.SetActive(false);
 			Chapter_2_EnabledButton.SetActive(true);
 			Chapter_3_DisabledButton.SetActive(false);
 			Chapter_3_EnabledButton.SetActive(true);

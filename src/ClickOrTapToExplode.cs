@@ -23,7 +23,7 @@ public class ClickOrTapToExplode : MonoBehaviour {
 				RaycastHit raycastHit;
 				if (Physics.Raycast (raycast, out raycastHit)) 
 				{
-					if ((raycastHit.collider == null))
+					if ((raycastHit.collider == GetComponent<Collider>()))
 					{
 						StartExplosion ();
 						break;

@@ -40,9 +40,8 @@ public class DoneLaserBlinking : MonoBehaviour
                 // Disabling this component stops LateUpdate, so the beam no longer blinks. The
                 // coroutine keeps going only until it returns to its loop check.
                 GetComponent<DoneLaserBlinking>().enabled = false;
-                // This flips the renderer instead of setting it, so the beam ends up visible only
-                // if it was hidden at that moment.
-                GetComponent<Renderer>().enabled = !GetComponent<Renderer>().enabled;
+                // The beam is shown with its collider on.
+                GetComponent<Renderer>().enabled = true;
                 GetComponent<Collider>().enabled = true;
                 yield return null;
             }

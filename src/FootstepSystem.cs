@@ -242,18 +242,16 @@ public class AdvFootstepSystem : MonoBehaviour {
 		float strideDist = (transform.position - footSoundController.lastPos).magnitude;
 		if (mapStrideToTextureGroups.Length > 0)
 		{
-			// Stops at the first i where speed lies in (max[i-1], max[i]] and uses i-1. If no pair
-			// matches, the last index is used. With maxes 2 and 5, speed 3 gives 0, while speed 1
-			// or 6 gives 1.
-			for (i = 1; i < mapStrideToTextureGroups.Length; i++)
+			// Uses the first band whose maxStrideSpeed the speed does not pass, else the last. With
+			// maxes 2 and 5, speed 1 gives 0, while speed 3 or 6 gives 1.
+			for (i = 0; i < mapStrideToTextureGroups.Length - 1; i++)
 			{
-				if ( (curVelocity > mapStrideToTextureGroups[i-1].maxStrideSpeed)
-					&& (curVelocity <= mapStrideToTextureGroups[i].maxStrideSpeed ))
+				if (curVelocity <= mapStrideToTextureGroups[i].maxStrideSpeed)
 				{
 					break;
 				}
 			}
-			strideIndex = i-1;
+			strideIndex = i;
 		}
 
 		// If we are moving, and we've taken a step, or we are jumping or landing, see which texture we need to play a step sound for.

@@ -588,7 +588,7 @@ public class LevelWinFail: MonoBehaviour
 
         Constants.AppendIfContainsAndLog(ref Constants.EventTutorialFinish, ":LoadingStart", "TutorialComplete");
         Constants.AppendIfContainsAndLog(ref Constants.EventFlowString2, ":Result", ":Play");
-        SetValuesToPreference(cashEarned,gold,trainingKillPoints,killPoints,!Constants.isGameOver);
+        SetValuesToPreference(cashEarned,gold,killPoints,Constants.Level_XP,!Constants.isGameOver);
 	}
 
     /// <summary>
@@ -612,18 +612,17 @@ public class LevelWinFail: MonoBehaviour
         var total = Convert.ToInt32(TotalReward.text);
         TotalReward.text = "0";
         TotalReward.gameObject.SetActive(true);
+        Constants.AnimateText(this, TotalReward, 0, total, 0.2f);
     }
 	
 	void SetValuesToPreference(int cashToGive, int goldToGive, int killPointsToGive, int xpToGive, bool won)
 	{
+        int rank = PreferenceManager.getXP_LEVEL();
         if (won)
-        {
-            int rank = PreferenceManager.getXP_LEVEL();
             PreferenceManager.setPlayerCash(PreferenceManager.getPlayerCash() + cashToGive);
-            PreferenceManager.addXP(xpToGive);
-            if (PreferenceManager.getXP_LEVEL() > rank)
-                Constants.ShouldShowLevelUp = true;
-        }
+        PreferenceManager.addXP(xpToGive);
+        if (PreferenceManager.getXP_LEVEL() > rank)
+            Constants.ShouldShowLevelUp = true;
         Constants.AppendIfContainsAndLog (ref Constants.EventTutorialFinish,":LoadingEnd","TutorialComplete");
     }
 	

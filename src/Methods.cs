@@ -40,7 +40,7 @@ public class Methods {
     /// </summary>
     public static float getPercentage(float min,float max,float current)
     {
-        return 1 - ((min - current) / (min - max));
+        return (current - min) / (max - min);
     }
     /// <summary>
     /// Gets the value between minmum and maximum for the current step.
@@ -53,7 +53,7 @@ public class Methods {
 
     public static float getIncrementValue(float min,float max,float current,float step)
     {
-        float ratio = min / max;
+        float ratio = max / min;
         float stepVal = Mathf.Pow (ratio, 1f/step);
         return (min * Mathf.Pow (stepVal, current));
     }
@@ -335,9 +335,9 @@ public class Methods {
     }
     public static LevelData loadAndGetLevelData(int epi,int lvl)
     {
-        // e.g. (1, 2) loads "Assets/GWLevelFiles/EP1LVL2.asset". Returns null if nothing of type
-        // LevelData loads.
-        LevelData levelData=Resources.Load("Assets/GWLevelFiles/" + "EP" + epi + "LVL" + lvl+".asset") as LevelData;
+        // e.g. (1, 2) loads "GWLevelFiles/EP1LVL2" from a Resources folder. Returns null if nothing
+        // of type LevelData loads.
+        LevelData levelData=Resources.Load("GWLevelFiles/" + "EP" + epi + "LVL" + lvl) as LevelData;
         return levelData;
     }
 }

@@ -27,7 +27,7 @@ public class PlayerStealGoods : MonoBehaviour {
 	void OnTriggerEnter(Collider col){
 		if(col.gameObject.tag.Equals(Constants.TANK3D_TAG_PLAYER)){
 			if (allowVisualEffects) {
-				StartCoroutine (VisualEffects ());
+				col.gameObject.GetComponent<MonoBehaviour>().StartCoroutine (VisualEffects ());
 			}
 			Destroy(this.gameObject);
 		}

@@ -230,9 +230,8 @@ public class Sniper3DLevelManager : MonoBehaviour {
 
         for (int i = 0; i < _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData.Length; i++)
         {
-            // Compares the loop index with CurrentLevel - 1 with no episode offset, so this lines
-            // up only when LevelToUnlockEpisode is 0.
-            if (i == CurrentLevel - 1)
+            // The loop index is within the episode, so the episode's offset comes off the level.
+            if (i == CurrentLevel - 1 - _EpisodeInfo._EpisodeData[EpisodeNum].LevelToUnlockEpisode)
             {
                 _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].IsSelected = true;
             }

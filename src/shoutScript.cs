@@ -31,8 +31,8 @@ public class shoutScript : MonoBehaviour
 
         if (PreferenceManager.getPlayerCash() >= BribeMoney)
         {
-            // This button hides itself before the enemy is sought, so the cash is spent even when
-            // no enemy is found.
+            // This button hides itself before the enemy is sought; the cash is spent only on an
+            // enemy found.
             gameObject.SetActive(false);
 
             BribedSoldier = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_ENEMY);
@@ -49,9 +49,9 @@ public class shoutScript : MonoBehaviour
                 // A small Translate value plays the walk animation while the agent moves to
                 // Position.
                 BribedSoldier.GetComponent<Animator>().SetFloat("Translate", 0.01f);
-            }
 
-            PreferenceManager.setPlayerCash(PreferenceManager.getPlayerCash() - BribeMoney);
+                PreferenceManager.setPlayerCash(PreferenceManager.getPlayerCash() - BribeMoney);
+            }
         }
         else
         {

@@ -21,14 +21,14 @@ public class ups_tiles : MonoBehaviour {
 
 		if (is_floating == true) {
 			if (is_around_y_axis == true) {
-				// The offset is added to the current position each frame rather than to a fixed
-				// origin, so the motion builds up and its size depends on frame rate.
-				transform.position = new Vector3 (transform.position.x, transform.position.y + (Mathf.Sin (Time.time) * float_range), transform.position.z);
+				// Each frame adds the change of the sine offset, so the tile swings float_range
+				// about its place whatever the frame rate.
+				transform.position = new Vector3 (transform.position.x, transform.position.y + (Mathf.Cos (Time.time) * float_range * Time.deltaTime), transform.position.z);
 			}
 			else if (is_around_x_axis == true) {
-				transform.position = new Vector3 (transform.position.x + (Mathf.Sin (Time.time) * float_range), transform.position.y , transform.position.z);
+				transform.position = new Vector3 (transform.position.x + (Mathf.Cos (Time.time) * float_range * Time.deltaTime), transform.position.y , transform.position.z);
 			} else {
-				transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z + (Mathf.Sin (Time.time) * float_range));
+				transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z + (Mathf.Cos (Time.time) * float_range * Time.deltaTime));
 			}
 		}
 	}

@@ -211,7 +211,7 @@ public static partial class Scenes
         lava.AddComponent<lavaActivatn>().level = 9;
         ups_tiles raft = Solid("FloatingPlatform", root, new Vector3(7f, 0.6f, 12f), new Vector3(2f, 0.2f, 2f)).AddComponent<ups_tiles>();
         raft.is_floating = raft.is_around_y_axis = true;
-        raft.float_range = 0.005f;
+        raft.float_range = 0.5f;
         rotate_lid furnace = Trigger("Furnace", root, new Vector3(-4f, 1f, 3f), new Vector3(3f, 2f, 3f)).AddComponent<rotate_lid>();
         furnace.gameObject.AddComponent<CubeOrientation>();
         furnace.pivot = Obj("FurnaceLid", furnace.transform, new Vector3(-4f, 2f, 3f));

@@ -9,9 +9,8 @@ namespace OBDEZA {
   /// </summary>
   public class Dumper {
     public static void Dump<T>(T obj) {
-      // Name is local time such as "20240131_031500.dump"; "hh" is 12-hour, so two dumps twelve
-      // hours apart in the same second collide.
-      string timeStr = DateTime.Now.ToString("yyyyMMdd_hhmmss") + ".dump";
+      // Name is local time such as "20240131_151500.dump", on a 24-hour clock.
+      string timeStr = DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".dump";
 
       Dump(obj, timeStr);
     }

@@ -88,7 +88,7 @@ public class EnemyTests : Play
         Click("Attack");
         EngineHost.RunSeconds(4f);
         Assert.True(Of<HealthController>("Vampire(Clone)").isEnemyDead);
-        Assert.Equal(2, Array.FindAll(UnityEngine.Object.FindObjectsOfType<AIController>(), ai => ai.name == "Bat(Clone)").Length);
+        Assert.Equal(3, Array.FindAll(UnityEngine.Object.FindObjectsOfType<AIController>(), ai => ai.name == "Bat(Clone)").Length);
     }
 
     [Fact]
@@ -188,6 +188,7 @@ public class EnemyTests : Play
         Assert.Equal(1, PreferenceManager.getcarttutorial());
         Walk(1.5f);
         Assert.Equal(0f, Player.GetComponent<HealthController>().health);
+        Assert.True(Of<Renderer>("LaserFence(Clone)").enabled);
         EngineHost.RunSeconds(3f);
         Click("Retry");
         EngineHost.RunSeconds(1f);
@@ -220,6 +221,32 @@ public class EnemyTests : Play
         Assert.DoesNotContain("Bribe [button]", Screen());
         EngineHost.RunSeconds(8f);
         Assert.True(Vector3.Distance(Of<Transform>("Guard(Clone)").position, new Vector3(-10f, 0f, 6f)) < 1f);
+
+        // With no guard left to take it, the bribe costs nothing.
+        PlayLevel(Constants.gunTutorial);
+        foreach (GameObject enemy in GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY)) UnityEngine.Object.DestroyImmediate(enemy);
+        Click("Bribe");
+        Assert.Equal(30, PreferenceManager.getPlayerCash());
+    }
+
+    // An animal that fears people (the villager made one), hit by the player out of its sight,
+    // turns on the player.
+    [Fact]
+    public void AnAnimalHitOutOfSightTurnsOnThePlayer()
+    {
+        PlayLevel(Constants.gunTutorial);
+        AIController villager = Of<AIController>("Villager(Clone)");
+        villager.enemyType.isCivilian = false;
+        villager.tag = Constants.TANK3D_TAG_ENEMY;
+        EngineHost.RunSeconds(1.5f);
+        Player.transform.position = new Vector3(0f, 0f, -80f);
+        string log = Log(() =>
+        {
+            villager.GetComponent<HealthController>().getHitWithDamage(1f, 1, true);
+            EngineHost.RunSeconds(1.5f);
+        });
+        Assert.DoesNotContain("NullReferenceException", log);
+        Assert.Equal(new Color(1f, 0f, 0f, 0.4f), villager.lineofsight.GetComponent<SpriteRenderer>().color);
     }
 
     [Fact]

@@ -160,4 +160,38 @@ public class EscapeHazardTests : Play
         EngineHost.RunSeconds(0.5f);
         Assert.Equal((first + 1) % 6, lit());
     }
+
+    // Footsteps sound the speed band the player moves in: the sneak band when sneaking, the walk
+    // band, with its grounds, when walking.
+    [Fact]
+    public void FootstepsTakeTheBandOfThePlayersSpeed()
+    {
+        Enter(12);
+        AdvFootstepSystem steps = Find("Footsteps").GetComponent<AdvFootstepSystem>();
+        StrideToSound walk = steps.mapStrideToTextureGroups[0];
+        TextureGroup grass = new TextureGroup { textures = walk.textureGroups[2].textures, moveClips = new[] { new AudioClip("SneakStep", 0.3f) } };
+        steps.mapStrideToTextureGroups = new[] { new StrideToSound { maxStrideSpeed = 3f, strideLength = 0.75f, textureGroups = new[] { grass } }, walk };
+        Click("Sneak");
+        EngineHost.PressKey(KeyCode.UpArrow, 1.8f);
+        Assert.All(Steps(), s => Assert.Equal("SneakStep", s.lastOneShot.name));
+        Click("Sneak");
+        EngineHost.PressKey(KeyCode.UpArrow, 1.5f);
+        Assert.All(Steps(), s => Assert.StartsWith("AsphaltStep", s.lastOneShot.name));
+    }
+
+    // The floating platform swings about its place.
+    [Fact]
+    public void TheFloatingPlatformSwingsAboutItsPlace()
+    {
+        Load(9);
+        Transform raft = Find("FloatingPlatform").transform;
+        float low = raft.position.y, high = low;
+        for (int i = 0; i < 28; i++)
+        {
+            EngineHost.RunSeconds(0.25f);
+            low = Mathf.Min(low, raft.position.y);
+            high = Mathf.Max(high, raft.position.y);
+        }
+        Assert.InRange(high - low, 0.5f, 1f);
+    }
 }

@@ -107,6 +107,7 @@ public class GameplayTests : Play
         string screen = Screen();
         Assert.Contains("WinTitle: LEVEL COMPLETE", screen);
         Assert.Contains("CashReward: 200", screen);
+        Assert.Contains("TotalReward: 200", screen);
         Assert.Contains("TotalCoins: 10", screen);
         Assert.Contains("Next [button]", screen);
         Assert.DoesNotContain("LoseTitle", screen);
@@ -150,18 +151,17 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void KillPointsAreXpAndARankUpFlagsTheLevelUpScreen()
+    public void AWinGivesTheLevelsXpAndARankUpFlagsTheLevelUpScreen()
     {
         Scenes.Level(30, "Reach the escape point");
         Scenes.Level(31, "Reach the escape point");
         StartLevel(30);
-        Constants.enemieskilledinSession = 99;
+        Constants.Level_XP = 99;
         Escape();
         Assert.False(Constants.ShouldShowLevelUp);
         Click("Next");
         EngineHost.RunSeconds(1f);
         Click("Continue");
-        Constants.enemieskilledinSession = 1;
         Escape();
         Assert.Equal(2, PreferenceManager.getXP_LEVEL());
         Assert.True(Constants.ShouldShowLevelUp);

@@ -112,6 +112,7 @@ public class MenuTests : Play
     public void EpisodesOpenAsTheSavedLevelReachesThemAndPaidOnesStayLocked()
     {
         StartAtLevel(12);
+        Assert.Null(GameObject.Find("Episode1Locked"));
         Assert.Contains("Episode2 [button]: Episode 2", Screen());
         Assert.Contains("Level12 [button]: 12 (current)", Screen());
         Assert.DoesNotContain("Episode3", Screen());

@@ -184,6 +184,10 @@ public class ObjectiveTests : Play
         Assert.Null(Find("Diamond(Clone)"));
         Assert.True(Find("Siren").GetComponent<AudioSource>().isPlaying);
         Assert.Equal(Color.red, Find("AlarmLight").GetComponent<Light>().color);
+        // The alarm light goes on pulsing after the diamond is gone.
+        float intensity = Find("AlarmLight").GetComponent<Light>().intensity;
+        EngineHost.RunSeconds(0.3f);
+        Assert.NotEqual(intensity, Find("AlarmLight").GetComponent<Light>().intensity);
     }
 
     [Fact]

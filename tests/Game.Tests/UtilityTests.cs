@@ -40,4 +40,21 @@ public class UtilityTests : Play
         Vector3 look = new Vector3(1f, 0f, 1f).normalized;
         Assert.Equal(look, QUtil.LookAt(LookAtMtd.ZY, look, Vector3.up) * Vector3.forward);
     }
+
+    [Fact]
+    public void MethodsMeasuresStepsAndLoadsLevelFilesAndDumpsOnA24HourClock()
+    {
+        Assert.Equal(0.2f, Methods.getPercentage(10f, 20f, 12f), 4);
+        Assert.Equal(8f, Methods.getIncrementValue(2f, 8f, 2f, 2f), 4);
+        LevelData level = new LevelData();
+        EngineHost.RegisterResource("GWLevelFiles/EP1LVL2", level);
+        Assert.Same(level, Methods.loadAndGetLevelData(1, 2));
+
+        string before = System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".dump";
+        Dumper.Dump(new Saved { name = "escape", level = 3 });
+        string after = System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".dump";
+        string written = File.Exists(before) ? before : after;
+        Assert.True(File.Exists(written));
+        File.Delete(written);
+    }
 }
