@@ -20,6 +20,7 @@ public static partial class Scenes
     {
         ObjectivesA.Prefabs(spawn);
         ObjectivePrefabsB(spawn);
+        Placements1(spawn);
     }
 
     static class ObjectivesA
