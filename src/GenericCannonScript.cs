@@ -42,6 +42,11 @@ public class GenericCannonScript : MonoBehaviour {
 
 	void HandleOnStartFiring (GenericMovementScript.MovementType movementType)
 	{
+		if (EnemyType == PlaneType.Helicopter) {
+			hcFire ();
+		} else {
+			planeFire (movementType);
+		}
 	}
 
 	void animateMuzzle(){

@@ -65,6 +65,7 @@ public static partial class Scenes
         agent.HolyEffect = holy;
 
         SuperMoveTutorials(tutorial, items, player, firing);
+        Placements2(spawn);
     }
 
     // Triggers the guards see through: on the "Ignore Raycast" layer.

@@ -14,6 +14,7 @@ public static partial class Scenes
     {
         ObjectivesA.Levels();
         ObjectiveLevelsB();
+        Levels2();
     }
 
     static partial void AddObjectivePrefabs(StickManSpawnManager spawn)
