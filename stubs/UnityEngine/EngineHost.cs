@@ -59,7 +59,13 @@ namespace UnityEngine
             Frame();
         }
 
-        public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
+        // A finger tapping the screen at a pixel position, for one frame.
+        public static void Touch(Vector2 position)
+        {
+            Input.touchList = new[] { new Touch { position = position, phase = TouchPhase.Began } };
+            Frame();
+            Input.touchList = new Touch[0];
+        }
 
         // UI under a Canvas is on screen when its pixel position lies within the screen.
         public static bool OnScreen(GameObject go)

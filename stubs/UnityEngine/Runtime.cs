@@ -104,7 +104,6 @@ namespace UnityEngine
         internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> up = new HashSet<KeyCode>();
-        internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         internal static Touch[] touchList = new Touch[0];
         public static Vector3 mousePosition;
 
@@ -120,8 +119,6 @@ namespace UnityEngine
         // "Horizontal" and "Vertical" come from the arrow keys and WASD, as Unity's default axes do.
         public static float GetAxis(string axisName)
         {
-            float v;
-            if (axes.TryGetValue(axisName, out v)) return v;
             if (axisName == "Horizontal") return Axis(KeyCode.RightArrow, KeyCode.D) - Axis(KeyCode.LeftArrow, KeyCode.A);
             if (axisName == "Vertical") return Axis(KeyCode.UpArrow, KeyCode.W) - Axis(KeyCode.DownArrow, KeyCode.S);
             return 0f;
@@ -141,7 +138,6 @@ namespace UnityEngine
         {
             held.Clear();
             EndFrame();
-            axes.Clear();
             touchList = new Touch[0];
             mousePosition = Vector3.zero;
         }

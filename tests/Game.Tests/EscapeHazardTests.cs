@@ -194,4 +194,18 @@ public class EscapeHazardTests : Play
         }
         Assert.InRange(high - low, 0.5f, 1f);
     }
+
+    // A tapped explodable prop goes; nothing else is tapped away.
+    [Fact]
+    public void ATapRemovesTheExplodablePropUnderTheFinger()
+    {
+        Scenes.Camera("Main Camera", new Vector3(0f, 0f, -10f));
+        GameObject crate = Scenes.Obj("Crate", null, Vector3.zero);
+        crate.AddComponent<BoxCollider>();
+        crate.AddComponent<ClickOrTapToExplode>();
+        EngineHost.Touch(new Vector2(100f, 100f));
+        Assert.NotNull(Find("Crate"));
+        EngineHost.Touch(new Vector2(640f, 360f));
+        Assert.Null(Find("Crate"));
+    }
 }

@@ -1,6 +1,9 @@
 // Test helpers: each test starts a new run of the game with empty saved progress.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,10 +13,18 @@ public abstract class Play : IDisposable
 {
     readonly string prefsFile = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".txt");
 
+    // The game's static fields as a new run of the game starts them.
+    static readonly List<KeyValuePair<FieldInfo, object>> statics = typeof(Constants).Assembly.GetTypes()
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .Select(f => new KeyValuePair<FieldInfo, object>(f, f.GetValue(null))).ToList();
+
     protected Play()
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
         EngineHost.Reset();
+        foreach (KeyValuePair<FieldInfo, object> field in statics) field.Key.SetValue(null, field.Value);
         UnityEngine.Random.InitState(1);
         Scenes.RegisterAll();
     }
