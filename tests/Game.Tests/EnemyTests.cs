@@ -7,24 +7,6 @@ using Xunit;
 // (tutorials), played on the levels the start builds for them.
 public class EnemyTests : Play
 {
-    public EnemyTests()
-    {
-        // A new run of the game: the shared state these levels read starts clear.
-        Constants.reset();
-        Constants.isPandaAlive = Constants.is_attacking = Constants.isAttackStart = Constants.gunEquiped = false;
-        Constants.sneakMode = Constants.playerDieFromLaserFirstTimeTutorial = Constants.HeadShots = 0;
-    }
-
-    // Plays a level from the menu's game: its scene, then Continue on the objective.
-    void PlayLevel(int level)
-    {
-        StartGame();
-        Constants.Selected_Level = level;
-        EngineHost.LoadScene(new SceneSpawnManager().getSceneName(level));
-        EngineHost.Frame();
-        Click("Continue");
-    }
-
     static void Walk(float seconds) { EngineHost.PressKey(KeyCode.UpArrow, seconds); }
     static GameObject Player { get { return GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER); } }
     static T Of<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
@@ -32,7 +14,7 @@ public class EnemyTests : Play
     [Fact]
     public void GuardsPatrolThenSeeAndChaseThePlayerWhileCiviliansAndAnimalsFleeAndALaserFailsTheLevel()
     {
-        PlayLevel(Constants.gunTutorial);
+        StartLevel(Constants.gunTutorial);
         EngineHost.RunSeconds(6f);
         AIController guard = Of<AIController>("Guard(Clone)");
         Assert.False(guard.isAlert);
@@ -50,7 +32,7 @@ public class EnemyTests : Play
         Assert.True(guard.isAlert && guard.isNeedToChase);
         Assert.True(Vector3.Distance(guard.GetComponent<NavMeshAgent>().destination, Player.transform.position) < 0.5f);
 
-        PlayLevel(Constants.MustDieLevel);
+        StartLevel(Constants.MustDieLevel);
         Walk(1.5f);
         EngineHost.RunSeconds(3f);
         Assert.Equal(0f, Player.GetComponent<HealthController>().health);
@@ -60,7 +42,7 @@ public class EnemyTests : Play
     [Fact]
     public void WeaponsArePickedUpAndSwitchedAndBlowsAndBulletsHurtUntilDeath()
     {
-        PlayLevel(Constants.flameThrowerLevel);
+        StartLevel(Constants.flameThrowerLevel);
         EngineHost.RunSeconds(1f);
         Walk(0.8f);
         Controller3DExample controls = Player.GetComponent<Controller3DExample>();
@@ -94,7 +76,7 @@ public class EnemyTests : Play
     [Fact]
     public void AKnockedOutGuardDropsCashThatTheHudShowsAndTheWinSaves()
     {
-        PlayLevel(Constants.gunTutorial);
+        StartLevel(Constants.gunTutorial);
         int coins = PreferenceManager.getPlayerCoins();
         EngineHost.RunSeconds(6f);
         Walk(2f);
@@ -117,7 +99,7 @@ public class EnemyTests : Play
     [Fact]
     public void TheFightTutorialWalksThroughItsStepsOnceAndIsSavedAsSeen()
     {
-        PlayLevel(Constants.fightTutorialLevel);
+        StartLevel(Constants.fightTutorialLevel);
         EngineHost.RunSeconds(2.5f);
         Assert.Contains("TutorialMsg: Tap on Screen for sneak mode", Screen());
         Click("Sneak");
@@ -138,7 +120,7 @@ public class EnemyTests : Play
         Assert.Contains("LEVEL COMPLETE", Screen());
 
         // Seen once, the level plays without the tutorial: the guards watch for the player.
-        PlayLevel(Constants.fightTutorialLevel);
+        StartLevel(Constants.fightTutorialLevel);
         EngineHost.RunSeconds(2.5f);
         Assert.DoesNotContain("Tap on Screen", Screen());
         Assert.True(Of<AIController>("Guard(Clone)").lineofsight.activeSelf);
@@ -147,7 +129,7 @@ public class EnemyTests : Play
     [Fact]
     public void TheGunTutorialCallsTheGhostsAfterThePickupAndIsSavedWhenTheyAreDown()
     {
-        PlayLevel(Constants.superMoveTutorial);
+        StartLevel(Constants.superMoveTutorial);
         EngineHost.RunSeconds(2.5f);
         Assert.Contains("TutorialMsg: Pick up the Gun", Screen());
         Walk(1f);
@@ -161,7 +143,7 @@ public class EnemyTests : Play
         Assert.Equal(1, PreferenceManager.getSuperMovetutorial());
         Assert.True(Of<AIController>("Ghost1").enabled);
 
-        PlayLevel(Constants.superMoveTutorial);
+        StartLevel(Constants.superMoveTutorial);
         EngineHost.RunSeconds(2.5f);
         Assert.DoesNotContain("Pick up the Gun", Screen());
         Assert.NotNull(GameObject.Find("Ghost1"));
@@ -170,7 +152,7 @@ public class EnemyTests : Play
     [Fact]
     public void ThePandaButtonBringsThePandaThatTheGuardsTurnOn()
     {
-        PlayLevel(Constants.pandaLevel);
+        StartLevel(Constants.pandaLevel);
         EngineHost.RunSeconds(4f);
         Assert.Contains("TutorialMsg: Press Panda Button for help", Screen());
         Click("PandaButton");
@@ -184,7 +166,7 @@ public class EnemyTests : Play
     [Fact]
     public void TheMustDieLaserKillsTheFirstTimeOnlyThenStandsAsideAndIsSaved()
     {
-        PlayLevel(Constants.MustDieLevel);
+        StartLevel(Constants.MustDieLevel);
         Assert.Equal(1, PreferenceManager.getcarttutorial());
         Walk(1.5f);
         Assert.Equal(0f, Player.GetComponent<HealthController>().health);
@@ -199,7 +181,7 @@ public class EnemyTests : Play
         Assert.Null(GameObject.Find("LaserFence(Clone)"));
 
         // Saved, the fence blinks as on any level, and stays where it is.
-        PlayLevel(Constants.MustDieLevel);
+        StartLevel(Constants.MustDieLevel);
         Walk(0.9f);
         EngineHost.RunSeconds(2f);
         Assert.False(Of<Renderer>("LaserFence(Clone)").enabled);
@@ -209,7 +191,7 @@ public class EnemyTests : Play
     public void ABribeSpendsCashOnlyWhenThereIsEnoughAndSendsTheGuardAway()
     {
         PreferenceManager.setPlayerCash(30);
-        PlayLevel(Constants.gunTutorial);
+        StartLevel(Constants.gunTutorial);
         EngineHost.RunSeconds(2f);
         Click("Bribe");
         Assert.Contains("BribeText: Not enough cash", Screen());
@@ -223,7 +205,7 @@ public class EnemyTests : Play
         Assert.True(Vector3.Distance(Of<Transform>("Guard(Clone)").position, new Vector3(-10f, 0f, 6f)) < 1f);
 
         // With no guard left to take it, the bribe costs nothing.
-        PlayLevel(Constants.gunTutorial);
+        StartLevel(Constants.gunTutorial);
         foreach (GameObject enemy in GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY)) UnityEngine.Object.DestroyImmediate(enemy);
         Click("Bribe");
         Assert.Equal(30, PreferenceManager.getPlayerCash());
@@ -234,7 +216,7 @@ public class EnemyTests : Play
     [Fact]
     public void AnAnimalHitOutOfSightTurnsOnThePlayer()
     {
-        PlayLevel(Constants.gunTutorial);
+        StartLevel(Constants.gunTutorial);
         AIController villager = Of<AIController>("Villager(Clone)");
         villager.enemyType.isCivilian = false;
         villager.tag = Constants.TANK3D_TAG_ENEMY;
@@ -252,7 +234,7 @@ public class EnemyTests : Play
     [Fact]
     public void HealthBonusesHealUpToTheFullBarOnly()
     {
-        PlayLevel(Constants.gunTutorial);
+        StartLevel(Constants.gunTutorial);
         HealthController player = Player.GetComponent<HealthController>();
         KillBonusManager kills = UnityEngine.Object.FindObjectOfType<KillBonusManager>();
         player.getHitWithDamage(50f, 0, true);

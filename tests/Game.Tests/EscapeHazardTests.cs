@@ -6,8 +6,6 @@ using Xunit;
 // through the start's levels 9, 12, 16 and 20.
 public class EscapeHazardTests : Play
 {
-    public EscapeHazardTests() { Methods.isMusicEnabled = true; }
-
     // Chooses the level on the episode screen, as a user does, after the given menu clicks.
     void Enter(int level, params string[] menuClicks)
     {
@@ -24,16 +22,6 @@ public class EscapeHazardTests : Play
     static HealthController Player() { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>(); }
     static AudioSource[] Steps() { return Find("Footsteps").GetComponents<AudioSource>(); }
     static void Put(Vector3 position) { Player().transform.position = position; }
-
-    // Loads the level straight from the menu and begins play.
-    void Load(int level)
-    {
-        StartGame();
-        Constants.Selected_Level = level;
-        EngineHost.LoadScene(new SceneSpawnManager().getSceneName(level));
-        EngineHost.Frame();
-        Click("Continue");
-    }
 
     [Fact]
     public void TheCarComesTheDriverWalksOffAndTheStolenCarWinsTheLevel()
@@ -86,7 +74,6 @@ public class EscapeHazardTests : Play
         Assert.All(Steps(), s => Assert.StartsWith("GrassStep", s.lastOneShot.name));
         EngineHost.PressKey(KeyCode.UpArrow, 1.5f);
         Assert.All(Steps(), s => Assert.StartsWith("AsphaltStep", s.lastOneShot.name));
-        Methods.isMusicEnabled = true;
     }
 
     [Fact]
@@ -113,11 +100,11 @@ public class EscapeHazardTests : Play
     {
         // A count left from another level would take the player into the tower at once.
         PlayerLevelEndEscape.HINT_COUNT = 1;
-        Load(16);
+        StartLevel(16);
         EngineHost.RunSeconds(2.5f);
         Assert.Equal(0, PlayerLevelEndEscape.HINT_COUNT);
         Assert.Equal(Vector3.zero, Player().transform.position);
-        Load(9);
+        StartLevel(9);
 
         // The tile lets go drop_time after the player steps on it.
         Put(new Vector3(0f, 0.3f, 40f));
@@ -142,7 +129,7 @@ public class EscapeHazardTests : Play
     [Fact]
     public void StepsWaitOutTheSilenceJumpsAndLandingsSoundAndTheBulbsTakeTurns()
     {
-        Load(12);
+        StartLevel(12);
         Assert.True(GameObject.FindWithTag("BackGroundMusic").GetComponent<AudioSource>().isPlaying);
         EngineHost.PressKey(KeyCode.UpArrow, 0.8f);
         Assert.All(Steps(), s => Assert.Null(s.lastOneShot));
@@ -183,7 +170,7 @@ public class EscapeHazardTests : Play
     [Fact]
     public void TheFloatingPlatformSwingsAboutItsPlace()
     {
-        Load(9);
+        StartLevel(9);
         Transform raft = Find("FloatingPlatform").transform;
         float low = raft.position.y, high = low;
         for (int i = 0; i < 28; i++)

@@ -18,15 +18,6 @@ public class ObjectiveTests : Play
     }
 
     // The level loaded straight, as a test of its rules needs it.
-    void LoadLevel(int n)
-    {
-        StartGame();
-        Constants.Selected_Level = n;
-        EngineHost.LoadScene("LittleGirlEscape");
-        EngineHost.Frame();
-        Click("Continue");
-    }
-
     static GameObject Player { get { return GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER); } }
 
     static GameObject Find(string name) { return GameObject.Find(name); }
@@ -109,7 +100,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void TheCardDoorWantsTheCardAndTheKeypadTakesFourDigits()
     {
-        LoadLevel(6);
+        StartLevel(6);
         Transform cardDoor = Find("CardDoor").transform;
         StandAt(-3f, 7.5f);
         Assert.Equal(8f, cardDoor.localPosition.z);
@@ -134,7 +125,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void TheLockerBreaksOnceAndTheDoorsGiveWayAfterTheirHits()
     {
-        LoadLevel(11);
+        StartLevel(11);
         GameObject hammer = new GameObject("HammerInHand");
         hammer.tag = Constants.TANK3D_TAG_HAMMER;
         hammer.AddComponent<BoxCollider>();
@@ -174,7 +165,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void TheCashAlertsTheNearestCivilianAndTheDiamondSoundsTheSiren()
     {
-        LoadLevel(11);
+        StartLevel(11);
         StandAt(4f, 6f);
         Assert.Null(Find("CashBundle"));
         Assert.True(GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_CIVILIAN).GetComponent<Animator>().GetBool("luggageIsGone"));
@@ -193,7 +184,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void FireLightsOnItsLevelAndTheTorchComesWithTheGroundFire()
     {
-        LoadLevel(17);
+        StartLevel(17);
         Assert.True(Find("Bonfire").activeSelf);
         StandAt(0f, 5f);
         Assert.Null(Find("CampfireFlames"));
@@ -201,7 +192,7 @@ public class ObjectiveTests : Play
         Assert.NotNull(Find("CampfireFlames"));
         Assert.True(Object.FindObjectOfType<AIController>().isAlert);
 
-        LoadLevel(18);
+        StartLevel(18);
         EngineHost.RunSeconds(1f);
         StandAt(0f, 6f);
         Assert.False(Player.GetComponent<Controller3DExample>().enabled);
@@ -216,7 +207,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void TheBasketBlindsThePrincipalAndTheFlowerWinsTheGirl()
     {
-        LoadLevel(15);
+        StartLevel(15);
         StandAt(0f, 4f);
         EngineHost.RunSeconds(1.2f);
         Assert.Equal("RightHand", Find("Basket").transform.parent.name);
@@ -225,7 +216,7 @@ public class ObjectiveTests : Play
         Assert.Equal("Head", Find("Basket").transform.parent.name);
         Assert.Equal(new Vector3(8f, 0f, 9f), Find("Principal").GetComponent<NavMeshAgent>().destination);
 
-        LoadLevel(14);
+        StartLevel(14);
         StandAt(-4f, 6f);
         EngineHost.RunSeconds(5f);
         Assert.Equal("RightHand", Find("Flower").transform.parent.name);
@@ -240,7 +231,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void PaintingTheDonkeyFoolsTheBuyerAndChangingClothesEndsTheLevel()
     {
-        LoadLevel(13);
+        StartLevel(13);
         Controller3DExample controls = Player.GetComponent<Controller3DExample>();
         EngineHost.RunSeconds(2f);
         StandAt(0f, 11.2f);

@@ -57,17 +57,13 @@ public abstract class Play : IDisposable
 
     protected static string Screen() { return EngineHost.Describe(); }
 
-    // Starts level n as the menu does (the SceneSpawnManager and LeaderBoardManager it keeps, the
-    // level selected, the gameplay scene loaded), then presses Continue on the objective; returns
-    // the objective screen.
+    // Starts level n as the menu does (the Menu first, for the SceneSpawnManager and
+    // LeaderBoardManager it keeps; the level selected, the gameplay scene loaded), then presses
+    // Continue on the objective; returns the objective screen.
     protected static string StartLevel(int n)
     {
-        Scenes.Obj("SceneSpawnManager").AddComponent<SceneSpawnManager>().Levels = Scenes.LevelInfos();
-        Scenes.Obj("LeaderBoardManager").AddComponent<LeaderBoardManager>();
+        EngineHost.LoadScene("Menu");
         EngineHost.Frame();
-        Constants.reset();
-        Constants.HeadShots = 0;
-        Constants.is_attacking = false;
         Constants.Selected_Level = n;
         EngineHost.LoadScene(new SceneSpawnManager().getSceneName(n));
         EngineHost.Frame();
