@@ -27,7 +27,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public string method;
-            public float time, repeat;
+            public float time;
         }
 
         internal static void Register(GameObject go)
@@ -262,9 +262,9 @@ namespace UnityEngine
 
         // ---- invokes ----
 
-        internal static void AddInvoke(MonoBehaviour mb, string name, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour mb, string name, float time)
         {
-            invokes.Add(new InvokeCall { owner = mb, method = name, time = Time.time + time, repeat = repeat });
+            invokes.Add(new InvokeCall { owner = mb, method = name, time = Time.time + time });
         }
 
         internal static void CancelInvoke(MonoBehaviour mb, string name)
@@ -283,8 +283,7 @@ namespace UnityEngine
             {
                 if (!invokes.Contains(call) || call.time > Time.time) continue;
                 if (call.owner.destroyed) { invokes.Remove(call); continue; }
-                if (call.repeat >= 0f) call.time += Mathf.Max(call.repeat, 0.0001f);
-                else invokes.Remove(call);
+                invokes.Remove(call);
                 if (!HasMethod(call.owner, call.method))
                     Debug.LogError("Trying to Invoke method: " + call.owner.GetType().Name + "." + call.method + " couldn't be called.");
                 else

@@ -26,12 +26,10 @@ namespace UnityEngine
             parameters[name] = true;
             PlayClip(name);
         }
-        public void ResetTrigger(string name) { parameters[name] = false; }
         public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && v is bool && (bool)v; }
         public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
         public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0; }
         public void Play(string stateName) { currentState = stateName; PlayClip(stateName); }
-        public void CrossFade(string stateName, float transitionDuration) { currentState = stateName; PlayClip(stateName); }
 
         // The clips' animation events, as the host gives them: setting a trigger (or a bool to
         // true) or playing a state plays its clip, whose events call their function on this object
@@ -127,7 +125,6 @@ namespace UnityEngine
         }
 
         public void SetTextureOffset(string name, Vector2 offset) { properties[name + "_Offset"] = offset; }
-        public Vector2 GetTextureOffset(string name) { object v; return properties.TryGetValue(name + "_Offset", out v) ? (Vector2)v : Vector2.zero; }
         public void SetFloat(string name, float value) { properties[name] = value; }
         public float GetFloat(string name) { object v; return properties.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
         public void SetVector(string name, Vector4 value) { properties[name] = value; }
@@ -179,7 +176,6 @@ namespace UnityEngine
     {
         public float fieldOfView = 60f;
         public float farClipPlane = 1000f;
-        public float nearClipPlane = 0.3f;
 
         // The enabled camera tagged "MainCamera".
         public static Camera main
@@ -200,13 +196,6 @@ namespace UnityEngine
 
         public Ray ScreenPointToRay(Vector3 screen) { return new Ray(transform.position, transform.rotation * LocalDirection(screen)); }
         public Vector3 ScreenToWorldPoint(Vector3 screen) { return transform.position + transform.rotation * (LocalDirection(screen) * screen.z); }
-        public Vector3 WorldToScreenPoint(Vector3 world)
-        {
-            Vector3 local = Quaternion.Inverse(transform.rotation) * (world - transform.position);
-            float tan = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad), aspect = (float)Screen.width / Screen.height;
-            if (Mathf.Abs(local.z) < 1E-05f) return new Vector3(0f, 0f, local.z);
-            return new Vector3((local.x / local.z / (tan * aspect) + 1f) * 0.5f * Screen.width, (local.y / local.z / tan + 1f) * 0.5f * Screen.height, local.z);
-        }
     }
 
     // A root of UI elements; its elements' positions are screen pixels (an overlay canvas).
@@ -225,7 +214,6 @@ namespace UnityEngine
         public void Play(bool withChildren) { ForEach(withChildren, p => p.isPlaying = true); }
         public void Stop() { Stop(true); }
         public void Stop(bool withChildren) { ForEach(withChildren, p => p.isPlaying = false); }
-        public bool IsAlive() { return isPlaying; }
 
         void ForEach(bool withChildren, Action<ParticleSystem> act)
         {

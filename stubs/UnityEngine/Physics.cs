@@ -101,12 +101,6 @@ namespace UnityEngine
             velocity = Time.deltaTime > 0f ? (transform.position - before) / Time.deltaTime : Vector3.zero;
             return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
         }
-
-        public bool SimpleMove(Vector3 speed)
-        {
-            Move(speed * Time.deltaTime + Vector3.down * 0.05f);
-            return isGrounded;
-        }
     }
 
     [Flags]
@@ -310,7 +304,6 @@ namespace UnityEngine
     {
         public float speed = 3.5f;
         public float acceleration = 8f;
-        public float angularSpeed = 120f;
         public float stoppingDistance;
         public float baseOffset;
         public bool updateRotation = true;
@@ -330,8 +323,6 @@ namespace UnityEngine
             hasTarget = true;
             return true;
         }
-        public bool hasPath { get { return hasTarget; } }
-        public bool pathPending { get { return false; } }
         public float remainingDistance
         {
             get
@@ -343,9 +334,7 @@ namespace UnityEngine
             }
         }
         public void Stop() { isStopped = true; }
-        public void Resume() { isStopped = false; }
         public void ResetPath() { hasTarget = false; }
-        public void Warp(Vector3 position) { transform.position = position; }
 
         // Walks straight toward the destination on the ground plane, at its speed. A disabled agent
         // drops its path, as Unity's does.
