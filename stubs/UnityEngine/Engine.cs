@@ -391,13 +391,19 @@ namespace UnityEngine
                 if (mb.started && FindMethod(mb.GetType(), name, 0) != null) Call(mb, name);
         }
 
+        // Start for each behaviour that has not started, including those that other Starts create.
         static void RunStarts()
         {
-            foreach (MonoBehaviour mb in Running())
+            bool any = true;
+            while (any)
             {
-                if (mb.started) continue;
-                mb.started = true;
-                Call(mb, "Start");
+                any = false;
+                foreach (MonoBehaviour mb in Running())
+                {
+                    if (mb.started) continue;
+                    mb.started = any = true;
+                    Call(mb, "Start");
+                }
             }
         }
 
