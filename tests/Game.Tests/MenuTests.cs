@@ -188,4 +188,19 @@ public class MenuTests : Play
         Open("Proceed");
         Assert.DoesNotContain("LevelUpTitle", Screen());
     }
+
+    // With no energy the clicked window of a later episode stays the selected one under the
+    // energy panel.
+    [Fact]
+    public void AWindowClickedInALaterEpisodeIsTheSelectedOne()
+    {
+        PlayerPrefs.SetInt("Energy", 0);
+        StartAtLevel(15);
+        Open("Episode2");
+        Assert.Null(EngineHost.Click(Window(12).gameObject));
+        EngineHost.RunSeconds(0.5f);
+        Assert.Contains("EnergyValue: 0%", Screen());
+        Assert.True(Window(12).IsSelected);
+        Assert.False(Window(15).IsSelected);
+    }
 }
