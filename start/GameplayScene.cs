@@ -48,6 +48,13 @@ public static partial class Scenes
         return source;
     }
 
+    static AudioSource Sound(GameObject go, string clip, float length)
+    {
+        AudioSource source = Audio(go);
+        source.clip = new AudioClip(clip, length);
+        return source;
+    }
+
     static void BuildGameplay()
     {
         Solid("Ground", null, new Vector3(0f, -0.5f, 0f), new Vector3(200f, 1f, 200f));

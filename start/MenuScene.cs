@@ -22,13 +22,6 @@ public static partial class Scenes
         return Obj(name, parent, position).AddComponent<Image>();
     }
 
-    static AudioSource Sound(GameObject go, string clip, float length)
-    {
-        AudioSource source = go.AddComponent<AudioSource>();
-        source.clip = new AudioClip(clip, length);
-        source.playOnAwake = false;
-        return source;
-    }
 
     // Levels 1 to 40 in episodes of ten, the third and fourth sold in the store; level 41 is the
     // coming-soon one.

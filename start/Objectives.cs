@@ -30,9 +30,7 @@ public static partial class Scenes
 
         static AudioSource Sound(GameObject go, string clip)
         {
-            AudioSource source = Audio(go);
-            source.clip = new AudioClip(clip, 2f);
-            return source;
+            return Scenes.Sound(go, clip, 2f);
         }
 
         static TextMesh Text3D(string name, Transform parent, Vector3 position, string text)

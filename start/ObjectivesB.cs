@@ -24,8 +24,8 @@ public static partial class Scenes
         stepLevels.onSteps = new[] { snowSteps };
         stepLevels.offSteps = new[] { steps };
         PlayDoorSound doors = player.AddComponent<PlayDoorSound>();
-        doors.doorSound = SoundB(Obj("DoorSound", player.transform), "DoorBump", 0.5f);
-        doors.steelDoor = SoundB(Obj("SteelDoorSound", player.transform), "SteelDoorBump", 0.8f);
+        doors.doorSound = Sound(Obj("DoorSound", player.transform), "DoorBump", 0.5f);
+        doors.steelDoor = Sound(Obj("SteelDoorSound", player.transform), "SteelDoorBump", 0.8f);
         player.AddComponent<riotModeWeaponHiding>();
 
         // The level's hint count starts from 0 (the counter is static); its own ending is elsewhere.
@@ -113,7 +113,7 @@ public static partial class Scenes
             if (health.deathStars == null) health.deathStars = Inactive(Obj("DeathStars", guard.transform, new Vector3(0f, 2.2f, 0f)));
             health.deathStars.AddComponent<DeathStarLookAtCam>();
             if (guard.GetComponent<bloodSpillScript>() == null) guard.AddComponent<bloodSpillScript>().bloodSpill = Obj("BloodSpill", guard.transform);
-            if (guard.GetComponent<WaterChock>() == null) guard.AddComponent<WaterChock>().waterChockSFX = SoundB(Obj("WaterChockSound", guard.transform), "Splutter", 1f);
+            if (guard.GetComponent<WaterChock>() == null) guard.AddComponent<WaterChock>().waterChockSFX = Sound(Obj("WaterChockSound", guard.transform), "Splutter", 1f);
         }
     }
 
@@ -149,13 +149,6 @@ public static partial class Scenes
         root.AddComponent<EnableLevelEscape>().levelToEscape = n;
         root.AddComponent<SceneEnabler>().Env = root;
         return root;
-    }
-
-    static AudioSource SoundB(GameObject go, string clip, float length)
-    {
-        AudioSource source = Audio(go);
-        source.clip = new AudioClip(clip, length);
-        return source;
     }
 
     static GameObject CamB(string name, Transform parent, Vector3 position, Vector3 lookAt)
@@ -217,7 +210,7 @@ public static partial class Scenes
         furnace.pivot = Obj("FurnaceLid", furnace.transform, new Vector3(-4f, 2f, 3f));
         furnace.angle = 90f;
         furnace.time = 0.5f;
-        Trigger("Gravel", root, new Vector3(3f, 0f, 8f), new Vector3(2f, 1f, 2f)).AddComponent<SoundController>().walkSound = SoundB(Obj("GravelSound", root), "Gravel", 0.6f);
+        Trigger("Gravel", root, new Vector3(3f, 0f, 8f), new Vector3(2f, 1f, 2f)).AddComponent<SoundController>().walkSound = Sound(Obj("GravelSound", root), "Gravel", 0.6f);
         skulleyeanimat skull = Obj("DangerSkull", root, new Vector3(-2f, 2f, 4f)).AddComponent<skulleyeanimat>();
         skull.eye = Obj("SkullEyes", skull.transform, new Vector3(-2f, 2.2f, 4.1f));
         skull.waittime = 0.5f;
@@ -227,7 +220,7 @@ public static partial class Scenes
         // The tunnel: the player comes out 8 units on, behind a fade.
         GameObject fadeSound = Obj("TunnelSound", root);
         fadeSound.tag = "FadeSound";
-        SoundB(fadeSound, "TunnelEcho", 1f);
+        Sound(fadeSound, "TunnelEcho", 1f);
         tunnelpassgae tunnel = Trigger("TunnelEntrance", root, new Vector3(0f, 1f, 44f), new Vector3(4f, 2f, 1f)).AddComponent<tunnelpassgae>();
         tunnel.end_position_offset = new Vector3(0f, 0f, 8f);
         tunnel.fadeIn = Inactive(Obj("TunnelFade", canvas, new Vector3(640f, 360f, 0f)));
@@ -242,7 +235,7 @@ public static partial class Scenes
         escape.carPath = PathB("VanPath", root, van.transform, 3f, van.transform.position, new Vector3(3f, 0f, 120f)).gameObject;
         escape.Cam = spawn.PlayerCamera;
         escape.EscapeCam = vanCam;
-        escape.carSound = SoundB(van, "VanEngine", 3f);
+        escape.carSound = Sound(van, "VanEngine", 3f);
         escape.player = player;
         escape.hintTarget = 1;
         PlayerLevelEndEscape run = Obj("RunToVan", root).AddComponent<PlayerLevelEndEscape>();
@@ -255,7 +248,7 @@ public static partial class Scenes
         run.arrow = player.GetComponent<StickManEscape>().ArrowObject;
         run.hintTarget = 1;
         run.player = player;
-        run.moveSFX = SoundB(run.gameObject, "Run", 1f);
+        run.moveSFX = Sound(run.gameObject, "Run", 1f);
     }
 
     // ---- level 12: the car comes at shift change, the driver walks off, the player takes it ----
@@ -280,7 +273,7 @@ public static partial class Scenes
         sequence.carCamera.AddComponent<UnityEngine.Camera>();
         sequence.dummyPlayer = Inactive(Obj("DummyPlayer", car.transform, new Vector3(-40f, 1f, 22f)));
         sequence.dummyPlayer.AddComponent<dummyScript>();
-        sequence.carSound = SoundB(car, "CarEngine", 2f);
+        sequence.carSound = Sound(car, "CarEngine", 2f);
         sequence.carSound.loop = true;
         sequence.CarComing = PathB("CarComingPath", root, car.transform, 3f, car.transform.position, stop);
         sequence.CarGoing = PathB("CarGoingPath", root, car.transform, 3f, stop, new Vector3(60f, 0f, 22f));
@@ -335,7 +328,7 @@ public static partial class Scenes
         takeOff.planPath = PathB("TakeOffPath", root, plane.transform, 8f, new Vector3(30f, 0f, 60f), new Vector3(30f, 0f, 120f), new Vector3(30f, 40f, 200f)).gameObject;
         takeOff.hud = spawn.HUDscript;
         takeOff.cineCam = cineCam;
-        takeOff.planSFX = SoundB(takeOff.gameObject, "JetEngine", 8f);
+        takeOff.planSFX = Sound(takeOff.gameObject, "JetEngine", 8f);
         GameObject escapeCar = Obj("EscapeCar", root, new Vector3(20f, 0f, 50f));
         F9Escape f9 = escapeCar.AddComponent<F9Escape>();
         f9.CarPath = PathB("CarIntoPlanePath", root, escapeCar.transform, 3f, escapeCar.transform.position, new Vector3(29f, 0f, 56f));
@@ -349,7 +342,7 @@ public static partial class Scenes
         f9.camPanSpeed = 4f;
         f9.car = escapeCar;
         f9.player = player;
-        f9.carSFX = SoundB(escapeCar, "CarEngine", 3f);
+        f9.carSFX = Sound(escapeCar, "CarEngine", 3f);
         f9.jetSFX = takeOff.planSFX;
 
         // The helicopter on its pad: touching it flies the player out.
@@ -360,7 +353,7 @@ public static partial class Scenes
         fly.HeliCam = CamB("HeliCamera", root, new Vector3(-20f, 6f, 0f), heli.transform.position);
         fly.HeliCam.AddComponent<CFX_Demo_RotateCamera>().rotationCenter = heli.transform;
         fly.heli = PathB("HeliPath", root, heli.transform, 5f, heli.transform.position, new Vector3(-12f, 30f, 60f));
-        fly.heliSound = SoundB(heli, "Rotor", 5f);
+        fly.heliSound = Sound(heli, "Rotor", 5f);
     }
 
     // ---- level 20: the snowy dock, the guards' car, the friend to bring out, the jet ----
@@ -380,7 +373,7 @@ public static partial class Scenes
         bay.AddComponent<UnityStandardAssets.Water.WaterBasic>();
         bay.AddComponent<ScrollingUVs_Layers>().uvAnimationRate = new Vector2(0.05f, 0.02f);
         GameObject sleeper = Obj("SleepingGuard", root, new Vector3(-12f, 0f, 4f));
-        SoundB(sleeper, "Snore", 1.5f);
+        Sound(sleeper, "Snore", 1.5f);
         sleeper.AddComponent<SleepingStickmanSnore>();
 
         // The guards' car, pushed into the bay at the first hint, with its splash.
@@ -421,8 +414,8 @@ public static partial class Scenes
         f8.playerCam = spawn.PlayerCamera;
         f8.CarCam = CamB("CarCam", holder.transform, new Vector3(0f, 8f, 6f), new Vector3(0f, 2f, 22f));
         f8.JetPath = PathB("JetPath", root, jet.transform, 6f, jet.transform.position, new Vector3(7.5f, 1f, 22f), new Vector3(-40f, 30f, 22f));
-        f8.carSFX = SoundB(getaway, "CarEngine", 3f);
-        f8.jetSFX = SoundB(jet, "JetEngine", 6f);
+        f8.carSFX = Sound(getaway, "CarEngine", 3f);
+        f8.jetSFX = Sound(jet, "JetEngine", 6f);
         f8.hintTarget = 2;
         f8.carTarget = Obj("CarTarget", root, new Vector3(7.5f, 0f, 22f));
         f8.carSpeed = 0.1f;
@@ -456,7 +449,7 @@ public static partial class Scenes
         typing.boatScene = harbour.gameObject;
         typing.prisoneScene = intro.gameObject;
         typing.SoundToActive = Obj("Waves", root);
-        SoundB(typing.SoundToActive, "Waves", 30f).loop = true;
+        Sound(typing.SoundToActive, "Waves", 30f).loop = true;
         GameObject jetSki = Obj("JetSki", harbour, new Vector3(6f, 0f, 46f));
         ShipController ski = jetSki.AddComponent<ShipController>();
         ski.turret = Obj("Turret", jetSki.transform, new Vector3(6f, 1f, 46f)).transform;

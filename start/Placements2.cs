@@ -125,7 +125,7 @@ public static partial class Scenes
         gun.fireTransform = gun.Muzzle.transform;
         gun.damage = 1;
         gun.fireRate = 2f;
-        gun.fireSound = SoundB(heli, "MachineGun", 0.3f);
+        gun.fireSound = Sound(heli, "MachineGun", 0.3f);
         heli.SetActive(true);
     }
 
