@@ -14,7 +14,7 @@ public static class EnergyManager
 
     static long Now
     {
-        get { return DateTimeOffset.UtcNow.ToUnixTimeSeconds(); }
+        get { return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds; }
     }
 
     // The saved energy with what has refilled since it was saved.

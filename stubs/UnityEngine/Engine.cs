@@ -267,16 +267,6 @@ namespace UnityEngine
             invokes.Add(new InvokeCall { owner = mb, method = name, time = Time.time + time });
         }
 
-        internal static void CancelInvoke(MonoBehaviour mb, string name)
-        {
-            invokes.RemoveAll(i => i.owner == (object)mb && (name == null || i.method == name));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour mb, string name)
-        {
-            return invokes.Any(i => i.owner == (object)mb && i.method == name);
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeCall call in invokes.ToArray())

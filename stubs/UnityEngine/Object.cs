@@ -180,9 +180,4 @@ namespace UnityEngine
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum Space { World, Self }
-
-    public class UnityException : Exception
-    {
-        public UnityException(string message) : base(message) { }
-    }
 }

@@ -59,7 +59,6 @@ namespace UnityEngine
         internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, Mathf.Max(height, radius * 2f), radius * 2f)); } }
     }
 
-    public class MeshCollider : Collider { }
 
     public class TerrainCollider : Collider { }
 

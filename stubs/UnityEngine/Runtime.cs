@@ -215,10 +215,8 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public static class SceneManager
-    {
-        public static void LoadScene(string sceneName) { Application.LoadLevel(sceneName); }
-    }
+    // The scripts import this namespace and use nothing from it.
+    internal static class SceneManagementPlaceholder { }
 }
 
 namespace UnityEngine.Networking

@@ -52,18 +52,6 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
-    public class Slider : Selectable
-    {
-        public float minValue;
-        public float maxValue = 1f;
-        float current;
-        public float value
-        {
-            get { return current; }
-            set { current = Mathf.Clamp(value, minValue, maxValue); }
-        }
-    }
-
     public class Outline : Behaviour
     {
         public Color effectColor = Color.black;

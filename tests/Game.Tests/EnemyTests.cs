@@ -8,7 +8,6 @@ using Xunit;
 public class EnemyTests : Play
 {
     static void Walk(float seconds) { EngineHost.PressKey(KeyCode.UpArrow, seconds); }
-    static GameObject Player { get { return GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER); } }
     static T Of<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
     [Fact]

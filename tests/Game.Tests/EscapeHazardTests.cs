@@ -19,9 +19,9 @@ public class EscapeHazardTests : Play
     }
 
     static GameObject Find(string name) { return GameObject.Find(name); }
-    static HealthController Player() { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>(); }
+    static HealthController PlayerHealth() { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>(); }
     static AudioSource[] Steps() { return Find("Footsteps").GetComponents<AudioSource>(); }
-    static void Put(Vector3 position) { Player().transform.position = position; }
+    static void Put(Vector3 position) { PlayerHealth().transform.position = position; }
 
     [Fact]
     public void TheCarComesTheDriverWalksOffAndTheStolenCarWinsTheLevel()
@@ -55,12 +55,12 @@ public class EscapeHazardTests : Play
     {
         Enter(9);
         EngineHost.PressKey(KeyCode.UpArrow, 1.25f);
-        Assert.Equal(100f, Player().health);
+        Assert.Equal(100f, PlayerHealth().health);
         EngineHost.RunSeconds(2f);
-        Assert.Equal(80f, Player().health);
+        Assert.Equal(80f, PlayerHealth().health);
         EngineHost.PressKey(KeyCode.UpArrow, 1f);
         EngineHost.PressKey(KeyCode.RightArrow, 1.5f);
-        Assert.Equal(0f, Player().health);
+        Assert.Equal(0f, PlayerHealth().health);
         EngineHost.RunSeconds(2.5f);
         Assert.Contains("LoseTitle: LEVEL FAILED", Screen());
     }
@@ -103,7 +103,7 @@ public class EscapeHazardTests : Play
         StartLevel(16);
         EngineHost.RunSeconds(2.5f);
         Assert.Equal(0, PlayerLevelEndEscape.HINT_COUNT);
-        Assert.Equal(Vector3.zero, Player().transform.position);
+        Assert.Equal(Vector3.zero, PlayerHealth().transform.position);
         StartLevel(9);
 
         // The tile lets go drop_time after the player steps on it.
@@ -118,12 +118,12 @@ public class EscapeHazardTests : Play
         // The dragon's flame burns every 0.2 s while it is out, and not while it is off.
         Put(new Vector3(0f, 0f, 20f));
         EngineHost.RunSeconds(1.2f);
-        float burnt = Player().health;
+        float burnt = PlayerHealth().health;
         Assert.True(burnt < 100f);
         EngineHost.RunSeconds(1.4f);
-        Assert.Equal(burnt, Player().health);
+        Assert.Equal(burnt, PlayerHealth().health);
         EngineHost.RunSeconds(0.6f);
-        Assert.True(Player().health < burnt);
+        Assert.True(PlayerHealth().health < burnt);
     }
 
     [Fact]

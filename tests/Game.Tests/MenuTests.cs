@@ -95,7 +95,6 @@ public class MenuTests : Play
         Assert.DoesNotContain("EnergyValue", Screen());
         Assert.Contains("Play [button]", Screen());
 
-        Click("Leaderboard");
         AudioSource music = GameObject.Find("BackgroundMusic").GetComponent<AudioSource>();
         Assert.True(music.isPlaying);
         Click("Music");

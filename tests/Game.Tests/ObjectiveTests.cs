@@ -18,7 +18,6 @@ public class ObjectiveTests : Play
     }
 
     // The level loaded straight, as a test of its rules needs it.
-    static GameObject Player { get { return GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER); } }
 
     static GameObject Find(string name) { return GameObject.Find(name); }
 

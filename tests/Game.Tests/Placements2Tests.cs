@@ -19,8 +19,8 @@ public class Placements2Tests : Play
     }
 
     static GameObject Find(string name) { return GameObject.Find(name); }
-    static HealthController Player { get { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>(); } }
-    static void Put(float x, float z) { Player.transform.position = new Vector3(x, 0f, z); }
+    static HealthController PlayerHealth { get { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>(); } }
+    static void Put(float x, float z) { PlayerHealth.transform.position = new Vector3(x, 0f, z); }
 
     [Fact]
     public void AHitPrisonerCallsTheGuardHeNamesToHisCell()
@@ -62,10 +62,10 @@ public class Placements2Tests : Play
         PlayLevel(Constants.playerFireLevel);
         Transform heli = Find("PoliceHelicopter").transform;
         Assert.True(heli.position.z < 44f);
-        Assert.Equal(100f, Player.health);
+        Assert.Equal(100f, PlayerHealth.health);
         Put(8f, 34f);
         EngineHost.RunSeconds(4.1f);
-        Assert.Equal(97f, Player.health);
+        Assert.Equal(97f, PlayerHealth.health);
         // Leaving the scene takes the gun off the helicopters' shared event.
         EngineHost.LoadScene("Menu");
     }
@@ -77,6 +77,6 @@ public class Placements2Tests : Play
         Assert.Equal(new Vector3(3.2f, 0f, 32f), Find("BurningCrate(Clone)").transform.position);
         Put(-3.2f, 17f);
         EngineHost.RunSeconds(0.1f);
-        Assert.Equal(90f, Player.health);
+        Assert.Equal(90f, PlayerHealth.health);
     }
 }

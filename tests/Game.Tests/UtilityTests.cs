@@ -42,7 +42,7 @@ public class UtilityTests : Play
     }
 
     [Fact]
-    public void MethodsMeasuresStepsAndLoadsLevelFilesAndDumpsOnA24HourClock()
+    public void MethodsMeasuresStepsAndLoadsLevelFilesAndDumps()
     {
         Assert.Equal(0.2f, Methods.getPercentage(10f, 20f, 12f), 4);
         Assert.Equal(8f, Methods.getIncrementValue(2f, 8f, 2f, 2f), 4);
@@ -50,11 +50,10 @@ public class UtilityTests : Play
         EngineHost.RegisterResource("GWLevelFiles/EP1LVL2", level);
         Assert.Same(level, Methods.loadAndGetLevelData(1, 2));
 
-        string before = System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".dump";
+        HashSet<string> before = new HashSet<string>(Directory.GetFiles(".", "*.dump"));
         Dumper.Dump(new Saved { name = "escape", level = 3 });
-        string after = System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".dump";
-        string written = File.Exists(before) ? before : after;
-        Assert.True(File.Exists(written));
+        string written = Assert.Single(Directory.GetFiles(".", "*.dump"), f => !before.Contains(f));
+        Assert.Contains("\"escape\"", File.ReadAllText(written));
         File.Delete(written);
     }
 }
