@@ -143,7 +143,7 @@ public class EpisodeManager : SingeltonBase<EpisodeManager>
         maxLevel += EpisodeInfo._EpisodeData[EpiNum]._LevelData.Length;
         return maxLevel;
     }
-    private int IdentifyEpisodeNum(int Level)
+    public int IdentifyEpisodeNum(int Level)
     {
         int EpNum = 0;
         int num = TotalEpisodes();

@@ -342,9 +342,12 @@ public class LevelWinFail: MonoBehaviour
 
 		Constants.AppendIfContainsAndLog (ref Constants.EventFlowString2,":Next",":Play");
 
-        // Advances only with energy and while the level is below 40, so this button never goes
-        // past 40. Energy is spent only when advancing; otherwise the target is the menu.
-        if (EnergyManager.HasEnoughEnergyToPlay() && Constants.Selected_Level < 40) {
+        // Advances only with energy, while the level is below 40 and the next level's episode is
+        // not one still to be bought, so this button never goes past 40 nor into an unbought paid
+        // episode. Energy is spent only when advancing; otherwise the target is the menu.
+        EpisodeManager episodes = SingeltonBase<EpisodeManager>.Instance;
+        episodes.checkWhichEpisodeUnlocked();
+        if (EnergyManager.HasEnoughEnergyToPlay() && Constants.Selected_Level < 40 && !episodes.checkEpisodeIsInappEpisode(episodes.IdentifyEpisodeNum(Constants.Selected_Level + 1))) {
 			EnergyManager.UseEnergy();
 			Constants.Selected_Level+=1;
 			

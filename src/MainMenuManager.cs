@@ -101,6 +101,7 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
         {
             if (Constants.isFromGame)
             {
+                Constants.isComingFromGameplay = true;
                 Invoke("InitiateMainMenu", 3f);
                 Invoke("showTapdaqAd", 3f);
                 Invoke("ShowMenuSceneBGState", 0.1f);
@@ -115,14 +116,17 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
 
     public void InitiateMainMenu()
     {
-        // After gameplay the episode's level list reopens directly, and no main-menu act is
-        // pushed. The flag is cleared so the next entry shows the normal main menu.
+        // After gameplay the episode's level list reopens directly over the mode screen, and no
+        // main-menu act is pushed: Back goes to the mode screen, then to the main menu. The flag
+        // is cleared so the next entry shows the normal main menu.
         if (Constants.isComingFromGameplay) //fetch view depending on the last played level
         {
             TopBar.gameObject.GetComponent<TopBarScript>().setEnergyBar();
             TopBar.InAnimation();
             BackButton.InAnimation();
+            ShowLevelModes();
             OnEpisode(Constants.CURRENT_EPISODE);
+            LevelsEpisode.GetComponent<Sniper3DLevelManager>().GenerateLevelsPanelForEpisode(Constants.CURRENT_EPISODE + 1);
             Constants.isComingFromGameplay = false;
         }
         else
@@ -268,7 +272,7 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
                 LevelsEpisode.OutAnimation();
                 LevelScreenBottomBar.OutAnimation();
                 BG.InAnimation();
-                MainMenuBottomBar.InAnimation();
+                BackButton.InAnimation();
             });
 
         PushMenuAct(menuAct);
@@ -393,28 +397,33 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
             // Pops the main-menu act so its bottom bar animates out before the mode screen is
             // shown.
             PopMenuAct();
-            MainMenuBottomBar.OutAnimation();
-            BackButton.InAnimation();
-            LevelModes.InAnimation();
-
-            // Back from the mode screen returns to the main menu.
-            MenuAct menuAct = new MenuAct();
-            menuAct.MenuPop += (() =>
-                {
-                    LevelModes.OutAnimation();
-                    MainMenuBottomBar.InAnimation();
-                });
-            PushMenuAct(menuAct);
-
-            GameModes LevelModesResolution = LevelModes.gameObject.GetComponent<GameModes>();
-            if (LevelModesResolution != null)
-            {
-                SingeltonBase<EpisodeManager>.Instance.checkWhichEpisodeUnlocked();
-                LevelModesResolution.setEpisodeStates();
-            }
+            ShowLevelModes();
         }
 
         playClickSound();
+    }
+
+    void ShowLevelModes()
+    {
+        MainMenuBottomBar.OutAnimation();
+        BackButton.InAnimation();
+        LevelModes.InAnimation();
+
+        // Back from the mode screen returns to the main menu.
+        MenuAct menuAct = new MenuAct();
+        menuAct.MenuPop += (() =>
+            {
+                LevelModes.OutAnimation();
+                MainMenuBottomBar.InAnimation();
+            });
+        PushMenuAct(menuAct);
+
+        GameModes LevelModesResolution = LevelModes.gameObject.GetComponent<GameModes>();
+        if (LevelModesResolution != null)
+        {
+            SingeltonBase<EpisodeManager>.Instance.checkWhichEpisodeUnlocked();
+            LevelModesResolution.setEpisodeStates();
+        }
     }
 
     public void OnAdCoinsPressed()

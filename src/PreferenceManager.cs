@@ -160,6 +160,11 @@ public static class PreferenceManager
         PlayerPrefs.SetInt("CinematicPlayed", 1);
     }
 
+    public static bool GetCineMaticHasPlayed()
+    {
+        return PlayerPrefs.GetInt("CinematicPlayed") == 1;
+    }
+
     // Tutorial flags: 1 once the tutorial has been seen.
     public static int getMovementtutorial() { return PlayerPrefs.GetInt("MovementTutorial"); }
     public static void setMovementtutorial() { PlayerPrefs.SetInt("MovementTutorial", 1); }

@@ -369,6 +369,15 @@ public class StickManSpawnManager : MonoBehaviour {
 		// The level asset path is built from the selected level number. For example, level 7 loads
 		// "LevelDetails_EscapePlan/Lvl7" from a Resources folder.
 		def = (StickManSpawnDef)Resources.Load("LevelDetails_EscapePlan/Lvl" + Constants.Selected_Level , typeof(StickManSpawnDef));
+		// However the level was started (menu, Next, Retry), its cash reward and XP come from its
+		// level data.
+		foreach (Sniper3DLevelInfo episode in FindObjectOfType<Sniper3dEpisodeInfo>()._EpisodeData)
+			foreach (Sniper3DLevelData data in episode._LevelData)
+				if (data.LevelNumber == Constants.Selected_Level)
+				{
+					Constants.CashReward = data.CashCost;
+					Constants.Level_XP = data.MinimumXP;
+				}
 		FindObjectOfType<Follow>().DisableSnowFall(def.InitialCamType,def.isSnowFall);
 		Constants.is_in_snow = def.isInSnow;
 		SetPlayerStartTexture();

@@ -30,8 +30,9 @@ public class tutorialEnemyCatch : MonoBehaviour {
     void OnTriggerEnter(Collider other) {
         if (other.CompareTag(Constants.TANK3D_TAG_PLAYER))
         {            
-            // local_Lock makes each instance add to tutorialIncremental only once.
-            if(Constants.Selected_Level == Constants.fightTutorialLevel && PreferenceManager.getFighttutorial() != 1 && local_Lock==false)
+            // local_Lock makes each instance add to tutorialIncremental only once. On the movement
+            // tutorial's level each one the player passes on the way out is the next step.
+            if((Constants.Selected_Level == Constants.fightTutorialLevel && PreferenceManager.getFighttutorial() != 1 || Constants.Selected_Level == Constants.MovementTutorial) && local_Lock==false)
             {
                 local_Lock = true;
                 Constants.tutorialIncremental++;

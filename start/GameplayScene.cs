@@ -66,6 +66,8 @@ public static partial class Scenes
         criticalShot.tag = "CriticalShot";
         Audio(criticalShot);
         Obj("InteriorOnOff").AddComponent<InteriorOnOff>().allInteriors = new GameObject[0];
+        // The episodes' level data: the level's reward and XP, and the paid episodes Next stops at.
+        Episodes();
 
         // The player: the "PlayerPosition" root that levels place, the "Player" body that moves.
         GameObject root = Obj("PlayerPosition");

@@ -15,7 +15,10 @@ public static partial class Scenes
     static void RegisterLevels()
     {
         levels.Clear();
-        Level(1, "Follow the arrow and walk out through the escape point.");
+        // The movement tutorial's steps: marks on the way to the escape point, each the next step.
+        StickManSpawnDef first = Level(1, "Follow the arrow and walk out through the escape point.");
+        first.TutorialColliderObj = Obj("TutorialSteps", first.transform);
+        for (int z = 2; z <= 8; z += 3) Trigger("Step" + z, first.TutorialColliderObj.transform, new Vector3(0f, 1f, z), new Vector3(6f, 2f, 0.5f)).AddComponent<tutorialEnemyCatch>();
         for (int n = 2; n <= 20; n++) Level(n, "Slip out of the prison: reach the escape point.");
         AddEnemyLevels();
         AddObjectiveLevels();

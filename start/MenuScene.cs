@@ -37,6 +37,20 @@ public static partial class Scenes
         return episode;
     }
 
+    // The episode manager with the episodes' level data, in the Menu and the gameplay scene.
+    static Sniper3dEpisodeInfo Episodes()
+    {
+        GameObject episodes = Obj("EpisodeManager");
+        episodes.AddComponent<EpisodeManager>();
+        Sniper3dEpisodeInfo info = episodes.AddComponent<Sniper3dEpisodeInfo>();
+        info._EpisodeData = new[]
+        {
+            Episode("Episode 1", 0, 10, false), Episode("Episode 2", 10, 10, false), Episode("Episode 3", 20, 10, true),
+            Episode("Episode 4", 30, 10, true), Episode("Coming soon", 40, 1, false)
+        };
+        return info;
+    }
+
     static void BuildMenu()
     {
         Camera("Main Camera", new Vector3(0f, 1f, -10f));
@@ -56,14 +70,7 @@ public static partial class Scenes
         managers.AddComponent<SoundManager>().ButtonPress = menu.clickSound;
         MainMenu mainMenu = managers.AddComponent<MainMenu>();
 
-        GameObject episodes = Obj("EpisodeManager");
-        episodes.AddComponent<EpisodeManager>();
-        Sniper3dEpisodeInfo info = episodes.AddComponent<Sniper3dEpisodeInfo>();
-        info._EpisodeData = new[]
-        {
-            Episode("Episode 1", 0, 10, false), Episode("Episode 2", 10, 10, false), Episode("Episode 3", 20, 10, true),
-            Episode("Episode 4", 30, 10, true), Episode("Coming soon", 40, 1, false)
-        };
+        Sniper3dEpisodeInfo info = Episodes();
         Obj("SceneSpawnManager").AddComponent<SceneSpawnManager>().Levels = LevelInfos();
         LeaderBoardManager leaderboard = Obj("LeaderBoardManager").AddComponent<LeaderBoardManager>();
 

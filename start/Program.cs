@@ -1,5 +1,6 @@
-// The start: the engine player's part. It registers the game's scenes, loads "Menu", runs frames and
-// reads the player's commands from standard input until "quit" or the end of the input.
+// The start: the engine player's part. It registers the game's scenes, loads the intro cinematic
+// until it has played once and "Menu" after it, runs frames and reads the player's commands from
+// standard input until "quit" or the end of the input.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -9,7 +10,7 @@ public static class Program
     public static int Main(string[] args)
     {
         Scenes.RegisterAll();
-        EngineHost.LoadScene("Menu");
+        EngineHost.LoadScene(PreferenceManager.GetCineMaticHasPlayed() ? "Menu" : "IntroCinematic");
         EngineHost.Frame();
         Console.WriteLine("Commands: click NAME, key KEYCODE [SECONDS], wait SECONDS, screen, quit");
         string line;

@@ -10,6 +10,7 @@ public static partial class Scenes
     {
         EngineHost.RegisterScene("Menu", BuildMenu);
         EngineHost.RegisterScene("LoadingScene", BuildLoading);
+        EngineHost.RegisterScene("IntroCinematic", BuildCinematic);
         RegisterGameplay();
     }
 
