@@ -272,7 +272,6 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
                 LevelsEpisode.OutAnimation();
                 LevelScreenBottomBar.OutAnimation();
                 BG.InAnimation();
-                BackButton.InAnimation();
             });
 
         PushMenuAct(menuAct);
@@ -461,7 +460,10 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
     public void OnBackPressed()
     {
         playClickSound();
-        BackButton.OutAnimation();
+        // Back stays while the screen it goes back to has a step of its own: only the last step,
+        // back to the main menu, hides it.
+        if (_menuActStack.Count <= 1)
+            BackButton.OutAnimation();
         OnBackButtonPressed();
     }
 

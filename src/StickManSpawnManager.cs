@@ -370,11 +370,13 @@ public class StickManSpawnManager : MonoBehaviour {
 		// "LevelDetails_EscapePlan/Lvl7" from a Resources folder.
 		def = (StickManSpawnDef)Resources.Load("LevelDetails_EscapePlan/Lvl" + Constants.Selected_Level , typeof(StickManSpawnDef));
 		// However the level was started (menu, Next, Retry), its cash reward and XP come from its
-		// level data.
-		foreach (Sniper3DLevelInfo episode in FindObjectOfType<Sniper3dEpisodeInfo>()._EpisodeData)
-			foreach (Sniper3DLevelData data in episode._LevelData)
+		// level data, and its episode is the one whose level list the menu reopens.
+		Sniper3DLevelInfo[] episodes = FindObjectOfType<Sniper3dEpisodeInfo>()._EpisodeData;
+		for (int i = 0; i < episodes.Length; i++)
+			foreach (Sniper3DLevelData data in episodes[i]._LevelData)
 				if (data.LevelNumber == Constants.Selected_Level)
 				{
+					Constants.CURRENT_EPISODE = i;
 					Constants.CashReward = data.CashCost;
 					Constants.Level_XP = data.MinimumXP;
 				}

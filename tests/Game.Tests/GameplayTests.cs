@@ -100,20 +100,19 @@ public class GameplayTests : Play
     [Fact]
     public void WinningShowsAndSavesTheRewardsAndCallsTheAd()
     {
-        Constants.CashReward = 200;
         Scenes.Level(30, "Reach the escape point");
         StartLevel(30);
         string log = Log(Escape);
         string screen = Screen();
         Assert.Contains("WinTitle: LEVEL COMPLETE", screen);
-        Assert.Contains("CashReward: 200", screen);
-        Assert.Contains("TotalReward: 200", screen);
+        Assert.Contains("CashReward: 300", screen);
+        Assert.Contains("TotalReward: 300", screen);
         Assert.Contains("TotalCoins: 10", screen);
         Assert.Contains("Next [button]", screen);
         Assert.DoesNotContain("LoseTitle", screen);
         Assert.Contains("Ad: the level end ad would show", log);
         Assert.Equal(10, PreferenceManager.getPlayerCoins());
-        Assert.Equal(200, PreferenceManager.getPlayerCash());
+        Assert.Equal(300, PreferenceManager.getPlayerCash());
         Assert.Equal(1, PreferenceManager.getHuntsNumber());
     }
 
@@ -153,10 +152,9 @@ public class GameplayTests : Play
     [Fact]
     public void AWinGivesTheLevelsXpAndARankUpFlagsTheLevelUpScreen()
     {
-        Scenes.Level(30, "Reach the escape point");
-        Scenes.Level(31, "Reach the escape point");
-        StartLevel(30);
-        Constants.Level_XP = 99;
+        Scenes.Level(9, "Reach the escape point");
+        Scenes.Level(10, "Reach the escape point");
+        StartLevel(9);
         Escape();
         Assert.False(Constants.ShouldShowLevelUp);
         Click("Next");

@@ -60,14 +60,7 @@ public class MenuTests : Play
         Open("Back");
         Assert.DoesNotContain("Gun shop", Screen());
         Assert.Contains("LevelsTitle", Screen());
-        Open("Back");
-        Assert.Contains("Episode1 [button]", Screen());
-        Assert.Contains("Play [button]", Screen());
-        Open("Play");
-        Open("Back");
-        Assert.Contains("Play [button]", Screen());
-        Assert.DoesNotContain("Episode1", Screen());
-        Assert.DoesNotContain("Back", Screen());
+        BackFromTheLevelList();
     }
 
     [Fact]

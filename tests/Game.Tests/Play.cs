@@ -73,6 +73,39 @@ public abstract class Play : IDisposable
         return objective;
     }
 
+    // Back from a level list: the mode screen with Back, then the main menu without it.
+    protected static void BackFromTheLevelList()
+    {
+        Open("Back");
+        Assert.Contains("Episode1 [button]", Screen());
+        Assert.DoesNotContain("LevelsTitle", Screen());
+        Assert.DoesNotContain("Play [button]", Screen());
+        Open("Back");
+        Assert.Contains("Play [button]", Screen());
+        Assert.DoesNotContain("Episode1", Screen());
+        Assert.DoesNotContain("Back", Screen());
+    }
+
+    // Runs the start with the given commands as its input; returns its output.
+    protected static string RunStart(string commands)
+    {
+        TextReader oldIn = Console.In;
+        TextWriter oldOut = Console.Out;
+        StringWriter output = new StringWriter();
+        try
+        {
+            Console.SetIn(new StringReader(commands));
+            Console.SetOut(output);
+            Assert.Equal(0, Program.Main(new string[0]));
+        }
+        finally
+        {
+            Console.SetIn(oldIn);
+            Console.SetOut(oldOut);
+        }
+        return output.ToString();
+    }
+
     protected static Transform Player { get { return GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER).transform; } }
 
     // What the game writes to the console (the stand-ins' log) while act runs.
