@@ -92,6 +92,7 @@ public class AgentFiring : MonoBehaviour {
 				Destroy (col.gameObject, 0.4f);
 
 				switchGunButton.SetActive (true);
+				firingJoyStick.SetActive (true);
 
 			}
 		

@@ -3,6 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A fighter's attack, climb and lever actions. On the player, Attack (the attack button) makes
 /// attackCollider live for one swing; on an enemy, weapon hurts the player while it attacks.
+/// Touching the magic staff takes it; its blows then reach every enemy within magic_range.
 /// </summary>
 public class AttackAnimationEventReciever : MonoBehaviour {
 
@@ -11,6 +12,7 @@ public class AttackAnimationEventReciever : MonoBehaviour {
 	public GameObject FireExtingusher, Hammer;
 	public float attackTime = 0.5f;
 	public float magic_range;
+	public float magicDamage = 50f;
 
 	Animator anim;
 
@@ -32,7 +34,20 @@ public class AttackAnimationEventReciever : MonoBehaviour {
 			controller.sinktohide.SetActive(false);
 			controller.is_sink_in_hand = false;
 		}
+		if (controller != null && Constants.isMagicStaffEquiped) {
+			foreach (HealthController enemy in controller.EnemiesWithin(magic_range)) {
+				enemy.getHitWithDamage(magicDamage, 1, true);
+			}
+		}
 		Invoke("AttackEnd", attackTime);
+	}
+
+	// The magic move tutorial's staff: taken, it hands the tutorial on.
+	void OnTriggerEnter (Collider other) {
+		if (other.CompareTag("MagicStaff")) {
+			Constants.isMagicStaffEquiped = true;
+			other.GetComponentInParent<supermoveintroduction>().pingTutorial = true;
+		}
 	}
 
 	void AttackEnd () {

@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// The player's controller: walks the CharacterController by the stick (the Horizontal and
 /// Vertical axes) relative to the camera, jumps, climbs while hanging on a ladder or pipe, and
-/// climbs over once a hand reaches the top (Constants.isWallClimbing).
+/// climbs over once a hand reaches the top (Constants.isWallClimbing). While the firing joystick
+/// is shown and pushed (the "Fire1" button), it fires the gun, or the flame thrower once picked up.
 /// </summary>
 [RequireComponent(typeof(CharacterController))]
 public class Controller3DExample : MonoBehaviour {
@@ -24,8 +26,11 @@ public class Controller3DExample : MonoBehaviour {
 	public bool JamJoystick;
 	public bool ifSneakMode, hasFireThrower, isDead, is_sink_in_hand;
 	public float freezeDistance;
+	public float flameRange = 3f, flameDamage = 25f, flameInterval = 0.25f;
 
 	CharacterController character;
+	StickManEscape escape;
+	float nextFlame;
 	float verticalSpeed;
 	bool controlsEnabled = true;
 
@@ -36,9 +41,16 @@ public class Controller3DExample : MonoBehaviour {
 		}
 	}
 
+	void Start () {
+		escape = GetComponent<StickManEscape>();
+	}
+
 	void Update () {
 		if (Constants.isWallClimbing) {
 			ClimbOver();
+		}
+		if (!isDead && escape.firingJoystick.activeInHierarchy && Input.GetButton("Fire1")) {
+			Fire();
 		}
 		float h = 0f, v = 0f;
 		if (controlsEnabled && !JamJoystick && !isDead) {
@@ -83,6 +95,38 @@ public class Controller3DExample : MonoBehaviour {
 			verticalSpeed = jumpSpeed;
 			playerAnim.SetTrigger("Jump");
 		}
+	}
+
+	// The gun's bullets hurt what they hit; the flame thrower burns the enemies close in front.
+	void Fire () {
+		if (!hasFireThrower) {
+			gun.GetComponent<FireController>().fireBullets();
+		} else if (Time.time >= nextFlame) {
+			nextFlame = Time.time + flameInterval;
+			foreach (HealthController enemy in EnemiesWithin(flameRange)) {
+				if (Vector3.Dot(enemy.transform.position - transform.position, transform.forward) > 0f) {
+					enemy.getHitWithDamage(flameDamage, 1, true);
+				}
+			}
+		}
+	}
+
+	// The super move button: the enemies within freezeDistance freeze.
+	public void SuperMove () {
+		Constants.isSuperPressedBtn = true;
+		foreach (HealthController enemy in EnemiesWithin(freezeDistance)) {
+			enemy.GetComponent<AIController>().freeze();
+		}
+	}
+
+	public List<HealthController> EnemiesWithin (float range) {
+		List<HealthController> near = new List<HealthController>();
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY)) {
+			if (Vector3.Distance(enemy.transform.position, transform.position) <= range) {
+				near.Add(enemy.GetComponent<HealthController>());
+			}
+		}
+		return near;
 	}
 
 	void ClimbOver () {

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// The player's panda helper. While enabled it is alive (Constants.isPandaAlive: the guards go for
 /// it instead of the player); it walks to the nearest living guard and strikes it every
-/// attackInterval seconds. HealthController disables it when the panda dies.
+/// attackInterval seconds. HealthController disables it when the panda dies. The panda button
+/// brings it (PandaTutorial.isButtonPress).
 /// </summary>
 public class PandaController : MonoBehaviour {
 
@@ -14,6 +15,7 @@ public class PandaController : MonoBehaviour {
 
 	void OnEnable () {
 		Constants.isPandaAlive = true;
+		PandaTutorial.isButtonPress = true;
 	}
 
 	void OnDisable () {

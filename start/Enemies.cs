@@ -63,6 +63,13 @@ public static partial class Scenes
         agent.gunLoadSound = player.GetComponent<AudioSource>();
         agent.switchGunButton = switchGun.gameObject;
         agent.HolyEffect = holy;
+        // The player's gun, fired by the firing joystick (Controller3DExample); the super move button.
+        StickManEscape escape = player.GetComponent<StickManEscape>();
+        agent.firingJoyStick = escape.firingJoystick = firing;
+        escape.switchGun = switchGun.gameObject;
+        controls.gun = Inactive(Obj("Gun", player.transform, new Vector3(0f, 1.2f, 1f)));
+        Gun(controls.gun).damage = 25f;
+        tutorial.SuperMoveButton.AddComponent<Button>().onClick.AddListener(controls.SuperMove);
 
         SuperMoveTutorials(tutorial, items, player, firing);
         Placements2(spawn);
@@ -140,6 +147,15 @@ public static partial class Scenes
         ai.RaycastSightDistance = 20f;
         ai.enemyType.is_firing = true;
         ai.enemyType.AttackThreshHold = 8f;
+        FireController gun = ai.fireController = Gun(Obj("Muzzle", ai.transform, new Vector3(0f, 1.2f, 1f)));
+        gun.damage = 5f;
+        gun.gunFireRate = 0.01f;
+        return ai.gameObject;
+    }
+
+    // A gun at its muzzle: its bullets fly ahead and hurt whoever they hit.
+    static FireController Gun(GameObject muzzle)
+    {
         GameObject bullet = EngineHost.NewPrefab("Bullet");
         bullet.AddComponent<Rigidbody>();
         bullet.AddComponent<BoxCollider>().size = Vector3.one * 0.2f;
@@ -147,15 +163,13 @@ public static partial class Scenes
         GameObject shell = EngineHost.NewPrefab("Shell");
         shell.AddComponent<Rigidbody>();
         shell.AddComponent<DestroyShells>();
-        FireController gun = ai.fireController = Obj("Muzzle", ai.transform, new Vector3(0f, 1.2f, 1f)).AddComponent<FireController>();
+        FireController gun = muzzle.AddComponent<FireController>();
         gun.rocketConstant = bullet.AddComponent<ConstantForce>();
         gun.shell = shell;
-        gun.shellPos = gun.gameObject;
+        gun.shellPos = muzzle;
         gun.bulletSpeed = 12f;
-        gun.damage = 5f;
-        gun.gunFireRate = 0.01f;
-        gun.firingSound = Audio(gun.gameObject);
-        return ai.gameObject;
+        gun.firingSound = Audio(muzzle);
+        return gun;
     }
 
     // A vampire: killed, his body bursts into a cloud of bats that fly at the player.
@@ -287,6 +301,9 @@ public static partial class Scenes
         supermoveintroduction gunTutorial = SuperMove(Inactive(Obj("GunFiringTutorial", root)), tutorial, ghosts, enemies, player, firing);
         supermoveintroduction magicTutorial = SuperMove(Inactive(Obj("MagicMoveTutorial", root)), tutorial, ghosts, enemies, player, firing);
         magicTutorial.isSuperMoveTutorail = true;
+        // The magic staff: shown by the magic move tutorial, taken on touch.
+        magicTutorial.gunColliders = Inactive(Sensor("MagicStaff", magicTutorial.transform, new Vector3(0f, 1f, 4f), Vector3.one));
+        magicTutorial.gunColliders.tag = "MagicStaff";
         // Always on, so as one of the super move tutorials: the gun tutorial's branch leaves it alone.
         supermoveintroduction pandaTutorial = SuperMove(Obj("PandaTutorial", root), tutorial, ghosts, enemies, player, firing);
         pandaTutorial.isPandaTutorial = pandaTutorial.isSuperMoveTutorail = true;
@@ -294,6 +311,14 @@ public static partial class Scenes
         pandaTutorial.pandaButtonTutorialHand = pandaHand;
         pandaTutorial.firingTutorial = manager.GunFiringTutorial = gunTutorial.gameObject;
         manager.SuperMoveTutorial = magicTutorial.gameObject;
+        // The panda button's own tutorial, on the level before the panda level.
+        PandaTutorial pandaIntro = pandaTutorial.gameObject.AddComponent<PandaTutorial>();
+        pandaIntro.playerController = pandaTutorial.playerController;
+        pandaIntro.tutorialText = tutorial.TutorialMsg;
+        pandaIntro.pandaButton = pandaButton;
+        pandaIntro.pandaButtonTutorialHand = pandaHand;
+        pandaIntro.buttonList = new System.Collections.Generic.List<GameObject> { tutorial.AttackButton, tutorial.JumpButton, tutorial.sneakPad };
+        pandaIntro.punchButton = tutorial.HandFightButton;
     }
 
     static supermoveintroduction SuperMove(GameObject go, tutorialScripts tutorial, GameObject ghosts, GameObject[] enemies, GameObject player, GameObject firing)
@@ -348,7 +373,9 @@ public static partial class Scenes
         // The super move, magic move and panda levels meet the scene's ghosts (SuperMoveTutorials).
         StickManSpawnDef gun = Level(Constants.superMoveTutorial, "Pick up the gun and deal with the ghosts.", 20f);
         gun.gun = Marker(gun, "GunSpot", new Vector3(0f, 0f, 4f));
-        Level(Constants.MagicMoveTutoral, "Pick up the magic staff and freeze the ghosts.", 20f);
+        StickManSpawnDef magic = Level(Constants.MagicMoveTutoral, "Pick up the magic staff and freeze the ghosts.", 20f);
+        magic.freezeRange = 12f;
+        magic.magicRange = 4f;
         Level(Constants.pandaLevel, "Call the panda to help you against the ghosts.", 20f);
 
         StickManSpawnDef lasers = Level(Constants.MustDieLevel, "Time your run through the laser fence, past the camera and the search light.", 16f);

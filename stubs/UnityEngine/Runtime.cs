@@ -106,6 +106,8 @@ namespace UnityEngine
         public static Vector3 mousePosition;
 
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
+        // "Fire1" is the left Ctrl key or the left mouse button, as in Unity's default input buttons.
+        public static bool GetButton(string buttonName) { return buttonName == "Fire1" && (held.Contains(KeyCode.LeftControl) || held.Contains(KeyCode.Mouse0)); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
         public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }

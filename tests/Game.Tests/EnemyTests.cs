@@ -8,6 +8,8 @@ using Xunit;
 public class EnemyTests : Play
 {
     static void Walk(float seconds) { EngineHost.PressKey(KeyCode.UpArrow, seconds); }
+    // Pushes the firing joystick ("Fire1").
+    static void Fire(float seconds) { EngineHost.PressKey(KeyCode.LeftControl, seconds); }
     static GameObject Player { get { return GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER); } }
     static T Of<T>(string name) where T : Component { return GameObject.Find(name).GetComponent<T>(); }
 
@@ -47,22 +49,20 @@ public class EnemyTests : Play
         Walk(0.8f);
         Controller3DExample controls = Player.GetComponent<Controller3DExample>();
         Assert.True(controls.hasFireThrower);
-        Click("SwitchGun");
-        Assert.False(controls.hasFireThrower);
-        Assert.Equal("Gun", Player.GetComponent<SwitchFiring>().joystickRotator.sprite.name);
 
         EngineHost.RunSeconds(3f);
         HealthController player = Player.GetComponent<HealthController>();
         Assert.True(player.health < 100f);
         Assert.Equal(player.health / 100f, Of<Image>("HealthBar").fillAmount);
         HealthController skeleton = Of<HealthController>("Skeleton(Clone)");
-        Click("Attack");
-        EngineHost.RunSeconds(0.6f);
+        Fire(0.3f);
         Assert.Equal(50f, skeleton.health);
-        Click("Attack");
-        EngineHost.RunSeconds(0.6f);
+        Fire(1f);
         Assert.True(skeleton.isEnemyDead);
         Assert.False(skeleton.GetComponent<AIController>().enabled);
+        Click("SwitchGun");
+        Assert.False(controls.hasFireThrower);
+        Assert.Equal("Gun", Player.GetComponent<SwitchFiring>().joystickRotator.sprite.name);
 
         Walk(1f);
         EngineHost.RunSeconds(4f);
@@ -126,20 +126,25 @@ public class EnemyTests : Play
         Assert.True(Of<AIController>("Guard(Clone)").lineofsight.activeSelf);
     }
 
+    // A super move tutorial up to its second step: the pickup on the way, then the ghosts come.
+    static void PickUpAndMeetTheGhosts(int level, string pickUp, string next)
+    {
+        StartLevel(level);
+        EngineHost.RunSeconds(2.5f);
+        Assert.Contains("TutorialMsg: " + pickUp, Screen());
+        Walk(1f);
+        EngineHost.RunSeconds(6f);
+        Assert.Contains("TutorialMsg: " + next, Screen());
+    }
+
     [Fact]
     public void TheGunTutorialCallsTheGhostsAfterThePickupAndIsSavedWhenTheyAreDown()
     {
-        StartLevel(Constants.superMoveTutorial);
-        EngineHost.RunSeconds(2.5f);
-        Assert.Contains("TutorialMsg: Pick up the Gun", Screen());
-        Walk(1f);
+        PickUpAndMeetTheGhosts(Constants.superMoveTutorial, "Pick up the Gun", "Rotate Firing Joystick.");
         Assert.True(Constants.gunEquiped);
-        EngineHost.RunSeconds(6f);
-        Assert.Contains("TutorialMsg: Rotate Firing Joystick.", Screen());
         Assert.Equal(2, Constants.superMoveEnemyCount);
-        Walk(0.5f);
-        Click("Attack");
-        EngineHost.RunSeconds(0.5f);
+        Fire(2f);
+        Assert.True(Of<HealthController>("Ghost1").isEnemyDead && Of<HealthController>("Ghost2").isEnemyDead);
         Assert.Equal(1, PreferenceManager.getSuperMovetutorial());
         Assert.True(Of<AIController>("Ghost1").enabled);
 
@@ -147,6 +152,22 @@ public class EnemyTests : Play
         EngineHost.RunSeconds(2.5f);
         Assert.DoesNotContain("Pick up the Gun", Screen());
         Assert.NotNull(GameObject.Find("Ghost1"));
+    }
+
+    [Fact]
+    public void TheMagicMoveTutorialGivesTheStaffThenTheSuperMoveFreezesTheGhostsAndIsSaved()
+    {
+        PickUpAndMeetTheGhosts(Constants.MagicMoveTutoral, "Pick up the Magic Staff", "Press super move button. To freeze ghosts");
+        Assert.True(Constants.isMagicStaffEquiped);
+        Click("SuperMoveButton");
+        Assert.True(Of<AIController>("Ghost1").freezeMe && Of<AIController>("Ghost2").freezeMe);
+        Assert.Equal(1, PreferenceManager.getMagicMovetutorial());
+        Assert.True(Of<AIController>("Ghost1").enabled);
+
+        // Unfrozen, still out of a punch's reach, the ghosts are hit by the staff's magic.
+        EngineHost.RunSeconds(7.2f);
+        Click("Attack");
+        Assert.Equal(0f, Of<HealthController>("Ghost1").health);
     }
 
     [Fact]

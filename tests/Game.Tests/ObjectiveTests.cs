@@ -39,6 +39,7 @@ public class ObjectiveTests : Play
     public void AKeyOpensItsDoorTheRightCodeSwitchesTheLasersOffAndTheBombOpensTheVault()
     {
         PlayLevel(6);
+        Click("PandaButton");
         Walk(KeyCode.UpArrow, 1.2f);
         Assert.Contains("KeyCount: 1", Screen());
         Click("UnlockDoor");

@@ -17,7 +17,10 @@ public class Placements1Tests : Play
         EngineHost.RunSeconds(0.5f);
         Assert.True(GameObject.Find("ExitArrow").transform.localPosition.y < 2.5f);
 
-        StartLevel(6);
+        // The panda button's tutorial holds the player on the level before the panda level.
+        Assert.Contains("TutorialMsg: Press button to spawn Panda for help", StartLevel(6));
+        Click("PandaButton");
+        Assert.Equal(1, PreferenceManager.GetPandaTutorial());
         Image button = GameObject.Find("UnlockDoor").GetComponent<Image>();
         EngineHost.PressKey(KeyCode.UpArrow, 1.5f);
         List<bool> shown = new List<bool>();
