@@ -119,11 +119,13 @@ public class Controller3DExample : MonoBehaviour {
 		}
 	}
 
+	// The living enemies within range of the player.
 	public List<HealthController> EnemiesWithin (float range) {
 		List<HealthController> near = new List<HealthController>();
 		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY)) {
-			if (Vector3.Distance(enemy.transform.position, transform.position) <= range) {
-				near.Add(enemy.GetComponent<HealthController>());
+			HealthController health = enemy.GetComponent<HealthController>();
+			if (health.health > 0 && Vector3.Distance(enemy.transform.position, transform.position) <= range) {
+				near.Add(health);
 			}
 		}
 		return near;

@@ -108,8 +108,8 @@ public class supermoveintroduction : MonoBehaviour
     void Update()
     {
 
-        // pingTutorial is set once the gun is picked up, or at once on the panda path; clearing
-        // it first starts the coroutine only once per set.
+        // pingTutorial is set once the gun or the magic staff is picked up, or at once on the panda
+        // path; clearing it first starts the coroutine only once per set.
         if (pingTutorial)
         {
             pingTutorial = false;

@@ -2,6 +2,7 @@
 // spawns (guards, gunman, vampire and its bats, skeleton, civilian, deer, laser fence, CCTV camera,
 // search light, pistol), the scene pieces the combat, bonus and tutorial scripts look up, and the
 // levels whose point is enemies or tutorials (2, 3, 4, 5, 7, 8, 19).
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -317,7 +318,7 @@ public static partial class Scenes
         pandaIntro.tutorialText = tutorial.TutorialMsg;
         pandaIntro.pandaButton = pandaButton;
         pandaIntro.pandaButtonTutorialHand = pandaHand;
-        pandaIntro.buttonList = new System.Collections.Generic.List<GameObject> { tutorial.AttackButton, tutorial.JumpButton, tutorial.sneakPad };
+        pandaIntro.buttonList = new List<GameObject> { tutorial.AttackButton, tutorial.JumpButton, tutorial.sneakPad };
         pandaIntro.punchButton = tutorial.HandFightButton;
     }
 
