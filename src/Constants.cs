@@ -132,7 +132,7 @@ public static class Constants
     public static string EventTutorialString = "";
 
     /// <summary>
-    /// Clears the level's counters before the next level starts.
+    /// Clears the level's counters and taken weapons before the next level starts.
     /// </summary>
     public static void reset()
     {
@@ -144,6 +144,8 @@ public static class Constants
         EnemiesInRadius = 0;
         tutorialIncremental = 0;
         pickGun = 0;
+        isMagicStaffEquiped = false;
+        isSuperPressedBtn = false;
     }
 
     // The level's cash reward, as its level data gives it.
