@@ -136,7 +136,7 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void OnlyWinningTheFrontierLevelUnlocksTheNextAndTutorialsHideMenu()
+    public void OnlyWinningTheFrontierLevelUnlocksTheNextAndTheResultScreenRanksTheBestCoinTotal()
     {
         StartLevel(1);
         Escape();
@@ -147,6 +147,14 @@ public class GameplayTests : Play
         Click("Continue");
         Escape();
         Assert.Equal(2, PreferenceManager.getEscapeLevel());
+        string screen = Screen();
+        Assert.Contains("Rank: 1.", screen);
+        Assert.Contains("Name: Player", screen);
+        Assert.Contains("Score: 20", screen);
+        RankData[] rows = Object.FindObjectOfType<LeaderBoardData>().dataRows;
+        Assert.Equal(new Color(0f, 120f / 255f, 47f / 255f, 1f), rows[0].Name.color);
+        Assert.Equal("", rows[1].Name.text);
+        Assert.Contains("leaderboard YOUR_LEADERBOARD_ID would show", Log(() => Click("Leaderboards")));
     }
 
     [Fact]
@@ -164,25 +172,5 @@ public class GameplayTests : Play
         Assert.Equal(2, PreferenceManager.getXP_LEVEL());
         Assert.True(Constants.ShouldShowLevelUp);
         Constants.ShouldShowLevelUp = false;
-    }
-
-    [Fact]
-    public void TheResultScreenRanksThePlayersBestCoinTotal()
-    {
-        Scenes.Level(30, "Reach the escape point");
-        StartLevel(30);
-        Escape();
-        Click("Retry");
-        EngineHost.RunSeconds(1f);
-        Click("Continue");
-        Escape();
-        string screen = Screen();
-        Assert.Contains("Rank: 1.", screen);
-        Assert.Contains("Name: Player", screen);
-        Assert.Contains("Score: 20", screen);
-        RankData[] rows = Object.FindObjectOfType<LeaderBoardData>().dataRows;
-        Assert.Equal(new Color(0f, 120f / 255f, 47f / 255f, 1f), rows[0].Name.color);
-        Assert.Equal("", rows[1].Name.text);
-        Assert.Contains("leaderboard YOUR_LEADERBOARD_ID would show", Log(() => Click("Leaderboards")));
     }
 }
