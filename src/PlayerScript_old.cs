@@ -5,8 +5,9 @@ using UnityEngine;
 /// </summary>
 public class PlayerScript_old : MonoBehaviour {
 
+	// A player hidden by an escape cinematic is out of the fight as well.
 	public bool isPlayerDead () {
-		return GetComponent<HealthController>().health <= 0f;
+		return !gameObject.activeInHierarchy || GetComponent<HealthController>().health <= 0f;
 	}
 
 	public void setDamage (int damage) {

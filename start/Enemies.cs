@@ -163,6 +163,7 @@ public static partial class Scenes
     {
         AIController ai = Enemy("Vampire");
         ai.enemyType.isVampire = true;
+        ai.gameObject.AddComponent<MeshExploder>();
         HealthController health = ai.GetComponent<HealthController>();
         health.objMesh = Obj("Body", ai.transform);
         health.batsCloud = Inactive(Obj("BatsCloud", ai.transform, Vector3.up));
@@ -336,14 +337,6 @@ public static partial class Scenes
         yard.civilians = new[] { Walker(yard, 0, new Vector3(-7f, 0f, 16f), new Vector3(-3f, 0f, 19f)), Walker(yard, 1, new Vector3(3f, 0f, 4f), new Vector3(5f, 0f, 6f)) };
         Transform props = (yard.TutorialColliderObj = Obj("YardProps", yard.transform)).transform;
         Obj("Meadow", props, new Vector3(15f, 0f, 25f)).tag = "animalTarget";
-        GameObject canvas = Obj("BribeCanvas", props);
-        canvas.AddComponent<UnityEngine.Canvas>();
-        shoutScript shout = Button("Bribe", canvas.transform, new Vector3(1060f, 240f, 0f), null).gameObject.AddComponent<shoutScript>();
-        shout.GetComponent<Button>().onClick.AddListener(shout.OnShoutPressed);
-        shout.Position = Obj("GuardRestPoint", props, new Vector3(-10f, 0f, 6f)).transform;
-        shout.ShoutSprite = Obj("ShoutSprite", shout.transform, shout.transform.position);
-        shout.BribeText = Label("BribeText", canvas.transform, new Vector3(640f, 300f, 0f), "Not enough cash for a bribe").gameObject;
-        shout.BribeText.SetActive(false);
 
         // The super move, magic move and panda levels meet the scene's ghosts (SuperMoveTutorials).
         StickManSpawnDef gun = Level(Constants.superMoveTutorial, "Pick up the gun and deal with the ghosts.", 20f);

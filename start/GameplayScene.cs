@@ -16,6 +16,7 @@ public static partial class Scenes
     {
         EngineHost.RegisterScene(new SceneSpawnManager().getSceneName(Constants.Selected_Level), BuildGameplay);
         EngineHost.RegisterScene("hintMode", BuildGameplay);
+        for (int i = 1; i <= 3; i++) EngineHost.RegisterResource("hit" + i, new AudioClip("hit" + i, 0.3f));
         RegisterLevels();
     }
 
@@ -57,7 +58,8 @@ public static partial class Scenes
 
     static void BuildGameplay()
     {
-        Solid("Ground", null, new Vector3(0f, -0.5f, 0f), new Vector3(200f, 1f, 200f));
+        // The ground's texture picks the footsteps' sound.
+        Solid("Ground", null, new Vector3(0f, -0.5f, 0f), new Vector3(200f, 1f, 200f)).AddComponent<MeshRenderer>().sharedMaterial = new Material { mainTexture = new Texture { name = "Concrete" } };
         GameObject music = Obj("BackGroundMusic");
         music.tag = "BackGroundMusic";
         AudioSource bgMusic = Audio(music);
@@ -65,6 +67,7 @@ public static partial class Scenes
         GameObject criticalShot = Obj("CriticalShotSound");
         criticalShot.tag = "CriticalShot";
         Audio(criticalShot);
+        Sound(Obj("ScreamSound"), "Scream", 1f).gameObject.tag = "Scream";
         Obj("InteriorOnOff").AddComponent<InteriorOnOff>().allInteriors = new GameObject[0];
 
         // The player: the "PlayerPosition" root that levels place, the "Player" body that moves.
@@ -76,7 +79,7 @@ public static partial class Scenes
         Animator anim = player.AddComponent<Animator>();
         Controller3DExample controls = player.AddComponent<Controller3DExample>();
         Audio(player);
-        player.AddComponent<HealthController>();
+        Voice(player.AddComponent<HealthController>(), "Player");
         AttackAnimationEventReciever attack = player.AddComponent<AttackAnimationEventReciever>();
         attack.attackCollider = Inactive(Trigger("attackCollider", player.transform, new Vector3(0f, 1f, 0.8f), Vector3.one));
         attack.attackCollider.AddComponent<EnemyDamge>();
@@ -189,20 +192,21 @@ public static partial class Scenes
         spawn.KeyPrefab.tag = "Key";
         spawn.KeyPrefab.AddComponent<BoxCollider>().isTrigger = true;
 
-        // The floors a level turns on (StickManSpawnDef.Floors), each with its top-view sprite.
+        // The floors a level turns on (StickManSpawnDef.Floors), each with its top-view sprite:
+        // level 2's ladder wall by the exit, level 16's lookout in the control tower.
         spawn.topRenderer = Obj("FloorMap").AddComponent<SpriteRenderer>();
         GameObject ladder = Inactive(Obj("LadderFloor"));
-        Solid("Platform", ladder.transform, new Vector3(0f, 1.5f, 9.5f), new Vector3(6f, 3f, 9f));
-        EnableClimbButton ladderBase = Trigger("LadderBase", ladder.transform, new Vector3(0f, 1f, 4.5f), new Vector3(2f, 2f, 1f)).AddComponent<EnableClimbButton>();
+        Solid("Platform", ladder.transform, new Vector3(5f, 1.5f, 27f), new Vector3(6f, 3f, 9f));
+        EnableClimbButton ladderBase = Trigger("LadderBase", ladder.transform, new Vector3(5f, 1f, 22f), new Vector3(2f, 2f, 1f)).AddComponent<EnableClimbButton>();
         ladderBase.is_Ladder = true;
         ladderBase.HudButton = climbLadder;
         ladderBase.climbDown = climbDown;
         ladderBase.controller3D = controls;
-        DetectClimbPlayer ladderTop = Trigger("LadderTop", ladder.transform, new Vector3(0f, 5.2f, 4.5f), new Vector3(2f, 0.6f, 1.5f)).AddComponent<DetectClimbPlayer>();
+        DetectClimbPlayer ladderTop = Trigger("LadderTop", ladder.transform, new Vector3(5f, 5.2f, 22f), new Vector3(2f, 0.6f, 1.5f)).AddComponent<DetectClimbPlayer>();
         ladderTop.is_ladder = true;
         ladderTop.anim = anim;
         GameObject cameraFloor = Inactive(Obj("LookoutFloor"));
-        Trigger("LookoutPoint", cameraFloor.transform, new Vector3(0f, 1f, 3f), new Vector3(4f, 2f, 1f)).AddComponent<CameraSwitchingOnHintCollect>().CameraType = 1;
+        Trigger("LookoutPoint", cameraFloor.transform, new Vector3(30f, 11f, 0f), new Vector3(4f, 2f, 1f)).AddComponent<CameraSwitchingOnHintCollect>().CameraType = 1;
         GameObject changingRoom = Inactive(Obj("ChangingRoomFloor"));
         PlayerChangeCloth cloth = Trigger("ChangingRoom", changingRoom.transform, new Vector3(0f, 1f, 6f), new Vector3(4f, 2f, 1f)).AddComponent<PlayerChangeCloth>();
         cloth.camSwitch = cameras;
@@ -229,7 +233,7 @@ public static partial class Scenes
         Animator anim = guard.AddComponent<Animator>();
         Audio(guard);
         EnemiesType type = guard.AddComponent<EnemiesType>();
-        HealthController health = guard.AddComponent<HealthController>();
+        HealthController health = Voice(guard.AddComponent<HealthController>(), "Guard");
         health.EnemyMaterial = new Material();
         health.enemyRenderer = guard.AddComponent<SkinnedMeshRenderer>();
         AttackAnimationEventReciever attack = guard.AddComponent<AttackAnimationEventReciever>();
@@ -248,6 +252,15 @@ public static partial class Scenes
         Obj("Sky001", guard.transform);
         Obj("tutorialCollider", guard.transform);
         return guard;
+    }
+
+    // The hit, death and pain sounds of a fighter.
+    static HealthController Voice(HealthController health, string who)
+    {
+        health.hitSound = new AudioClip(who + "Hit", 0.4f);
+        health.DeathSound = new AudioClip(who + "Death", 1f);
+        health.hitVoice = new AudioClip(who + "Groan", 0.6f);
+        return health;
     }
 
     static GameObject CivilianPrefab()

@@ -115,6 +115,7 @@ public static partial class Scenes
 
         GameObject window = EngineHost.NewPrefab("LevelWindow");
         Sniper3DLevelWindow windowScript = window.AddComponent<Sniper3DLevelWindow>();
+        window.AddComponent<LevelWindowName>();
         windowScript.LevelBtnImage = window.AddComponent<Image>();
         windowScript._LevelButton = windowScript.Levelbutton = window.AddComponent<Button>();
         windowScript._LevelButton.onClick.AddListener(windowScript.OnLevelWindowClicked);
@@ -255,5 +256,15 @@ public static partial class Scenes
             store.CategoryScreenUpgrdaesection, store.GunsModel, store.ButtonsCategorySection, store.MachineBottomBar, menu.Energy, menu.ComingSoon,
             menu.LevelUp, menu.IAPScreen, iap.CoinsPanel, iap.CashPanel })
             panel.transform.localPosition = BelowScreen;
+    }
+}
+
+// Names a level window by its level ("LevelWindow6") once the level manager has set it, so each
+// window can be clicked by name.
+public class LevelWindowName : MonoBehaviour
+{
+    void Start()
+    {
+        name = "LevelWindow" + (GetComponent<Sniper3DLevelWindow>().LevelID + 1);
     }
 }

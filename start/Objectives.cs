@@ -54,6 +54,15 @@ public static partial class Scenes
             return go;
         }
 
+        static HintDesc Hint(Transform parent, float z, string desc)
+        {
+            HintDesc hint = Zone("Hint", parent, 0f, z, 2f).AddComponent<HintDesc>();
+            hint.desc = desc;
+            hint.descText = Text3D("HintText", hint.transform, new Vector3(0f, 3f, z), "");
+            hint.descText.gameObject.SetActive(false);
+            return hint;
+        }
+
         static GameObject Prefab(string name, string tag)
         {
             GameObject go = Tagged(EngineHost.NewPrefab(name), tag);
@@ -234,7 +243,11 @@ public static partial class Scenes
             slide.Positions = new[] { new Vector3(640f, 360f, 0f), off };
             passwordpanel keypad = panel.AddComponent<passwordpanel>();
             keypad.hud = spawn.HUDscript;
-            keypad.currentHint = Obj("HintSerializer", f).AddComponent<HintsSerialActivation>();
+            // The hints in turn: the code on the wall, the computer (passed by the right code
+            // alone, as it asks for kills no one makes), the way out.
+            keypad.currentHint = Tagged(Obj("HintSerializer", f), "HintSerializer").AddComponent<HintsSerialActivation>();
+            keypad.currentHint.Hints = new[] { Hint(f, 13f, "The code on the wall works the computer"), Hint(f, 16f, ""), Hint(f, 22f, "The lasers are off: get out!") };
+            keypad.currentHint.Hints[1].enemiesNeedtokilled = 100;
             Text3D("KeypadTitle", panel.transform, off + new Vector3(0f, 250f, 0f), "Type the code");
             keypad.Password = Text3D("Entry", panel.transform, off + new Vector3(0f, 180f, 0f), "");
             keypad.Correct = Text3D("Correct", panel.transform, off + new Vector3(0f, 120f, 0f), "ACCESS GRANTED");
@@ -518,8 +531,8 @@ public static partial class Scenes
             bonfire.fire = Inactive(Obj("Bonfire", f, At(4f, 10f)));
             bonfire.targetLevel = 17;
             Tagged(Obj("Tent", f, At(-4f, 8f)), "RemoveTent");
-            Transform canvas = Canvas("CampCanvas").transform;
-            canvas.SetParent(f, false);
+            Transform canvas = Obj("CampButtons", spawn.HUDscript.hudItems.transform).transform;
+            canvas.gameObject.AddComponent<EnableLevelEscape>().levelToEscape = 17;
             Button fold = Button("FoldTent", canvas, new Vector3(940f, 360f, 0f), null);
             fold.onClick.AddListener(fold.gameObject.AddComponent<FoldTent>().FoldIt);
             Button vampire = Button("BecomeVampire", canvas, new Vector3(940f, 460f, 0f), null);

@@ -314,7 +314,7 @@ public static partial class Scenes
         Label("PlaneTakeOffText", tower.showPlantakeOffUiWindow.transform, new Vector3(640f, 520f, 0f), "Tower to runway: abort take-off!");
         Obj("Glow", tower.showPlantakeOffUiWindow.transform, new Vector3(640f, 520f, 0f)).AddComponent<Image>().gameObject.AddComponent<UGUISpriteGlowAnimation>();
         tower.playerCam = spawn.PlayerCamera.GetComponent<UnityEngine.Camera>();
-        tower.buttons = spawn.HUDscript.hudItems.GetComponentsInChildren<Button>().Select(b => b.gameObject).ToArray();
+        tower.buttons = spawn.HUDscript.hudItems.GetComponentsInChildren<Button>().Where(b => b.GetComponentInParent<EnableLevelEscape>() == null).Select(b => b.gameObject).ToArray();
 
         // Boarding the stopped plane: the cockpit view, then the take-off with the car driven in.
         PlayerHightJackPlan cockpit = Trigger("PlaneDoor", plane.transform, new Vector3(28f, 1f, 31f), new Vector3(2f, 2f, 2f)).AddComponent<PlayerHightJackPlan>();
@@ -457,11 +457,12 @@ public static partial class Scenes
         ski.rocket = EngineHost.NewPrefab("Rocket").AddComponent<Rigidbody>();
         ski.rocket.useGravity = false;
         ski.rocket.gameObject.AddComponent<DestroyAfterTime>().waitTime = 2f;
-        jetSki.AddComponent<KeyBoardController>().Tank = ski;
         DoubleJoyStickController sticks = jetSki.AddComponent<DoubleJoyStickController>();
         sticks.Tank = ski;
         sticks.TankControlJoyStick = Obj("DriveStick", jetSki.transform).AddComponent<UMJDemo_Joystick>();
         sticks.TurretControlJoyStick = Obj("TurretStick", jetSki.transform).AddComponent<UMJDemo_Joystick>();
+        // The keys come after the joysticks: a joystick left alone idles the ski, then the keys drive it.
+        jetSki.AddComponent<KeyBoardController>().Tank = ski;
         GameObject rider = Obj("Rider", jetSki.transform, new Vector3(6f, 0.5f, 46f));
         rider.AddComponent<Animator>();
         rider.AddComponent<jetsky_sitting_style>();
@@ -551,6 +552,14 @@ public static partial class Scenes
             HintB(def, new Vector3(28f, 0f, 62f), "Board the plane and take it!")
         };
         def.Lights = new[] { LightB(def, 0, new Vector3(26f, 0f, 40f)), LightB(def, 0, new Vector3(34f, 0f, 40f)) };
+        // A guard with his back to the player: knocked out, his uniform is the player's; the tower
+        // is the lookout floor.
+        LevelPositionData guard = Marker(def, "Guard", new Vector3(0f, 0f, 1.5f)).gameObject.AddComponent<LevelPositionData>();
+        guard.health = 40f;
+        guard.is_TextureChangingEnemy = true;
+        guard.TextureId = 2;
+        def.positions = new[] { guard };
+        def.Floors = new[] { 1 };
 
         def = Level(20, "Bring your friend to the dock through the snow, or dump the guards' car and call the jet.");
         def.isSnowFall = def.isInSnow = true;

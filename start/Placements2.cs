@@ -26,6 +26,15 @@ public static partial class Scenes
 
         spawn.FireStuff = new[] { FireProp("BurningBarrel", new Vector3(1f, 1.2f, 1f)), FireProp("BurningCrate", new Vector3(1.5f, 1f, 1.5f)) };
 
+        // Level 3's bribe button, on the HUD that the result screen hides.
+        Transform yard = Obj("YardButtons", spawn.HUDscript.hudItems.transform).transform;
+        yard.gameObject.AddComponent<EnableLevelEscape>().levelToEscape = Constants.gunTutorial;
+        shoutScript shout = Button("Bribe", yard, new Vector3(1060f, 240f, 0f), null).gameObject.AddComponent<shoutScript>();
+        shout.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(shout.OnShoutPressed);
+        shout.Position = Obj("GuardRestPoint", null, new Vector3(-10f, 0f, 6f)).transform;
+        shout.ShoutSprite = Obj("ShoutSprite", shout.transform, shout.transform.position);
+        shout.BribeText = Inactive(Label("BribeText", yard, new Vector3(640f, 300f, 0f), "Not enough cash for a bribe").gameObject);
+
         MonsterRoom(spawn);
         GasCylinder(player, spawn.HUDscript.hudItems.transform);
         Helicopter(player);
@@ -138,6 +147,7 @@ public static partial class Scenes
         ladder.speed = 0.5f;
         Trigger("LadderFoot", ladder.transform, new Vector3(5f, 3.6f, 22f), Vector3.one * 0.3f).tag = "CubetoCollide";
         Trigger("LadderStop", fight, new Vector3(5f, 0f, 22f), new Vector3(1f, 0.2f, 1f)).AddComponent<ColliderChecker>().lvl2ColObject = ladder.gameObject;
+        levels[Constants.fightTutorialLevel].Floors = new[] { 0 };
 
         // Level 3: the prisoner in his cell reports to the patrolling guard (ENEMY_ID 1), who
         // comes to the cell door; the gun tutorial's pickup area.
@@ -151,6 +161,7 @@ public static partial class Scenes
         pose.isAttackingEnemy = pose.lineOfSight = false;
         pose.AnimationStates = EnemyDefualtAnimation.Animations_.Eating;
         yard.positions = yard.positions.Concat(new[] { prisoner }).ToArray();
+        yard.positions[0].have_gift = true;
         GameObject gunArea = Trigger("GunPickup", yard.TutorialColliderObj.transform, new Vector3(-6f, 1f, 3f), Vector3.one);
         gunArea.AddComponent<gunpickup>().guncollider = Inactive(Trigger("GunCollider", gunArea.transform, new Vector3(-6f, 1f, 3f), new Vector3(3f, 2f, 3f)));
 

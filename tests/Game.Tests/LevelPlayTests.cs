@@ -31,19 +31,20 @@ public class LevelPlayTests : Play
     [Fact]
     public void KeysWalkJumpSneakAndClimbThePlayer()
     {
-        Scenes.Level(30, "Up the ladder").Floors = new[] { 0 };
-        StartLevel(30);
-        EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
-        Assert.Equal(2f, Player.position.z, 1);
+        PreferenceManager.setfighttutorial();
+        StartLevel(Constants.fightTutorialLevel);
+        EngineHost.PressKey(KeyCode.RightArrow, 1.25f);
+        Assert.Equal(5f, Player.position.x, 1);
         EngineHost.PressKey(KeyCode.Space, 0.1f);
         Assert.True(Player.position.y > 0.5f);
         EngineHost.RunSeconds(1f);
         Assert.Equal(0f, Player.position.y, 2);
         Click("Sneak");
         EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
-        Assert.Equal(3f, Player.position.z, 1);
+        Assert.Equal(0.5f, Player.position.z, 1);
         Assert.Equal(1, Constants.sneakMode);
         Click("Sneak");
+        EngineHost.PressKey(KeyCode.UpArrow, 5f);
         Assert.DoesNotContain("ClimbLadder", Screen());
         EngineHost.PressKey(KeyCode.UpArrow, 0.25f);
         Click("ClimbLadder");
