@@ -104,16 +104,9 @@ public class LevelPlayTests : Play
     }
 
     [Fact]
-    public void TheCameraFollowsSwitchesAndCutsToTheDanceAndFirstPerson()
+    public void TheCameraFollowsCutsToTheDanceAndLooksDownFromTheTower()
     {
-        StickManSpawnDef def = Scenes.Level(30, "Change into the uniform");
-        def.Floors = new[] { 1, 2 };
-        LevelPositionData guard = Scenes.Marker(def, "Guard", new Vector3(0f, 0f, 1.5f)).gameObject.AddComponent<LevelPositionData>();
-        guard.health = 40f;
-        guard.is_TextureChangingEnemy = true;
-        guard.TextureId = 2;
-        def.positions = new[] { guard };
-        StartLevel(30);
+        StartLevel(16);
         EngineHost.RunSeconds(1.5f);
         CameraAt(new Vector3(0f, 6f, -6f));
         Click("Attack");
@@ -121,14 +114,19 @@ public class LevelPlayTests : Play
         Assert.Equal("DanceCamera", Camera.main.name);
         EngineHost.RunSeconds(3.5f);
         Assert.Equal("Guard2", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
-        EngineHost.PressKey(KeyCode.UpArrow, 0.75f);
-        EngineHost.RunSeconds(1.5f);
+        EngineHost.PressKey(KeyCode.RightArrow, 2f);
+        EngineHost.PressKey(KeyCode.UpArrow, 2f);
+        EngineHost.RunSeconds(4f);
+        Assert.Equal(10f, Player.position.y, 1);
         CameraAt(new Vector3(0f, 12f, -3f));
-        EngineHost.PressKey(KeyCode.UpArrow, 0.6f);
-        EngineHost.RunSeconds(1.2f);
-        Assert.Equal("FirstPersonCamera", Camera.main.name);
-        EngineHost.RunSeconds(2.5f);
-        Assert.Equal("GuardUniform", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
-        Assert.Contains("WinTitle: LEVEL COMPLETE", Screen());
+
+        // The radio stops the plane; after the cinematic the level's own buttons come back.
+        EngineHost.PressKey(KeyCode.UpArrow, 1f);
+        EngineHost.RunSeconds(3f);
+        Assert.Contains("PlaneTakeOffText", Screen());
+        Assert.DoesNotContain("Attack", Screen());
+        EngineHost.RunSeconds(14f);
+        Assert.Contains("Attack [button]", Screen());
+        Assert.DoesNotContain("GasCylinder", Screen());
     }
 }
