@@ -244,9 +244,9 @@ public static partial class Scenes
             passwordpanel keypad = panel.AddComponent<passwordpanel>();
             keypad.hud = spawn.HUDscript;
             // The hints in turn: the code on the wall, the computer (passed by the right code
-            // alone, as it asks for kills no one makes), the way out.
+            // alone, as it asks for kills no one makes), the lasers off.
             keypad.currentHint = Tagged(Obj("HintSerializer", f), "HintSerializer").AddComponent<HintsSerialActivation>();
-            keypad.currentHint.Hints = new[] { Hint(f, 13f, "The code on the wall works the computer"), Hint(f, 16f, ""), Hint(f, 22f, "The lasers are off: get out!") };
+            keypad.currentHint.Hints = new[] { Hint(f, 13f, "The code on the wall works the computer"), Hint(f, 16f, ""), Hint(f, 18.5f, "The lasers are off!") };
             keypad.currentHint.Hints[1].enemiesNeedtokilled = 100;
             Text3D("KeypadTitle", panel.transform, off + new Vector3(0f, 250f, 0f), "Type the code");
             keypad.Password = Text3D("Entry", panel.transform, off + new Vector3(0f, 180f, 0f), "");

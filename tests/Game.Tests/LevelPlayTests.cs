@@ -78,29 +78,23 @@ public class LevelPlayTests : Play
     [Fact]
     public void TheLevelsSerialHintsAreTakenInOrderAndItsKeyPopupShowsOnItsLevel()
     {
-        StickManSpawnDef def = Scenes.Level(30, "Follow the hints");
-        GameObject popups = Scenes.Obj("Popups", def.transform);
-        GameObject hints = Scenes.Obj("HintSerializer", popups.transform);
-        hints.tag = "HintSerializer";
-        hints.AddComponent<HintsSerialActivation>().Hints = new[] { Hint(hints.transform, "First", 6f), Hint(hints.transform, "Second", 3f) };
-        TextMesh keyText = Popup(popups.transform, 1f);
-        keyPopup key = keyText.transform.parent.gameObject.AddComponent<keyPopup>();
-        key.msgLevel = 30;
-        key.msg = "Pick up the key";
-        key.keymsg = keyText;
-        key.keyicon = Scenes.Obj("KeyIcon", key.transform);
-        key.HandAnim = Scenes.Obj("Hand", key.transform);
-        def.TutorialColliderObj = popups;
-        StartLevel(30);
-        EngineHost.PressKey(KeyCode.UpArrow, 1f);
-        Assert.Contains("HintText: Pick up the key", Screen());
-        Assert.DoesNotContain("Second", Screen());
-        EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
-        Assert.Contains("HintText: First", Screen());
-        EngineHost.PressKey(KeyCode.DownArrow, 1f);
-        Assert.Contains("HintText: Second", Screen());
-        EngineHost.RunSeconds(3f);
+        StartLevel(6);
+        EngineHost.PressKey(KeyCode.UpArrow, 1.8f);
+        Assert.Contains("KeyMessage: Find the key to open this door", Screen());
+        Player.position = new Vector3(0f, 0f, 18.5f);
+        EngineHost.RunSeconds(0.5f);
         Assert.DoesNotContain("HintText", Screen());
+        Player.position = new Vector3(0f, 0f, 13f);
+        EngineHost.RunSeconds(0.5f);
+        Assert.Contains("HintText: The code on the wall works the computer", Screen());
+        Player.position = new Vector3(0f, 0f, 16f);
+        EngineHost.RunSeconds(1f);
+        foreach (char d in "1947") Click(d.ToString());
+        Click("Enter");
+        EngineHost.RunSeconds(3f);
+        Player.position = new Vector3(0f, 0f, 18.5f);
+        EngineHost.RunSeconds(0.5f);
+        Assert.Contains("HintText: The lasers are off!", Screen());
     }
 
     [Fact]
