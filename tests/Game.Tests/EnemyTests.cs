@@ -88,12 +88,16 @@ public class EnemyTests : Play
         Assert.Contains("CriticalShot: Critical shot!", Screen());
         Assert.Contains("CashText: 35", Screen());
         Assert.Null(GameObject.Find("CashBonus(Clone)"));
+        // He carries a gift: it drops where he fell a moment later, worth his 25 as well.
+        EngineHost.RunSeconds(3f);
+        Assert.Contains("CashText: 60", Screen());
 
         Walk(4f);
         EngineHost.RunSeconds(1f);
         Assert.Contains("LEVEL COMPLETE", Screen());
-        Assert.Contains("Coins: 35", Screen());
-        Assert.Equal(coins + 10 + 35, PreferenceManager.getPlayerCoins());
+        Assert.Contains("Coins: 60", Screen());
+        Assert.DoesNotContain("Bribe", Screen());
+        Assert.Equal(coins + 10 + 60, PreferenceManager.getPlayerCoins());
     }
 
     [Fact]
