@@ -96,6 +96,30 @@ public class EscapeHazardTests : Play
 
 
     [Fact]
+    public void TheJetSkiRunsOnTheKeysAndTheJetTakesTheCarOutUnderTheHelicoptersFire()
+    {
+        Enter(20);
+        EngineHost.RunSeconds(5f);
+        Transform ski = Find("JetSki").transform;
+        EngineHost.PressKey(KeyCode.DownArrow, 0.5f);
+        Assert.True(ski.position.z < 46f);
+
+        // The guards' car, then the getaway car: the jet hooks it while the helicopter fires.
+        EngineHost.PressKey(KeyCode.LeftArrow, 1f);
+        EngineHost.PressKey(KeyCode.UpArrow, 3.25f);
+        EngineHost.RunSeconds(8f);
+        EngineHost.PressKey(KeyCode.LeftArrow, 1.5f);
+        string log = Log(() =>
+        {
+            EngineHost.PressKey(KeyCode.UpArrow, 2f);
+            EngineHost.RunSeconds(15f);
+        });
+        Assert.Equal(2, PlayerLevelEndEscape.HINT_COUNT);
+        Assert.DoesNotContain("Exception", log);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Screen());
+    }
+
+    [Fact]
     public void EachLevelCountsHintsAfreshAndTrapsKeepTheirTimers()
     {
         // A count left from another level would take the player into the tower at once.
