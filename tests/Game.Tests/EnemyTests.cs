@@ -51,9 +51,10 @@ public class EnemyTests : Play
         Assert.False(controls.hasFireThrower);
         Assert.Equal("Gun", Player.GetComponent<SwitchFiring>().joystickRotator.sprite.name);
 
-        EngineHost.RunSeconds(3f);
+        EngineHost.RunSeconds(4f);
         HealthController player = Player.GetComponent<HealthController>();
         Assert.True(player.health < 100f);
+        Assert.Equal("PlayerHit", Player.GetComponent<AudioSource>().lastOneShot.name);
         Assert.Equal(player.health / 100f, Of<Image>("HealthBar").fillAmount);
         HealthController skeleton = Of<HealthController>("Skeleton(Clone)");
         Click("Attack");
@@ -62,15 +63,26 @@ public class EnemyTests : Play
         Click("Attack");
         EngineHost.RunSeconds(0.6f);
         Assert.True(skeleton.isEnemyDead);
+        Assert.Equal("GuardDeath", skeleton.GetComponent<AudioSource>().lastOneShot.name);
         Assert.False(skeleton.GetComponent<AIController>().enabled);
 
+        // The vampire comes at the player: knocked out, its body bursts into bats.
         Walk(1f);
-        EngineHost.RunSeconds(4f);
-        Assert.True(Player.GetComponent<Animator>().GetBool("hitReaction"));
-        Click("Attack");
-        EngineHost.RunSeconds(4f);
+        EngineHost.RunSeconds(2f);
+        string log = Log(() =>
+        {
+            Click("Attack");
+            EngineHost.RunSeconds(4f);
+        });
+        Assert.DoesNotContain("Error", log);
         Assert.True(Of<HealthController>("Vampire(Clone)").isEnemyDead);
+        Assert.False(Of<HealthController>("Vampire(Clone)").enemyRenderer.enabled);
         Assert.Equal(3, Array.FindAll(UnityEngine.Object.FindObjectsOfType<AIController>(), ai => ai.name == "Bat(Clone)").Length);
+
+        // Backing off from the gunman, his bullets hit.
+        EngineHost.PressKey(KeyCode.DownArrow, 1f);
+        EngineHost.RunSeconds(0.5f);
+        Assert.True(Player.GetComponent<Animator>().GetBool("hitReaction"));
     }
 
     [Fact]

@@ -109,6 +109,7 @@ public class LevelPlayTests : Play
         EngineHost.RunSeconds(3.5f);
         Assert.Equal("Guard2", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
         EngineHost.PressKey(KeyCode.RightArrow, 2f);
+        Assert.All(GameObject.Find("Footsteps").GetComponents<AudioSource>(), s => Assert.StartsWith("ConcreteStep", s.lastOneShot.name));
         EngineHost.PressKey(KeyCode.UpArrow, 2f);
         EngineHost.RunSeconds(4f);
         Assert.Equal(10f, Player.position.y, 1);

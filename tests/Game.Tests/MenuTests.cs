@@ -151,11 +151,11 @@ public class MenuTests : Play
         Assert.Contains("Level6Locked: 6 (locked)", Screen());
 
         Open("Episode1");
-        Assert.Equal("LevelWindow(Clone) is not interactable", EngineHost.Click(Window(6).gameObject));
+        Assert.Equal("LevelWindow6 is not interactable", EngineHost.Click("LevelWindow6"));
         Assert.True(Window(5).IsSelected);
         Assert.Equal("CurrentLevel", Window(5).transform.parent.name);
         Assert.Contains("Girl: You are here", Screen());
-        Assert.Null(EngineHost.Click(Window(3).gameObject));
+        Assert.Null(EngineHost.Click("LevelWindow3"));
         EngineHost.Frame();
         Assert.Equal("LoadingScene", EngineHost.SceneName);
         Assert.Equal(3, Constants.Selected_Level);
@@ -163,7 +163,7 @@ public class MenuTests : Play
 
         StartAtLevel(41);
         Open("Episode5");
-        Open("LevelWindow(Clone)");
+        Open("LevelWindow41");
         Assert.Equal("Menu", EngineHost.SceneName);
         Assert.Contains("ComingSoonText: New levels coming soon", Screen());
         Open("ComingSoonOk");
