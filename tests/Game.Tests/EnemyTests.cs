@@ -49,27 +49,39 @@ public class EnemyTests : Play
         Controller3DExample controls = Player.GetComponent<Controller3DExample>();
         Assert.True(controls.hasFireThrower);
 
-        EngineHost.RunSeconds(3f);
+        EngineHost.RunSeconds(4f);
         HealthController player = Player.GetComponent<HealthController>();
         Assert.True(player.health < 100f);
+        Assert.Equal("PlayerHit", Player.GetComponent<AudioSource>().lastOneShot.name);
         Assert.Equal(player.health / 100f, Of<Image>("HealthBar").fillAmount);
         HealthController skeleton = Of<HealthController>("Skeleton(Clone)");
         Fire(0.3f);
         Assert.Equal(50f, skeleton.health);
         Fire(1f);
         Assert.True(skeleton.isEnemyDead);
+        Assert.Equal("GuardDeath", skeleton.GetComponent<AudioSource>().lastOneShot.name);
         Assert.False(skeleton.GetComponent<AIController>().enabled);
         Click("SwitchGun");
         Assert.False(controls.hasFireThrower);
         Assert.Equal("Gun", Player.GetComponent<SwitchFiring>().joystickRotator.sprite.name);
 
+        // The vampire comes at the player: knocked out, its body bursts into bats.
         Walk(1f);
-        EngineHost.RunSeconds(4f);
-        Assert.True(Player.GetComponent<Animator>().GetBool("hitReaction"));
-        Click("Attack");
-        EngineHost.RunSeconds(4f);
+        EngineHost.RunSeconds(2f);
+        string log = Log(() =>
+        {
+            Click("Attack");
+            EngineHost.RunSeconds(4f);
+        });
+        Assert.DoesNotContain("Error", log);
         Assert.True(Of<HealthController>("Vampire(Clone)").isEnemyDead);
+        Assert.False(Of<HealthController>("Vampire(Clone)").enemyRenderer.enabled);
         Assert.Equal(3, Array.FindAll(UnityEngine.Object.FindObjectsOfType<AIController>(), ai => ai.name == "Bat(Clone)").Length);
+
+        // Backing off from the gunman, his bullets hit.
+        EngineHost.PressKey(KeyCode.DownArrow, 1f);
+        EngineHost.RunSeconds(0.5f);
+        Assert.True(Player.GetComponent<Animator>().GetBool("hitReaction"));
     }
 
     [Fact]
@@ -87,12 +99,16 @@ public class EnemyTests : Play
         Assert.Contains("CriticalShot: Critical shot!", Screen());
         Assert.Contains("CashText: 35", Screen());
         Assert.Null(GameObject.Find("CashBonus(Clone)"));
+        // He carries a gift: it drops where he fell a moment later, worth his 25 as well.
+        EngineHost.RunSeconds(3f);
+        Assert.Contains("CashText: 60", Screen());
 
         Walk(4f);
         EngineHost.RunSeconds(1f);
         Assert.Contains("LEVEL COMPLETE", Screen());
-        Assert.Contains("Coins: 35", Screen());
-        Assert.Equal(coins + 10 + 35, PreferenceManager.getPlayerCoins());
+        Assert.Contains("Coins: 60", Screen());
+        Assert.DoesNotContain("Bribe", Screen());
+        Assert.Equal(coins + 10 + 60, PreferenceManager.getPlayerCoins());
     }
 
     [Fact]

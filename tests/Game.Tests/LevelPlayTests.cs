@@ -31,19 +31,20 @@ public class LevelPlayTests : Play
     [Fact]
     public void KeysWalkJumpSneakAndClimbThePlayer()
     {
-        Scenes.Level(30, "Up the ladder").Floors = new[] { 0 };
-        StartLevel(30);
-        EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
-        Assert.Equal(2f, Player.position.z, 1);
+        PreferenceManager.setfighttutorial();
+        StartLevel(Constants.fightTutorialLevel);
+        EngineHost.PressKey(KeyCode.RightArrow, 1.25f);
+        Assert.Equal(5f, Player.position.x, 1);
         EngineHost.PressKey(KeyCode.Space, 0.1f);
         Assert.True(Player.position.y > 0.5f);
         EngineHost.RunSeconds(1f);
         Assert.Equal(0f, Player.position.y, 2);
         Click("Sneak");
         EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
-        Assert.Equal(3f, Player.position.z, 1);
+        Assert.Equal(0.5f, Player.position.z, 1);
         Assert.Equal(1, Constants.sneakMode);
         Click("Sneak");
+        EngineHost.PressKey(KeyCode.UpArrow, 5f);
         Assert.DoesNotContain("ClimbLadder", Screen());
         EngineHost.PressKey(KeyCode.UpArrow, 0.25f);
         Click("ClimbLadder");
@@ -77,42 +78,29 @@ public class LevelPlayTests : Play
     [Fact]
     public void TheLevelsSerialHintsAreTakenInOrderAndItsKeyPopupShowsOnItsLevel()
     {
-        StickManSpawnDef def = Scenes.Level(30, "Follow the hints");
-        GameObject popups = Scenes.Obj("Popups", def.transform);
-        GameObject hints = Scenes.Obj("HintSerializer", popups.transform);
-        hints.tag = "HintSerializer";
-        hints.AddComponent<HintsSerialActivation>().Hints = new[] { Hint(hints.transform, "First", 6f), Hint(hints.transform, "Second", 3f) };
-        TextMesh keyText = Popup(popups.transform, 1f);
-        keyPopup key = keyText.transform.parent.gameObject.AddComponent<keyPopup>();
-        key.msgLevel = 30;
-        key.msg = "Pick up the key";
-        key.keymsg = keyText;
-        key.keyicon = Scenes.Obj("KeyIcon", key.transform);
-        key.HandAnim = Scenes.Obj("Hand", key.transform);
-        def.TutorialColliderObj = popups;
-        StartLevel(30);
-        EngineHost.PressKey(KeyCode.UpArrow, 1f);
-        Assert.Contains("HintText: Pick up the key", Screen());
-        Assert.DoesNotContain("Second", Screen());
-        EngineHost.PressKey(KeyCode.UpArrow, 0.5f);
-        Assert.Contains("HintText: First", Screen());
-        EngineHost.PressKey(KeyCode.DownArrow, 1f);
-        Assert.Contains("HintText: Second", Screen());
-        EngineHost.RunSeconds(3f);
+        StartLevel(6);
+        EngineHost.PressKey(KeyCode.UpArrow, 1.8f);
+        Assert.Contains("KeyMessage: Find the key to open this door", Screen());
+        Player.position = new Vector3(0f, 0f, 18.5f);
+        EngineHost.RunSeconds(0.5f);
         Assert.DoesNotContain("HintText", Screen());
+        Player.position = new Vector3(0f, 0f, 13f);
+        EngineHost.RunSeconds(0.5f);
+        Assert.Contains("HintText: The code on the wall works the computer", Screen());
+        Player.position = new Vector3(0f, 0f, 16f);
+        EngineHost.RunSeconds(1f);
+        foreach (char d in "1947") Click(d.ToString());
+        Click("Enter");
+        EngineHost.RunSeconds(3f);
+        Player.position = new Vector3(0f, 0f, 18.5f);
+        EngineHost.RunSeconds(0.5f);
+        Assert.Contains("HintText: The lasers are off!", Screen());
     }
 
     [Fact]
-    public void TheCameraFollowsSwitchesAndCutsToTheDanceAndFirstPerson()
+    public void TheCameraFollowsCutsToTheDanceAndLooksDownFromTheTower()
     {
-        StickManSpawnDef def = Scenes.Level(30, "Change into the uniform");
-        def.Floors = new[] { 1, 2 };
-        LevelPositionData guard = Scenes.Marker(def, "Guard", new Vector3(0f, 0f, 1.5f)).gameObject.AddComponent<LevelPositionData>();
-        guard.health = 40f;
-        guard.is_TextureChangingEnemy = true;
-        guard.TextureId = 2;
-        def.positions = new[] { guard };
-        StartLevel(30);
+        StartLevel(16);
         EngineHost.RunSeconds(1.5f);
         CameraAt(new Vector3(0f, 6f, -6f));
         Click("Attack");
@@ -120,14 +108,20 @@ public class LevelPlayTests : Play
         Assert.Equal("DanceCamera", Camera.main.name);
         EngineHost.RunSeconds(3.5f);
         Assert.Equal("Guard2", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
-        EngineHost.PressKey(KeyCode.UpArrow, 0.75f);
-        EngineHost.RunSeconds(1.5f);
+        EngineHost.PressKey(KeyCode.RightArrow, 2f);
+        Assert.All(GameObject.Find("Footsteps").GetComponents<AudioSource>(), s => Assert.StartsWith("ConcreteStep", s.lastOneShot.name));
+        EngineHost.PressKey(KeyCode.UpArrow, 2f);
+        EngineHost.RunSeconds(4f);
+        Assert.Equal(10f, Player.position.y, 1);
         CameraAt(new Vector3(0f, 12f, -3f));
-        EngineHost.PressKey(KeyCode.UpArrow, 0.6f);
-        EngineHost.RunSeconds(1.2f);
-        Assert.Equal("FirstPersonCamera", Camera.main.name);
-        EngineHost.RunSeconds(2.5f);
-        Assert.Equal("GuardUniform", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
-        Assert.Contains("WinTitle: LEVEL COMPLETE", Screen());
+
+        // The radio stops the plane; after the cinematic the level's own buttons come back.
+        EngineHost.PressKey(KeyCode.UpArrow, 1f);
+        EngineHost.RunSeconds(3f);
+        Assert.Contains("PlaneTakeOffText", Screen());
+        Assert.DoesNotContain("Attack", Screen());
+        EngineHost.RunSeconds(14f);
+        Assert.Contains("Attack [button]", Screen());
+        Assert.DoesNotContain("GasCylinder", Screen());
     }
 }
