@@ -79,6 +79,7 @@ public class LevelPlayTests : Play
     public void TheLevelsSerialHintsAreTakenInOrderAndItsKeyPopupShowsOnItsLevel()
     {
         StartLevel(6);
+        Click("PandaButton");
         EngineHost.PressKey(KeyCode.UpArrow, 1.8f);
         Assert.Contains("KeyMessage: Find the key to open this door", Screen());
         Player.position = new Vector3(0f, 0f, 18.5f);
