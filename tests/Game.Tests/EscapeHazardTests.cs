@@ -66,17 +66,6 @@ public class EscapeHazardTests : Play
     }
 
     [Fact]
-    public void FootstepsSoundTheGroundAndTheLevelKeepsTheMusicSetting()
-    {
-        Enter(12, "Music");
-        Assert.False(GameObject.FindWithTag("BackGroundMusic").GetComponent<AudioSource>().isPlaying);
-        EngineHost.PressKey(KeyCode.UpArrow, 0.9f);
-        Assert.All(Steps(), s => Assert.StartsWith("GrassStep", s.lastOneShot.name));
-        EngineHost.PressKey(KeyCode.UpArrow, 1.5f);
-        Assert.All(Steps(), s => Assert.StartsWith("AsphaltStep", s.lastOneShot.name));
-    }
-
-    [Fact]
     public void TheDumpedCarsSplashPlaysStopsAndClearsAway()
     {
         Enter(20);
@@ -172,16 +161,21 @@ public class EscapeHazardTests : Play
         Assert.Equal((first + 1) % 6, lit());
     }
 
-    // Footsteps sound the speed band the player moves in: the sneak band when sneaking, the walk
-    // band, with its grounds, when walking.
+    // Footsteps sound the speed band the player moves in: the walk band, with its grounds, when
+    // walking, the sneak band when sneaking; the level keeps the menu's music setting.
     [Fact]
-    public void FootstepsTakeTheBandOfThePlayersSpeed()
+    public void FootstepsTakeTheBandOfThePlayersSpeedAndTheLevelKeepsTheMusicSetting()
     {
-        Enter(12);
+        Enter(12, "Music");
+        Assert.False(GameObject.FindWithTag("BackGroundMusic").GetComponent<AudioSource>().isPlaying);
         AdvFootstepSystem steps = Find("Footsteps").GetComponent<AdvFootstepSystem>();
         StrideToSound walk = steps.mapStrideToTextureGroups[0];
         TextureGroup grass = new TextureGroup { textures = walk.textureGroups[2].textures, moveClips = new[] { new AudioClip("SneakStep", 0.3f) } };
         steps.mapStrideToTextureGroups = new[] { new StrideToSound { maxStrideSpeed = 3f, strideLength = 0.75f, textureGroups = new[] { grass } }, walk };
+        Vector3 start = Player.position;
+        EngineHost.PressKey(KeyCode.UpArrow, 0.9f);
+        Assert.All(Steps(), s => Assert.StartsWith("GrassStep", s.lastOneShot.name));
+        Player.position = start;
         Click("Sneak");
         EngineHost.PressKey(KeyCode.UpArrow, 1.8f);
         Assert.All(Steps(), s => Assert.Equal("SneakStep", s.lastOneShot.name));
