@@ -26,9 +26,9 @@ public class DoorUnlocking : MonoBehaviour {
 
 	public void OpenTheDoor(){
 		distance= Vector3.Distance (GameObject.FindGameObjectWithTag ("LockedDoor").GetComponent<Transform> ().position, player.transform.position);
-		// Clearing InDoorCollider first means one key is spent per entry into the door trigger,
-		// not per call.
-		if (Constants.InDoorCollider) {
+		// A key is needed. Clearing InDoorCollider first means one key is spent per entry into the
+		// door trigger, not per call.
+		if (Constants.InDoorCollider && Constants.NoOfKeys > 0) {
 			Constants.InDoorCollider = false;
 			Constants.NoOfKeys--;
 			if (!DoorUnlockedText.gameObject.activeSelf) {

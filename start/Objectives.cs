@@ -54,6 +54,24 @@ public static partial class Scenes
             return go;
         }
 
+        // A wall from (x0, z0) to (x1, z1), along x or along z.
+        static void Wall(Transform f, float x0, float z0, float x1, float z1)
+        {
+            Solid("Wall", f, new Vector3((x0 + x1) / 2f, 1f, (z0 + z1) / 2f), new Vector3(Mathf.Max(x1 - x0, 0.2f), 2f, Mathf.Max(z1 - z0, 0.2f)));
+        }
+
+        // Walls round the floor, 10 to either side, from z -2 to end, and across it at z but for a
+        // way through from x0 to x1.
+        static void Walls(Transform f, float end, float z, float x0, float x1)
+        {
+            Wall(f, -10f, -2f, 10f, -2f);
+            Wall(f, -10f, end, 10f, end);
+            Wall(f, -10f, -2f, -10f, end);
+            Wall(f, 10f, -2f, 10f, end);
+            Wall(f, -10f, z, x0, z);
+            Wall(f, x1, z, 10f, z);
+        }
+
         static GameObject Prefab(string name, string tag)
         {
             GameObject go = Tagged(EngineHost.NewPrefab(name), tag);
@@ -76,7 +94,7 @@ public static partial class Scenes
             def.TextOnWall = new[] { Text3D("CodeOnWall", def.transform, new Vector3(2f, 2f, 15f), "CODE 1947") };
             def.TextOnWall[0].fontSize = 40;
             def.password = "1947";
-            def.EscapeCheckPint.position = At(0f, 24f);
+            def.isEscapeLevel = false;
 
             def = Level(10, "Put your bag on the scanner, pass the metal detector and take a bag off the belt.");
             HintDesc hint = Obj("ScannerHint", def.transform, At(0f, 3f)).AddComponent<HintDesc>();
@@ -170,8 +188,11 @@ public static partial class Scenes
         static void CellBlock(StickManSpawnManager spawn, GameObject player)
         {
             Transform f = Floor(spawn, 6, "CellBlock");
+            // The way to the computer: through the key door, then the card door.
+            Walls(f, 22f, 8f, -2f, 2f);
             GameObject door = Tagged(Zone("LockedDoor", f, 0f, 8f, 2f), "LockedDoor");
             door.GetComponent<BoxCollider>().size = new Vector3(4f, 2f, 2f);
+            Solid("DoorPanel", door.transform, new Vector3(0f, 1f, 8f), new Vector3(4f, 2f, 0.2f));
             keyPopup popup = door.AddComponent<keyPopup>();
             popup.Destroyable = true;
             popup.msgLevel = 6;
@@ -181,7 +202,7 @@ public static partial class Scenes
             popup.keyicon = Obj("KeyIcon", door.transform, new Vector3(0f, 2.5f, 8f));
             popup.HandAnim = Inactive(Obj("HandAnim", door.transform, new Vector3(0f, 2f, 8f)));
 
-            GameObject friend = Obj("Friend", f, At(0f, 11f));
+            GameObject friend = Obj("Friend", f, At(3f, 11f));
             friend.AddComponent<CapsuleCollider>().center = Vector3.up;
             friend.AddComponent<NavMeshAgent>().enabled = false;
             friend.AddComponent<Animator>();
@@ -196,7 +217,15 @@ public static partial class Scenes
             unlocking.DoorUnlockedText = Text3D("DoorUnlocked", f, new Vector3(0f, 3f, 8f), "Door unlocked!");
             unlocking.DoorUnlockedText.gameObject.SetActive(false);
 
-            Zone("CardDoor", f, -3f, 8f, 2f).AddComponent<SlidingDoor>();
+            // The card door slides along its wall: its frame turns the slide across the way and doubles it.
+            Wall(f, -10f, 13f, -1f, 13f);
+            Wall(f, 1f, 13f, 10f, 13f);
+            Transform frame = Obj("CardDoorFrame", f, At(0f, 13f)).transform;
+            frame.rotation = Quaternion.Euler(0f, 90f, 0f);
+            frame.localScale = new Vector3(1f, 1f, 2f);
+            GameObject cardDoor = Zone("CardDoor", frame, 0f, 13f, 2f);
+            cardDoor.AddComponent<SlidingDoor>();
+            Solid("CardDoorPanel", cardDoor.transform, new Vector3(0f, 1f, 13f), new Vector3(0.2f, 2f, 1f));
             Obj("Shutter", f, At(4f, 12f)).AddComponent<doorslidingscript>();
             GameObject wall = Solid("CellWall", f, new Vector3(-6f, 1f, 2f), new Vector3(0.2f, 2f, 4f));
             GameObject swing = Solid("CellDoor", f, new Vector3(-6f, 1f, 5f), new Vector3(0.2f, 2f, 2f));
@@ -223,7 +252,7 @@ public static partial class Scenes
             }
 
             // The computer's keypad: it slides in when the player walks into the computer room.
-            Tagged(Trigger("LaserFence", f, new Vector3(0f, 1f, 20f), new Vector3(6f, 2f, 0.2f)), "LaserFence");
+            Tagged(Trigger("LaserFence", f, new Vector3(0f, 1f, 20f), new Vector3(20f, 2f, 0.2f)), "LaserFence").AddComponent<DoneLaserPlayerDetection>();
             Sound(Tagged(Obj("WrongPasswordSound", f), "WrongPassword"), "Buzz");
             Sound(Tagged(Obj("CorrectPasswordSound", f), "CorrectPassword"), "Chime");
             Transform canvas = Canvas("KeypadCanvas").transform;

@@ -73,12 +73,23 @@ namespace UnityEngine
         public Vector3 velocity { get; private set; }
         internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
 
-        // Moves by motion; landing on the top of a solid collider below stops the fall there.
+        // Moves by motion; a solid collider in the way stops the move along that axis (one low
+        // enough to step onto aside), and landing on the top of one below stops the fall there.
         public CollisionFlags Move(Vector3 motion)
         {
             Vector3 before = transform.position;
             float oldBottom = bounds.min.y;
-            transform.position += motion;
+            bool sides = false;
+            for (int axis = 0; axis < 3; axis += 2)
+            {
+                Vector3 step = Vector3.zero;
+                step[axis] = motion[axis];
+                Bounds was = bounds;
+                transform.position += step;
+                float back = Overrun(was, bounds, axis, step[axis] > 0f);
+                if (back > 0f) { step[axis] = Mathf.Sign(step[axis]) * Mathf.Min(back - 0.0005f, Mathf.Abs(step[axis])); transform.position -= step; sides = true; }
+            }
+            transform.position += new Vector3(0f, motion.y, 0f);
             Bounds now = bounds;
             isGrounded = false;
             if (motion.y <= 0f)
@@ -99,7 +110,27 @@ namespace UnityEngine
                 }
             }
             velocity = Time.deltaTime > 0f ? (transform.position - before) / Time.deltaTime : Vector3.zero;
-            return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
+            return (isGrounded ? CollisionFlags.Below : CollisionFlags.None) | (sides ? CollisionFlags.Sides : CollisionFlags.None);
+        }
+
+        // How far the move along axis went into solid colliders, not its own, above the step height
+        // and not already overlapped: it stops just inside them, so that the contact is a collision.
+        float Overrun(Bounds was, Bounds now, int axis, bool forward)
+        {
+            float back = 0f;
+            foreach (Collider c in Physics.Active())
+            {
+                if (c.isTrigger || c.transform.IsChildOf(transform) || transform.IsChildOf(c.transform) || Physics.ignored.Contains(Tuple.Create((Collider)this, c))) continue;
+                Bounds b = c.bounds;
+                if (b.max.y > now.min.y + stepOffset && b.min.y < now.max.y && Overlap(b, now) && !Overlap(b, was))
+                    back = Mathf.Max(back, forward ? now.max[axis] - b.min[axis] : b.max[axis] - now.min[axis]);
+            }
+            return back;
+        }
+
+        static bool Overlap(Bounds a, Bounds b)
+        {
+            return a.min.x < b.max.x - 0.001f && a.max.x > b.min.x + 0.001f && a.min.z < b.max.z - 0.001f && a.max.z > b.min.z + 0.001f;
         }
     }
 
@@ -183,7 +214,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        static readonly HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>>();
+        internal static readonly HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>>();
         static Dictionary<Tuple<Collider, Collider>, bool> touching = new Dictionary<Tuple<Collider, Collider>, bool>();
 
         internal static List<Collider> Active()
