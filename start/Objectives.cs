@@ -109,7 +109,9 @@ public static partial class Scenes
             def.civilians = new[] { Obj("Teller", def.transform, At(6f, 6f)).AddComponent<CivilianData>() };
             def.civilians[0].points = new[] { Marker(def, "Counter", At(6f, 7f)) };
             Guard(def, 6f, 16f);
-            def.EscapeCheckPint.position = At(0f, -5f);
+            def.EscapeCheckPint.position = At(0f, 18f);
+            def.HammerPos = Marker(def, "HammerPos", At(-2f, 3f));
+            def.WrenchPos = Marker(def, "WrenchPos", At(2f, 3f));
 
             def = Level(13, "Paint the donkey to fool its buyer, then take the clothes box and change in the barn.");
             Guard(def, 10f, 20f);
@@ -371,6 +373,9 @@ public static partial class Scenes
             player.AddComponent<StartRobbery>().robberyButton = Inactive(Label("RobberyHint", canvas, new Vector3(640f, 600f, 0f), "Walk up to the vault to blow it open").gameObject);
             Tagged(Zone("VaultZone", f, 0f, 8f, 2f), "startRobbery").GetComponent<BoxCollider>().size = new Vector3(4f, 2f, 2f);
 
+            // The vault door is the way on: a bump at the vault starts the robbery, and the door
+            // swings up about its hinge on the left.
+            Walls(f, 20f, 10f, -1.5f, 1.5f);
             GameObject vault = Solid("Vault", f, At(0f, 10f), new Vector3(3f, 2f, 0.5f));
             vault.GetComponent<BoxCollider>().center = Vector3.up;
             OpenVault open = vault.AddComponent<OpenVault>();
@@ -381,6 +386,7 @@ public static partial class Scenes
             vault.AddComponent<VaultSound>();
             Sound(Tagged(Obj("VaultSound", f), "VaultSound"), "Explosion");
             open.vault = Obj("VaultDoor", vault.transform, new Vector3(-1.5f, 0f, 10f));
+            Solid("VaultDoorPanel", open.vault.transform, new Vector3(0f, 1f, 10f), new Vector3(3f, 2f, 0.5f));
             open.playerAnimator = anim;
             open.player = player;
             open.CAM = GameObject.Find("CameraPivot");
@@ -409,7 +415,10 @@ public static partial class Scenes
             string[] tags = { Constants.HammerDoor, Constants.GlassDoor };
             for (int i = 0; i < 2; i++)
             {
-                GameObject door = Tagged(Zone(tags[i], f, i * 8f - 4f, 12f, 2f), tags[i]);
+                GameObject door = Tagged(Zone(tags[i], f, i * 14f - 7f, 4f, 2f), tags[i]);
+                BoxCollider panel = door.AddComponent<BoxCollider>();
+                panel.size = new Vector3(2f, 2f, 0.2f);
+                panel.center = Vector3.up;
                 door.AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 door.AddComponent<Animator>();
                 DoorBreakwithHammerhit hits = door.AddComponent<DoorBreakwithHammerhit>();
@@ -419,6 +428,23 @@ public static partial class Scenes
                 hits.CrackedEffect1 = Inactive(Obj("Crack1", door.transform, door.transform.position));
                 hits.CrackedEffect2 = Inactive(Obj("Crack2", door.transform, door.transform.position));
             }
+
+            // The tools on the floor: taken on touch into the hand that swings with each attack.
+            GameObject swing = player.GetComponent<AttackAnimationEventReciever>().attackCollider;
+            GameObject hammer = Tagged(Inactive(Solid("HammerInHand", swing.transform, swing.transform.position, Vector3.one)), Constants.TANK3D_TAG_HAMMER);
+            Tagged(Trigger("HammerHead", hammer.transform, swing.transform.position, Vector3.one), Constants.TANK3D_TAG_HAMMER_Prop);
+            spawn.Hammer = Tool("Hammer", player, hammer);
+            spawn.Wrench = Tool("Wrench", player, Tagged(Inactive(Solid("WrenchInHand", swing.transform, swing.transform.position, Vector3.one)), Constants.TANK3D_TAG_ROD));
+        }
+
+        static GameObject Tool(string name, GameObject player, GameObject inHand)
+        {
+            GameObject tool = Prefab(name, "Untagged");
+            PlayerPickUpClothBox take = tool.AddComponent<PlayerPickUpClothBox>();
+            take.playerController = player.GetComponent<Controller3DExample>();
+            take.clothBoxOnTable = Obj(name + "OnFloor", tool.transform);
+            take.playerhand = inHand;
+            return tool;
         }
 
         // Level 13: painting the donkey swaps it for a zebra and sends the buyer over; the clothes

@@ -23,7 +23,7 @@ namespace UnityEngine
         internal virtual Bounds LocalBox { get { return new Bounds(Vector3.zero, Vector3.one); } }
 
         // World axis-aligned bounds of the local box after rotation and scale.
-        public Bounds bounds
+        public virtual Bounds bounds
         {
             get
             {
@@ -72,6 +72,9 @@ namespace UnityEngine
         public bool isGrounded { get; private set; }
         public Vector3 velocity { get; private set; }
         internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
+
+        // Upright and the same size whichever way it faces, as the capsule is.
+        public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), LocalBox.size); } }
 
         // Moves by motion; a solid collider in the way stops the move along that axis (one low
         // enough to step onto aside), and landing on the top of one below stops the fall there.
