@@ -114,7 +114,8 @@ public static partial class Scenes
             def.WrenchPos = Marker(def, "WrenchPos", At(2f, 3f));
 
             def = Level(13, "Paint the donkey to fool its buyer, then take the clothes box and change in the barn.");
-            Guard(def, 10f, 20f);
+            def.isEscapeLevel = false;
+            Guard(def, 8f, 20f);
             def = Level(14, "Get a gift at the store, pick a flower and give it to your girlfriend.");
             Guard(def, 8f, 20f);
             def.EscapeCheckPint.position = At(0f, 30f);
@@ -452,6 +453,9 @@ public static partial class Scenes
         static void Farm(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
             Transform f = Floor(spawn, 13, "Farm");
+            // The paint bucket stands in the way to the barn; the clothes box and the changing room
+            // take up the barn's width.
+            Walls(f, 22f, 12f, -1f, 1f);
             GameObject paint = Solid("PaintBucket", f, At(0f, 12f), new Vector3(2f, 2f, 1f));
             paint.GetComponent<BoxCollider>().center = Vector3.up;
             PantDonkey donkey = paint.AddComponent<PantDonkey>();
@@ -464,15 +468,17 @@ public static partial class Scenes
             buyer.t1 = Obj("BuyerStop", f, At(3f, 12f));
             buyer.t2 = Obj("BuyerLeave", f, At(12f, 24f));
             GameObject man = Tagged(Obj("DonkeyBuyer", f, At(8f, 16f)), "donkeyBuyer");
-            man.AddComponent<NavMeshAgent>();
+            man.AddComponent<NavMeshAgent>().stoppingDistance = 1f;
             man.AddComponent<Animator>();
 
             Controller3DExample controls = player.GetComponent<Controller3DExample>();
-            PlayerPickUpClothBox box = Zone("ClothTable", f, -4f, 6f, 2f).AddComponent<PlayerPickUpClothBox>();
+            PlayerPickUpClothBox box = Zone("ClothTable", f, 0f, 15f, 2f).AddComponent<PlayerPickUpClothBox>();
+            box.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 2f);
             box.playerController = controls;
-            box.clothBoxOnTable = Obj("ClothBox", f, new Vector3(-4f, 1f, 6f));
+            box.clothBoxOnTable = Obj("ClothBox", f, new Vector3(0f, 1f, 15f));
             box.playerhand = Inactive(Obj("ClothBoxInHand", hand));
-            PlayerChangeCloth change = Zone("ChangingRoom", f, -4f, 16f, 2f).AddComponent<PlayerChangeCloth>();
+            PlayerChangeCloth change = Zone("ChangingRoom", f, 0f, 19f, 2f).AddComponent<PlayerChangeCloth>();
+            change.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 2f);
             change.camSwitch = GameObject.FindGameObjectWithTag("CameraPivot").GetComponent<CameraSwitch>();
             change.playerCon = controls;
             change.hud = spawn.HUDscript;
