@@ -10,7 +10,7 @@ public class StickManEscape : MonoBehaviour {
 	public GameObject switchGun;
 	public GameObject stolenGoods;
 
-	// Keys and the key card are taken on touch; inside a locked door's trigger a key can be used.
+	// Keys, the key card and goods are taken on touch; inside a locked door's trigger a key can be used.
 	void OnTriggerEnter (Collider other) {
 		if (other.CompareTag("Key")) {
 			Constants.NoOfKeys++;
@@ -21,6 +21,10 @@ public class StickManEscape : MonoBehaviour {
 			other.gameObject.SetActive(false);
 		} else if (other.CompareTag("LockedDoor")) {
 			Constants.InDoorCollider = true;
+		} else if (other.CompareTag("Gift") && !Constants.gotGift) {
+			// Goods taken off the belt show in hand; the other gifts' colliders then go.
+			Constants.gotGift = true;
+			stolenGoods.SetActive(true);
 		}
 	}
 

@@ -118,7 +118,7 @@ public static partial class Scenes
             Guard(def, 8f, 20f);
             def = Level(14, "Get a gift at the store, pick a flower and give it to your girlfriend.");
             Guard(def, 8f, 20f);
-            def.EscapeCheckPint.position = At(0f, 30f);
+            def.EscapeCheckPint.position = At(-4f, 30f);
             def = Level(15, "Put the garbage basket on the principal's head and slip out while she can't see.");
             Guard(def, 6f, 18f);
             def.EscapeCheckPint.position = At(0f, 20f);
@@ -506,12 +506,18 @@ public static partial class Scenes
                 GameObject gift = machine.converBelt.gifts[i] = Inactive(Obj("Gift" + (i + 1), f, new Vector3(6f, 1f, 4f + i)));
                 gift.AddComponent<MoveGifts>().target = chute;
                 gift.AddComponent<RotateGift>();
-                Trigger("GiftCollider", gift.transform, gift.transform.position, Vector3.one).AddComponent<disableGiftCollider>();
+                Tagged(Trigger("GiftCollider", gift.transform, gift.transform.position, Vector3.one), "Gift").AddComponent<disableGiftCollider>();
             }
 
-            GameObject counter = Solid("StoreCounter", f, At(10f, 2f), new Vector3(2f, 2f, 1f));
+            // The store counter stands in the way to the flower, and the flower's fade is the way
+            // into the hostel, where the girl and the way out are.
+            Walls(f, 32f, 10f, -1f, 1f);
+            Wall(f, -8f, 20f, 0f, 20f);
+            Wall(f, -8f, 20f, -8f, 32f);
+            Wall(f, 0f, 20f, 0f, 32f);
+            GameObject counter = Solid("StoreCounter", f, At(0f, 10f), new Vector3(2f, 2f, 1f));
             counter.GetComponent<BoxCollider>().center = Vector3.up;
-            counter.AddComponent<DropGifts>().gift = Inactive(Obj("WrappedGift", f, new Vector3(10f, 1f, 2f)));
+            counter.AddComponent<DropGifts>().gift = Inactive(Obj("WrappedGift", f, new Vector3(0f, 1f, 10f)));
             GameObject customer = Obj("Customer", f, At(12f, 4f));
             MoveCustomerOutFromStore leave = customer.AddComponent<MoveCustomerOutFromStore>();
             leave.agent = customer.AddComponent<NavMeshAgent>();
@@ -520,7 +526,7 @@ public static partial class Scenes
             leave.targetCollider.GetComponent<BoxCollider>().enabled = false;
             Obj("customerPos", f, At(12f, 12f));
 
-            GameObject flower = Tagged(Zone("Flower", f, -4f, 6f, 1f), Constants.flowerTag);
+            GameObject flower = Tagged(Zone("Flower", f, -4f, 14f, 1f), Constants.flowerTag);
             GameObject girl = Tagged(Zone("Girlfriend", f, -4f, 24f, 2f), "girlFriend");
             Animator girlAnim = girl.AddComponent<Animator>();
             girlAnim.AddEvent("proposeGirl", 1f, "HeartsOn");
