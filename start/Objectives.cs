@@ -550,19 +550,22 @@ public static partial class Scenes
         static void School(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
             Transform f = Floor(spawn, 15, "School");
+            // The principal stands in the doorway until the basket blinds her and she walks off.
+            Walls(f, 22f, 10f, -1f, 1f);
             Tagged(Zone("Basket", f, 0f, 4f, 1f), "basket");
-            GameObject principal = Tagged(Zone("Principal", f, 0f, 9f, 1f), "principle");
+            GameObject principal = Tagged(Zone("Principal", f, 0f, 10f, 2f), "principle");
+            Solid("PrincipalBody", principal.transform, new Vector3(0f, 1f, 10f), new Vector3(1f, 2f, 1f));
             PrincipleBasketOnHead blind = principal.AddComponent<PrincipleBasketOnHead>();
             blind.agent = principal.AddComponent<NavMeshAgent>();
             blind.agent.enabled = false;
             blind.anim = principal.AddComponent<Animator>();
             blind.helpSFX = Sound(principal, "Help");
-            blind.parent = Obj("Head", principal.transform, new Vector3(0f, 1.8f, 9f));
-            Obj("BasketPos", blind.parent.transform, new Vector3(0f, 2f, 9f));
+            blind.parent = Obj("Head", principal.transform, new Vector3(0f, 1.8f, 10f));
+            Obj("BasketPos", blind.parent.transform, new Vector3(0f, 2f, 10f));
             BasketThrow basket = player.AddComponent<BasketThrow>();
             basket.playerHand = hand.gameObject;
             Obj("basketPos", hand, hand.position + Vector3.up * 0.2f);
-            basket.principleTarget = Obj("PrincipalGoesTo", f, At(8f, 9f));
+            basket.principleTarget = Obj("PrincipalGoesTo", f, At(5f, 14f));
             basket.playerCam = spawn.PlayerCamera;
             basket.trashSFX = Sound(Obj("TrashSound", f), "Trash");
             Animator anim = player.GetComponent<Animator>();
