@@ -583,11 +583,13 @@ public static partial class Scenes
         static void Camp(StickManSpawnManager spawn)
         {
             Transform f = Floor(spawn, 17, "Camp");
-            Zone("Campfire", f, 0f, 5f, 2f).AddComponent<LitFire>().parent = Inactive(Obj("CampfireFlames", f, At(0f, 5f)));
+            // The tent stands in the way out, past the campfire; folded, it shrinks to its pole.
+            Walls(f, 22f, 8f, -5f, -3f);
+            Zone("Campfire", f, -4f, 5f, 2f).AddComponent<LitFire>().parent = Inactive(Obj("CampfireFlames", f, At(-4f, 5f)));
             EnableBonFire bonfire = Obj("BonfirePlace", f, At(4f, 10f)).AddComponent<EnableBonFire>();
             bonfire.fire = Inactive(Obj("Bonfire", f, At(4f, 10f)));
             bonfire.targetLevel = 17;
-            Tagged(Obj("Tent", f, At(-4f, 8f)), "RemoveTent");
+            Tagged(Solid("Tent", f, At(-5f, 8f), new Vector3(2f, 2f, 1f)), "RemoveTent").GetComponent<BoxCollider>().center = new Vector3(1f, 1f, 0f);
             Transform canvas = Canvas("CampCanvas").transform;
             canvas.SetParent(f, false);
             Button fold = Button("FoldTent", canvas, new Vector3(940f, 360f, 0f), null);
