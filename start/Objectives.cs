@@ -612,6 +612,12 @@ public static partial class Scenes
         static void Cave(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
             Transform f = Floor(spawn, 18, "Cave");
+            // The way in is a tunnel through the ground fire; the girl is found across the cave.
+            Walls(f, 22f, 9f, -1.1f, 1.1f);
+            Wall(f, -10f, 3f, -1.1f, 3f);
+            Wall(f, 1.1f, 3f, 10f, 3f);
+            Wall(f, -1.1f, 3f, -1.1f, 9f);
+            Wall(f, 1.1f, 3f, 1.1f, 9f);
             Tagged(Zone("GroundFire", f, 0f, 6f, 2f), "groundFire");
             Tagged(Zone("FirePlace", f, 0f, 6f, 2.2f), "stopPlayer");
             Controller3DExample controls = player.GetComponent<Controller3DExample>();
@@ -624,11 +630,18 @@ public static partial class Scenes
 
             Obj("Wrist", hand).AddComponent<Chest>();
             Obj("PrincessSpawn", f).AddComponent<princessSpawnManager>();
-            GameObject girl = Obj("CaveGirl", f, At(0f, 12f));
+            GameObject girl = Inactive(Obj("CaveGirl", f, At(0f, 14f)));
             girl.AddComponent<BoxCollider>().center = Vector3.up;
             girl.AddComponent<NavMeshAgent>().enabled = false;
-            girl.AddComponent<Animator>();
+            Animator girlAnim = girl.AddComponent<Animator>();
+            girlAnim.currentState = "LiftMe";
+            girlAnim.AddEvent("LiftMe", 0.5f, "PickMeUP");
+            girlAnim.AddEvent("LiftMe", 1f, "MakeMeChild");
             girl.AddComponent<Communicator>().PosRotSiz = new[] { new Vector3(0f, 0f, 0.3f), new Vector3(0f, 90f, 0f) };
+            UpdateFloorsStatus found = Zone("GirlFound", f, 0f, 14f, 2f).AddComponent<UpdateFloorsStatus>();
+            found.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 2f);
+            found.floors = new List<GameObject> { girl };
+            found.status = found.allFloor = true;
         }
     }
 }

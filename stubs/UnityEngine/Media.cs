@@ -30,6 +30,8 @@ namespace UnityEngine
         public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float ? (float)v : 0f; }
         public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0; }
         public void Play(string stateName) { currentState = stateName; PlayClip(stateName); }
+        // The state the host sets before the animator wakes is its default: it plays on waking.
+        internal override void EngineAwake() { PlayClip(currentState); }
 
         // The clips' animation events, as the host gives them: setting a trigger (or a bool to
         // true) or playing a state plays its clip, whose events call their function on this object
