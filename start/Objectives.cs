@@ -299,7 +299,14 @@ public static partial class Scenes
             withBag.playerAnim = anim;
             withBag.bag = carried;
             withBag.levelNums = new List<int> { 10 };
+            // The way out is through the metal detector, then past the belt, where a suitcase
+            // stands in the way until it is taken.
+            Walls(f, 28f, 10f, -1.5f, 1.5f);
+            Wall(f, -10f, 16f, -0.7f, 16f);
+            Wall(f, 0.7f, 16f, 10f, 16f);
             GameObject suitcase = EngineHost.NewPrefab("Suitcase");
+            suitcase.AddComponent<BoxCollider>().size = new Vector3(1.4f, 2f, 1f);
+            suitcase.GetComponent<BoxCollider>().center = Vector3.up;
             PlayerPutBagOnMetalDetector scanner = Obj("BagScanner", f, At(2f, 5f)).AddComponent<PlayerPutBagOnMetalDetector>();
             scanner.hintTarget = 1;
             scanner.playerAnim = anim;
@@ -321,7 +328,10 @@ public static partial class Scenes
             belt.luggagePintPos = Obj("BeltStart", f, At(0f, 16f));
             belt.pointPrefab = EngineHost.NewPrefab("BeltPoint");
             belt.pointPrefab.tag = "luggageOnCoveyer";
-            belt.pointPrefab.AddComponent<BoxCollider>().center = new Vector3(0f, 0.5f, 0f);
+            belt.TOTAL_POINT = 1;
+            BoxCollider beltPoint = belt.pointPrefab.AddComponent<BoxCollider>();
+            beltPoint.center = new Vector3(0f, 0.15f, 0f);
+            beltPoint.size = new Vector3(1.4f, 0.3f, 1f);
             belt.pointPrefab.AddComponent<CheckConveyerBeltIsEnpty>();
             belt.luggageList = new[] { suitcase, suitcase, suitcase, suitcase, suitcase };
             for (int i = 0; i < 2; i++)
