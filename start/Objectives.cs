@@ -206,7 +206,10 @@ public static partial class Scenes
             popup.HandAnim = Inactive(Obj("HandAnim", door.transform, new Vector3(0f, 2f, 8f)));
 
             GameObject friend = Obj("Friend", f, At(3f, 11f));
-            friend.AddComponent<CapsuleCollider>().center = Vector3.up;
+            // Freed, the friend walks with the player: not in its way.
+            CapsuleCollider body = friend.AddComponent<CapsuleCollider>();
+            body.center = Vector3.up;
+            body.isTrigger = true;
             friend.AddComponent<NavMeshAgent>().enabled = false;
             friend.AddComponent<Animator>();
             friend.AddComponent<Civilian>();
