@@ -430,9 +430,7 @@ public static partial class Scenes
             for (int i = 0; i < 2; i++)
             {
                 GameObject door = Tagged(Zone(tags[i], f, i * 14f - 7f, 4f, 2f), tags[i]);
-                BoxCollider panel = door.AddComponent<BoxCollider>();
-                panel.size = new Vector3(2f, 2f, 0.2f);
-                panel.center = Vector3.up;
+                Solid("DoorPanel", door.transform, door.transform.position + Vector3.up, new Vector3(2f, 2f, 0.2f));
                 door.AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 door.AddComponent<Animator>();
                 DoorBreakwithHammerhit hits = door.AddComponent<DoorBreakwithHammerhit>();

@@ -24,11 +24,7 @@ public class ObjectiveTests : Play
 
     static void Walk(KeyCode key, float seconds) { EngineHost.PressKey(key, seconds); }
 
-    static void StandAt(float x, float z)
-    {
-        Player.transform.position = new Vector3(x, 0f, z);
-        EngineHost.RunSeconds(0.1f);
-    }
+    static string Won() { EngineHost.RunSeconds(3f); return Screen(); }
 
     static void Type(string digits)
     {
@@ -36,20 +32,48 @@ public class ObjectiveTests : Play
     }
 
     [Fact]
-    public void AKeyOpensItsDoorTheRightCodeSwitchesTheLasersOffAndTheBombOpensTheVault()
+    public void Level6TheKeyAndTheCardOpenTheWayAndTheRightCodeSwitchesTheLasersOffAndWins()
     {
         PlayLevel(6);
-        Walk(KeyCode.UpArrow, 1.2f);
-        Assert.Contains("KeyCount: 1", Screen());
+        Transform cardDoor = Find("CardDoor").transform;
+        // Past the key to its door: no key, no way through.
+        Walk(KeyCode.RightArrow, 0.45f);
+        Walk(KeyCode.UpArrow, 2.2f);
         Click("UnlockDoor");
+        Assert.Contains("KeyCount: 0", Screen());
         Assert.NotNull(Find("LockedDoor"));
-        Walk(KeyCode.UpArrow, 0.6f);
+        Walk(KeyCode.LeftArrow, 0.45f);
+        Walk(KeyCode.DownArrow, 0.8f);
+        Assert.Contains("KeyCount: 1", Screen());
+        Walk(KeyCode.UpArrow, 0.8f);
         Click("UnlockDoor");
         Assert.Null(Find("LockedDoor"));
         Assert.Contains("DoorUnlocked: Door unlocked!", Screen());
         Assert.True(Find("Friend").GetComponent<Civilian>().ismovingPartnerLevel);
 
-        Walk(KeyCode.UpArrow, 1.8f);
+        // The card door stays shut until the card is taken.
+        Walk(KeyCode.UpArrow, 2f);
+        Assert.Equal(0f, cardDoor.localPosition.z);
+        Walk(KeyCode.DownArrow, 2f);
+        Walk(KeyCode.LeftArrow, 0.75f);
+        Assert.True(Constants.CardEquiped);
+        Walk(KeyCode.RightArrow, 0.75f);
+        Walk(KeyCode.UpArrow, 2.1f);
+        EngineHost.RunSeconds(1.2f);
+        Assert.Equal(-1f, cardDoor.localPosition.z, 3);
+
+        // The computer room: the keypad takes four digits and Exit puts it away.
+        Walk(KeyCode.UpArrow, 1f);
+        Click("Delete");
+        Type("12345");
+        Assert.Contains("Entry: 1234", Screen());
+        Click("Exit");
+        EngineHost.RunSeconds(0.5f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal("", Find("Entry").GetComponent<TextMesh>().text);
+        Assert.DoesNotContain("Enter [button]", Screen());
+        Walk(KeyCode.DownArrow, 0.3f);
+        Walk(KeyCode.UpArrow, 0.5f);
         EngineHost.RunSeconds(1f);
         Type("1234");
         Click("Enter");
@@ -62,11 +86,65 @@ public class ObjectiveTests : Play
         Click("Enter");
         Assert.Contains("Correct: ACCESS GRANTED", Screen());
         Assert.Null(GameObject.FindGameObjectWithTag("LaserFence"));
-        EngineHost.RunSeconds(3f);
-        Assert.Contains("WinTitle: LEVEL COMPLETE", Screen());
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
+    }
 
+    [Fact]
+    public void Level10TheBagOffTheBeltClearsTheWayOutAndSetsTheGuardsAndPassengersGoing()
+    {
+        PlayLevel(10);
+        AIController guard = Object.FindObjectOfType<AIController>();
+        // Through the metal detector to the belt, where the suitcase stands in the way.
+        Walk(KeyCode.UpArrow, 3.9f);
+        Transform bag = Player.GetComponent<GetBagFromConveyerBelt>().bag.transform;
+        Assert.Equal("RightHand", bag.parent.name);
+        Assert.True(Player.GetComponent<Animator>().GetBool("moveWithBag"));
+        Assert.True(guard.isAlert && guard.isNeedToChase);
+        Assert.Equal(100f, guard.runThreshold);
+        Assert.True(Find("Passenger1").GetComponent<Animator>().GetBool("luggageIsGone"));
+        Walk(KeyCode.UpArrow, 3f);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
+    }
+
+    [Fact]
+    public void Level11TheToolsBreakTheLockerAndDoorsTheBombOpensTheVaultAndTheDiamondIsTakenOut()
+    {
         PlayLevel(11);
-        Walk(KeyCode.UpArrow, 2.4f);
+        Walk(KeyCode.LeftArrow, 0.5f);
+        Walk(KeyCode.UpArrow, 0.75f);
+        Assert.Null(Find("HammerOnFloor"));
+        // The locker takes five blows; spent, it breaks at the next bump of any kind, and only once.
+        Walk(KeyCode.LeftArrow, 0.5f);
+        Walk(KeyCode.UpArrow, 1.2f);
+        for (int i = 0; i < 7; i++) Swing();
+        Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "Gems(Clone)");
+
+        Walk(KeyCode.LeftArrow, 0.75f);
+        Walk(KeyCode.DownArrow, 1f);
+        for (int i = 0; i < 3; i++) Swing();
+        Assert.True(Find(Constants.HammerDoor).GetComponent<Animator>().GetBool("OpenDoor"));
+        Assert.True(Find("Splinters").GetComponent<ParticleSystem>().isPlaying);
+        GameObject glass = Find(Constants.GlassDoor);
+        Walk(KeyCode.UpArrow, 0.5f);
+        Walk(KeyCode.RightArrow, 3.5f);
+        Walk(KeyCode.DownArrow, 1f);
+        string seen = "";
+        for (int i = 0; i < 3; i++)
+        {
+            Swing();
+            seen += (Find("Crack1") ? "1" : "-") + (Find("Crack2") ? "2" : "-") + (glass.activeSelf ? " " : "x");
+        }
+        Assert.Equal("1- 12 --x", seen);
+
+        // The cash alerts the nearest civilian.
+        Walk(KeyCode.LeftArrow, 0.75f);
+        Walk(KeyCode.UpArrow, 0.4f);
+        Assert.Null(Find("CashBundle"));
+        Assert.True(GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_CIVILIAN).GetComponent<Animator>().GetBool("luggageIsGone"));
+        Assert.Equal(100f, Object.FindObjectOfType<AIController>().runThreshold);
+
+        Walk(KeyCode.LeftArrow, 1f);
+        Walk(KeyCode.UpArrow, 1f);
         Transform bomb = Find("Bomb").transform, door = Find("VaultDoor").transform;
         EngineHost.RunSeconds(6f);
         Assert.Null(bomb.parent);
@@ -77,101 +155,9 @@ public class ObjectiveTests : Play
         Assert.False(Player.GetComponent<Controller3DExample>().JamJoystick);
         Assert.Contains("TimerText: 1:5", Screen());
         Assert.True(Find("AlarmLight").GetComponent<AudioSource>().isPlaying);
-    }
 
-    [Fact]
-    public void ABagTakenOffTheBeltGoesInHandAndSetsTheGuardsAndPassengersGoing()
-    {
-        PlayLevel(10);
-        AIController guard = Object.FindObjectOfType<AIController>();
-        // Around the scanner and the metal detector, up to the belt.
-        Walk(KeyCode.RightArrow, 0.75f);
-        Walk(KeyCode.UpArrow, 3.9f);
-        Assert.False(guard.isAlert);
-        Walk(KeyCode.LeftArrow, 0.75f);
-        Transform bag = Player.GetComponent<GetBagFromConveyerBelt>().bag.transform;
-        Assert.Equal("RightHand", bag.parent.name);
-        Assert.True(Player.GetComponent<Animator>().GetBool("moveWithBag"));
-        Assert.True(guard.isAlert && guard.isNeedToChase);
-        Assert.Equal(100f, guard.runThreshold);
-        Assert.True(Find("Passenger1").GetComponent<Animator>().GetBool("luggageIsGone"));
-    }
-
-    [Fact]
-    public void TheCardDoorWantsTheCardAndTheKeypadTakesFourDigits()
-    {
-        StartLevel(6);
-        Transform cardDoor = Find("CardDoor").transform;
-        StandAt(-3f, 7.5f);
-        Assert.Equal(8f, cardDoor.localPosition.z);
-        StandAt(-3f, 4f);
-        Assert.True(Constants.CardEquiped);
-        StandAt(-3f, 7.5f);
-        EngineHost.RunSeconds(1.2f);
-        Assert.Equal(7f, cardDoor.localPosition.z, 3);
-
-        StandAt(0f, 16f);
-        EngineHost.RunSeconds(0.5f);
-        Click("Delete");
-        Type("12345");
-        Assert.Contains("Entry: 1234", Screen());
-        Click("Exit");
-        EngineHost.RunSeconds(0.5f);
-        Assert.Equal(1f, Time.timeScale);
-        Assert.Equal("", Find("Entry").GetComponent<TextMesh>().text);
-        Assert.DoesNotContain("Enter [button]", Screen());
-    }
-
-    [Fact]
-    public void TheLockerBreaksOnceAndTheDoorsGiveWayAfterTheirHits()
-    {
-        StartLevel(11);
-        GameObject hammer = new GameObject("HammerInHand");
-        hammer.tag = Constants.TANK3D_TAG_HAMMER;
-        hammer.AddComponent<BoxCollider>();
-        hammer.AddComponent<Rigidbody>();
-        for (int i = 0; i < 5; i++) Knock(hammer, new Vector3(-4f, 1f, 8f));
-        // Spent, it breaks at the next bump of any kind, and only once.
-        for (int i = 0; i < 2; i++)
-        {
-            StandAt(-4f, 7.2f);
-            StandAt(-4f, 5f);
-            Assert.Single(Object.FindObjectsOfType<Transform>(), t => t.name == "Gems(Clone)");
-        }
-
-        hammer.tag = Constants.TANK3D_TAG_HAMMER_Prop;
-        hammer.GetComponent<BoxCollider>().isTrigger = true;
-        GameObject glass = Find(Constants.GlassDoor);
-        string seen = "";
-        for (int i = 0; i < 3; i++)
-        {
-            Knock(hammer, new Vector3(-4f, 1f, 12f));
-            Knock(hammer, new Vector3(4f, 1f, 12f));
-            seen += (Find("Crack1") ? "1" : "-") + (Find("Crack2") ? "2" : "-") + (glass.activeSelf ? " " : "x");
-        }
-        Assert.Equal("1- 12 --x", seen);
-        Assert.True(Find(Constants.HammerDoor).GetComponent<Animator>().GetBool("OpenDoor"));
-        Assert.True(Find("Splinters").GetComponent<ParticleSystem>().isPlaying);
-    }
-
-    static void Knock(GameObject hammer, Vector3 at)
-    {
-        hammer.transform.position = at;
-        EngineHost.RunSeconds(0.1f);
-        hammer.transform.position = Vector3.zero;
-        EngineHost.RunSeconds(0.1f);
-    }
-
-    [Fact]
-    public void TheCashAlertsTheNearestCivilianAndTheDiamondSoundsTheSiren()
-    {
-        StartLevel(11);
-        StandAt(4f, 6f);
-        Assert.Null(Find("CashBundle"));
-        Assert.True(GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_CIVILIAN).GetComponent<Animator>().GetBool("luggageIsGone"));
-        Assert.Equal(100f, Object.FindObjectOfType<AIController>().runThreshold);
-
-        StandAt(0f, 13f);
+        // Through the vault door (the camera has turned): the diamond sounds the siren.
+        Walk(KeyCode.RightArrow, 1f);
         Assert.Null(Find("Diamond(Clone)"));
         Assert.True(Find("Siren").GetComponent<AudioSource>().isPlaying);
         Assert.Equal(Color.red, Find("AlarmLight").GetComponent<Light>().color);
@@ -179,76 +165,129 @@ public class ObjectiveTests : Play
         float intensity = Find("AlarmLight").GetComponent<Light>().intensity;
         EngineHost.RunSeconds(0.3f);
         Assert.NotEqual(intensity, Find("AlarmLight").GetComponent<Light>().intensity);
+        Walk(KeyCode.RightArrow, 2f);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
+    }
+
+    static void Swing()
+    {
+        Click("Attack");
+        EngineHost.RunSeconds(0.6f);
     }
 
     [Fact]
-    public void FireLightsOnItsLevelAndTheTorchComesWithTheGroundFire()
+    public void Level13PaintingTheDonkeyFoolsTheBuyerAndChangingClothesEndsTheLevel()
     {
-        StartLevel(17);
-        Assert.True(Find("Bonfire").activeSelf);
-        StandAt(0f, 5f);
-        Assert.Null(Find("CampfireFlames"));
-        EngineHost.RunSeconds(2f);
-        Assert.NotNull(Find("CampfireFlames"));
-        Assert.True(Object.FindObjectOfType<AIController>().isAlert);
-
-        StartLevel(18);
+        PlayLevel(13);
+        Controller3DExample controls = Player.GetComponent<Controller3DExample>();
+        Animator buyer = Find("DonkeyBuyer").GetComponent<Animator>();
+        Walk(KeyCode.UpArrow, 2.8f);
+        Assert.True(controls.JamJoystick);
         EngineHost.RunSeconds(1f);
-        StandAt(0f, 6f);
-        Assert.False(Player.GetComponent<Controller3DExample>().enabled);
-        Assert.Null(Find("Attack"));
-        EngineHost.RunSeconds(3f);
-        Assert.NotNull(Find("CaveFire"));
-        Assert.True(Player.GetComponent<Controller3DExample>().Torch.activeSelf);
-        Assert.True(Player.GetComponent<Controller3DExample>().enabled);
-        Assert.NotNull(Find("Attack"));
+        Assert.True(buyer.GetBool("is_walking"));
+        EngineHost.RunSeconds(1f);
+        Assert.Null(Find("Donkey"));
+        Assert.NotNull(Find("Zebra"));
+        EngineHost.RunSeconds(5f);
+        Assert.False(controls.JamJoystick);
+        // He stops by the zebra and waves.
+        Assert.True(buyer.GetBool("waving"));
+
+        // Back in control after the buyer and the guards are shown (the camera has turned round).
+        EngineHost.RunSeconds(17f);
+        Walk(KeyCode.DownArrow, 3f);
+        Assert.Null(Find("ClothBox"));
+        Assert.NotNull(Find("ClothBoxInHand"));
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
+        Assert.Equal("FarmerClothes", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
     }
 
     [Fact]
-    public void TheBasketBlindsThePrincipalAndTheFlowerWinsTheGirl()
+    public void Level14TheGoodsAreSwappedForAGiftAndTheFlowerWinsTheGirl()
     {
-        StartLevel(15);
-        StandAt(0f, 4f);
-        EngineHost.RunSeconds(1.2f);
-        Assert.Equal("RightHand", Find("Basket").transform.parent.name);
-        StandAt(0f, 9f);
+        PlayLevel(14);
+        // The gift machine's lever starts the belt; goods off it go in hand.
+        Walk(KeyCode.RightArrow, 1f);
+        Walk(KeyCode.UpArrow, 1f);
+        EngineHost.RunSeconds(3f);
+        Walk(KeyCode.RightArrow, 0.5f);
+        Assert.NotNull(Find("StolenGoods"));
+        Walk(KeyCode.LeftArrow, 1.5f);
+        Walk(KeyCode.UpArrow, 1.5f);
         EngineHost.RunSeconds(1.5f);
-        Assert.Equal("Head", Find("Basket").transform.parent.name);
-        Assert.Equal(new Vector3(8f, 0f, 9f), Find("Principal").GetComponent<NavMeshAgent>().destination);
+        Assert.Null(Find("StolenGoods"));
+        Assert.NotNull(Find("WrappedGift"));
 
-        StartLevel(14);
-        StandAt(-4f, 6f);
+        Walk(KeyCode.UpArrow, 1f);
+        Walk(KeyCode.LeftArrow, 1f);
         EngineHost.RunSeconds(5f);
         Assert.Equal("RightHand", Find("Flower").transform.parent.name);
         Assert.Equal(21f, Player.transform.position.z, 3);
-        StandAt(-4f, 23.5f);
+        Walk(KeyCode.UpArrow, 0.6f);
         EngineHost.RunSeconds(3f);
         Assert.NotNull(Find("GirlsHearts"));
         Assert.Null(Find("Flower"));
         Assert.Equal(30f, Object.FindObjectOfType<AIController>().runThreshold);
+        Walk(KeyCode.UpArrow, 2f);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
     }
 
     [Fact]
-    public void PaintingTheDonkeyFoolsTheBuyerAndChangingClothesEndsTheLevel()
+    public void Level15TheBasketBlindsThePrincipalInTheDoorway()
     {
-        StartLevel(13);
-        Controller3DExample controls = Player.GetComponent<Controller3DExample>();
-        EngineHost.RunSeconds(2f);
-        StandAt(0f, 11.2f);
-        Assert.True(controls.JamJoystick);
-        EngineHost.RunSeconds(2f);
-        Assert.Null(Find("Donkey"));
-        Assert.NotNull(Find("Zebra"));
-        Assert.True(Find("DonkeyBuyer").GetComponent<Animator>().GetBool("is_walking"));
-        EngineHost.RunSeconds(5f);
-        Assert.False(controls.JamJoystick);
-
-        StandAt(-4f, 6f);
-        Assert.Null(Find("ClothBox"));
-        Assert.NotNull(Find("ClothBoxInHand"));
-        StandAt(-4f, 16f);
+        PlayLevel(15);
+        Walk(KeyCode.UpArrow, 1.2f);
+        EngineHost.RunSeconds(1.5f);
+        Assert.Equal("RightHand", Find("Basket").transform.parent.name);
+        Walk(KeyCode.UpArrow, 2f);
+        Assert.Equal("Head", Find("Basket").transform.parent.name);
+        Assert.Equal(new Vector3(5f, 0f, 14f), Find("Principal").GetComponent<NavMeshAgent>().destination);
+        EngineHost.RunSeconds(4f);
+        // Through the doorway she has left (the camera turns round behind her).
+        Walk(KeyCode.UpArrow, 1f);
         EngineHost.RunSeconds(3f);
-        Assert.Equal("FarmerClothes", Object.FindObjectOfType<StickManSpawnManager>().playerMaterial.mainTexture.name);
-        Assert.Contains("WinTitle: LEVEL COMPLETE", Screen());
+        Walk(KeyCode.DownArrow, 3f);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
+    }
+
+    [Fact]
+    public void Level17TheCampfireDrawsTheGuardsAndTheFoldedTentLetsThePlayerOut()
+    {
+        PlayLevel(17);
+        Assert.True(Find("Bonfire").activeSelf);
+        Walk(KeyCode.LeftArrow, 1f);
+        Walk(KeyCode.UpArrow, 1.2f);
+        Assert.Null(Find("CampfireFlames"));
+        EngineHost.RunSeconds(2f);
+        Assert.NotNull(Find("CampfireFlames"));
+        Assert.True(Object.FindObjectOfType<AIController>().isAlert);
+        // The tent stands in the way until it is folded.
+        Walk(KeyCode.UpArrow, 1f);
+        Assert.InRange(Player.transform.position.z, 0f, 8f);
+        Click("FoldTent");
+        EngineHost.RunSeconds(4f);
+        Walk(KeyCode.UpArrow, 3f);
+        Walk(KeyCode.RightArrow, 1f);
+        Walk(KeyCode.UpArrow, 2f);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
+    }
+
+    [Fact]
+    public void Level18TheGroundFireGivesTheTorchAndTheGirlInTheCaveIsCarriedOut()
+    {
+        PlayLevel(18);
+        EngineHost.RunSeconds(1f);
+        Walk(KeyCode.UpArrow, 2f);
+        Assert.False(Player.GetComponent<Controller3DExample>().enabled);
+        Assert.Null(Find("Attack"));
+        EngineHost.RunSeconds(3.5f);
+        Assert.NotNull(Find("CaveFire"));
+        Assert.True(Player.GetComponent<Controller3DExample>().Torch.activeSelf);
+        Assert.True(Player.GetComponent<Controller3DExample>().enabled);
+        Assert.NotNull(Find("Attack"));
+        Walk(KeyCode.UpArrow, 3f);
+        Assert.Equal("Wrist", Find("CaveGirl").transform.parent.name);
+        Walk(KeyCode.UpArrow, 3f);
+        Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
     }
 }
