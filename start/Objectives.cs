@@ -563,7 +563,7 @@ public static partial class Scenes
             Transform f = Floor(spawn, 15, "School");
             // The principal stands in the doorway until the basket blinds her and she walks off.
             Walls(f, 22f, 10f, -1f, 1f);
-            Tagged(Zone("Basket", f, 0f, 4f, 1f), "basket");
+            Tagged(Zone("Basket", f, -4f, 4f, 1f), "basket");
             GameObject principal = Tagged(Zone("Principal", f, 0f, 10f, 2f), "principle");
             Solid("PrincipalBody", principal.transform, new Vector3(0f, 1f, 10f), new Vector3(1f, 2f, 1f));
             PrincipleBasketOnHead blind = principal.AddComponent<PrincipleBasketOnHead>();

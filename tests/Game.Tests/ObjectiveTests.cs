@@ -236,17 +236,21 @@ public class ObjectiveTests : Play
     public void Level15TheBasketBlindsThePrincipalInTheDoorway()
     {
         PlayLevel(15);
-        Walk(KeyCode.UpArrow, 1.2f);
+        // Without the basket she stands in the way.
+        Walk(KeyCode.UpArrow, 3f);
+        Assert.InRange(Player.transform.position.z, 8.9f, 9.1f);
+        Walk(KeyCode.DownArrow, 1.25f);
+        Walk(KeyCode.LeftArrow, 1f);
         EngineHost.RunSeconds(1.5f);
         Assert.Equal("RightHand", Find("Basket").transform.parent.name);
+        Walk(KeyCode.RightArrow, 1f);
         Walk(KeyCode.UpArrow, 2f);
+        EngineHost.RunSeconds(1.5f);
         Assert.Equal("Head", Find("Basket").transform.parent.name);
         Assert.Equal(new Vector3(5f, 0f, 14f), Find("Principal").GetComponent<NavMeshAgent>().destination);
-        EngineHost.RunSeconds(4f);
-        // Through the doorway she has left (the camera turns round behind her).
-        Walk(KeyCode.UpArrow, 1f);
-        EngineHost.RunSeconds(3f);
-        Walk(KeyCode.DownArrow, 3f);
+        // Through the doorway she has left (the camera has turned round behind her).
+        EngineHost.RunSeconds(8f);
+        Walk(KeyCode.DownArrow, 3.5f);
         Assert.Contains("WinTitle: LEVEL COMPLETE", Won());
     }
 
