@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): colliders as world boxes, trigger and collision
 // messages for overlapping pairs, raycasts, rigidbodies that move by their velocity, a character
-// controller that stands on the colliders below it, and a NavMeshAgent that walks straight to its
-// destination. No forces resolve contacts and nothing falls by gravity.
+// controller that stands on the colliders below it and stops at solid ones in its way, and a
+// NavMeshAgent that walks straight to its destination. No forces resolve contacts and nothing falls
+// by gravity.
 using System;
 using System.Collections.Generic;
 using System.Linq;
