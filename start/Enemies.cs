@@ -290,7 +290,10 @@ public static partial class Scenes
         }
         GameObject panda = Inactive(Obj("Panda", root, new Vector3(1.5f, 0f, 1f)));
         panda.tag = Constants.pandaTag;
-        panda.AddComponent<CapsuleCollider>().center = Vector3.up;
+        // Called, the panda fights beside the player: not in its way.
+        CapsuleCollider pandaBody = panda.AddComponent<CapsuleCollider>();
+        pandaBody.center = Vector3.up;
+        pandaBody.isTrigger = true;
         panda.AddComponent<NavMeshAgent>();
         panda.AddComponent<Animator>();
         Audio(panda);

@@ -63,6 +63,24 @@ public static partial class Scenes
             return hint;
         }
 
+        // A wall from (x0, z0) to (x1, z1), along x or along z.
+        static void Wall(Transform f, float x0, float z0, float x1, float z1)
+        {
+            Solid("Wall", f, new Vector3((x0 + x1) / 2f, 1f, (z0 + z1) / 2f), new Vector3(Mathf.Max(x1 - x0, 0.2f), 2f, Mathf.Max(z1 - z0, 0.2f)));
+        }
+
+        // Walls round the floor, 10 to either side, from z -2 to end, and across it at z but for a
+        // way through from x0 to x1.
+        static void Walls(Transform f, float end, float z, float x0, float x1)
+        {
+            Wall(f, -10f, -2f, 10f, -2f);
+            Wall(f, -10f, end, 10f, end);
+            Wall(f, -10f, -2f, -10f, end);
+            Wall(f, 10f, -2f, 10f, end);
+            Wall(f, -10f, z, x0, z);
+            Wall(f, x1, z, 10f, z);
+        }
+
         static GameObject Prefab(string name, string tag)
         {
             GameObject go = Tagged(EngineHost.NewPrefab(name), tag);
@@ -85,7 +103,7 @@ public static partial class Scenes
             def.TextOnWall = new[] { Text3D("CodeOnWall", def.transform, new Vector3(2f, 2f, 15f), "CODE 1947") };
             def.TextOnWall[0].fontSize = 40;
             def.password = "1947";
-            def.EscapeCheckPint.position = At(0f, 24f);
+            def.isEscapeLevel = false;
 
             def = Level(10, "Put your bag on the scanner, pass the metal detector and take a bag off the belt.");
             HintDesc hint = Obj("ScannerHint", def.transform, At(0f, 3f)).AddComponent<HintDesc>();
@@ -100,13 +118,16 @@ public static partial class Scenes
             def.civilians = new[] { Obj("Teller", def.transform, At(6f, 6f)).AddComponent<CivilianData>() };
             def.civilians[0].points = new[] { Marker(def, "Counter", At(6f, 7f)) };
             Guard(def, 6f, 16f);
-            def.EscapeCheckPint.position = At(0f, -5f);
+            def.EscapeCheckPint.position = At(0f, 18f);
+            def.HammerPos = Marker(def, "HammerPos", At(-2f, 3f));
+            def.WrenchPos = Marker(def, "WrenchPos", At(2f, 3f));
 
             def = Level(13, "Paint the donkey to fool its buyer, then take the clothes box and change in the barn.");
-            Guard(def, 10f, 20f);
+            def.isEscapeLevel = false;
+            Guard(def, 8f, 20f);
             def = Level(14, "Get a gift at the store, pick a flower and give it to your girlfriend.");
             Guard(def, 8f, 20f);
-            def.EscapeCheckPint.position = At(0f, 30f);
+            def.EscapeCheckPint.position = At(-4f, 30f);
             def = Level(15, "Put the garbage basket on the principal's head and slip out while she can't see.");
             Guard(def, 6f, 18f);
             def.EscapeCheckPint.position = At(0f, 20f);
@@ -130,11 +151,7 @@ public static partial class Scenes
             Controller3DExample controls = player.GetComponent<Controller3DExample>();
             StickManEscape escape = player.GetComponent<StickManEscape>();
             Transform hand = Obj("RightHand", player.transform, new Vector3(0.4f, 1.2f, 0.3f)).transform;
-            Transform hud = spawn.HUDscript.transform;
-            if (controls.gun == null) controls.gun = Inactive(Obj("Gun", hand));
             if (controls.Torch == null) controls.Torch = Inactive(Obj("Torch", hand));
-            if (escape.firingJoystick == null) escape.firingJoystick = Inactive(Obj("FiringJoystick", hud));
-            if (escape.switchGun == null) escape.switchGun = Inactive(Obj("SwitchGun", hud));
             if (escape.stolenGoods == null) escape.stolenGoods = Inactive(Obj("StolenGoods", hand));
             // The bribed guard walks to its idle place (shoutScript).
             if (spawn.enemyPrefabs[0].GetComponent<MoveToIdlePosition>() == null)
@@ -179,8 +196,11 @@ public static partial class Scenes
         static void CellBlock(StickManSpawnManager spawn, GameObject player)
         {
             Transform f = Floor(spawn, 6, "CellBlock");
+            // The way to the computer: through the key door, then the card door.
+            Walls(f, 22f, 8f, -2f, 2f);
             GameObject door = Tagged(Zone("LockedDoor", f, 0f, 8f, 2f), "LockedDoor");
             door.GetComponent<BoxCollider>().size = new Vector3(4f, 2f, 2f);
+            Solid("DoorPanel", door.transform, new Vector3(0f, 1f, 8f), new Vector3(4f, 2f, 0.2f));
             keyPopup popup = door.AddComponent<keyPopup>();
             popup.Destroyable = true;
             popup.msgLevel = 6;
@@ -190,8 +210,11 @@ public static partial class Scenes
             popup.keyicon = Obj("KeyIcon", door.transform, new Vector3(0f, 2.5f, 8f));
             popup.HandAnim = Inactive(Obj("HandAnim", door.transform, new Vector3(0f, 2f, 8f)));
 
-            GameObject friend = Obj("Friend", f, At(0f, 11f));
-            friend.AddComponent<CapsuleCollider>().center = Vector3.up;
+            GameObject friend = Obj("Friend", f, At(3f, 11f));
+            // Freed, the friend walks with the player: not in its way.
+            CapsuleCollider body = friend.AddComponent<CapsuleCollider>();
+            body.center = Vector3.up;
+            body.isTrigger = true;
             friend.AddComponent<NavMeshAgent>().enabled = false;
             friend.AddComponent<Animator>();
             friend.AddComponent<Civilian>();
@@ -205,7 +228,15 @@ public static partial class Scenes
             unlocking.DoorUnlockedText = Text3D("DoorUnlocked", f, new Vector3(0f, 3f, 8f), "Door unlocked!");
             unlocking.DoorUnlockedText.gameObject.SetActive(false);
 
-            Zone("CardDoor", f, -3f, 8f, 2f).AddComponent<SlidingDoor>();
+            // The card door slides along its wall: its frame turns the slide across the way and doubles it.
+            Wall(f, -10f, 13f, -1f, 13f);
+            Wall(f, 1f, 13f, 10f, 13f);
+            Transform frame = Obj("CardDoorFrame", f, At(0f, 13f)).transform;
+            frame.rotation = Quaternion.Euler(0f, 90f, 0f);
+            frame.localScale = new Vector3(1f, 1f, 2f);
+            GameObject cardDoor = Zone("CardDoor", frame, 0f, 13f, 2f);
+            cardDoor.AddComponent<SlidingDoor>();
+            Solid("CardDoorPanel", cardDoor.transform, new Vector3(0f, 1f, 13f), new Vector3(0.2f, 2f, 1f));
             Obj("Shutter", f, At(4f, 12f)).AddComponent<doorslidingscript>();
             GameObject wall = Solid("CellWall", f, new Vector3(-6f, 1f, 2f), new Vector3(0.2f, 2f, 4f));
             GameObject swing = Solid("CellDoor", f, new Vector3(-6f, 1f, 5f), new Vector3(0.2f, 2f, 2f));
@@ -232,7 +263,7 @@ public static partial class Scenes
             }
 
             // The computer's keypad: it slides in when the player walks into the computer room.
-            Tagged(Trigger("LaserFence", f, new Vector3(0f, 1f, 20f), new Vector3(6f, 2f, 0.2f)), "LaserFence");
+            Tagged(Trigger("LaserFence", f, new Vector3(0f, 1f, 20f), new Vector3(20f, 2f, 0.2f)), "LaserFence").AddComponent<DoneLaserPlayerDetection>();
             Sound(Tagged(Obj("WrongPasswordSound", f), "WrongPassword"), "Buzz");
             Sound(Tagged(Obj("CorrectPasswordSound", f), "CorrectPassword"), "Chime");
             Transform canvas = Canvas("KeypadCanvas").transform;
@@ -280,7 +311,14 @@ public static partial class Scenes
             withBag.playerAnim = anim;
             withBag.bag = carried;
             withBag.levelNums = new List<int> { 10 };
+            // The way out is through the metal detector, then past the belt, where a suitcase
+            // stands in the way until it is taken.
+            Walls(f, 28f, 10f, -1.5f, 1.5f);
+            Wall(f, -10f, 16f, -0.7f, 16f);
+            Wall(f, 0.7f, 16f, 10f, 16f);
             GameObject suitcase = EngineHost.NewPrefab("Suitcase");
+            suitcase.AddComponent<BoxCollider>().size = new Vector3(1.4f, 2f, 1f);
+            suitcase.GetComponent<BoxCollider>().center = Vector3.up;
             PlayerPutBagOnMetalDetector scanner = Obj("BagScanner", f, At(2f, 5f)).AddComponent<PlayerPutBagOnMetalDetector>();
             scanner.hintTarget = 1;
             scanner.playerAnim = anim;
@@ -302,7 +340,10 @@ public static partial class Scenes
             belt.luggagePintPos = Obj("BeltStart", f, At(0f, 16f));
             belt.pointPrefab = EngineHost.NewPrefab("BeltPoint");
             belt.pointPrefab.tag = "luggageOnCoveyer";
-            belt.pointPrefab.AddComponent<BoxCollider>().center = new Vector3(0f, 0.5f, 0f);
+            belt.TOTAL_POINT = 1;
+            BoxCollider beltPoint = belt.pointPrefab.AddComponent<BoxCollider>();
+            beltPoint.center = new Vector3(0f, 0.15f, 0f);
+            beltPoint.size = new Vector3(1.4f, 0.3f, 1f);
             belt.pointPrefab.AddComponent<CheckConveyerBeltIsEnpty>();
             belt.luggageList = new[] { suitcase, suitcase, suitcase, suitcase, suitcase };
             for (int i = 0; i < 2; i++)
@@ -355,6 +396,9 @@ public static partial class Scenes
             player.AddComponent<StartRobbery>().robberyButton = Inactive(Label("RobberyHint", canvas, new Vector3(640f, 600f, 0f), "Walk up to the vault to blow it open").gameObject);
             Tagged(Zone("VaultZone", f, 0f, 8f, 2f), "startRobbery").GetComponent<BoxCollider>().size = new Vector3(4f, 2f, 2f);
 
+            // The vault door is the way on: a bump at the vault starts the robbery, and the door
+            // swings up about its hinge on the left.
+            Walls(f, 20f, 10f, -1.5f, 1.5f);
             GameObject vault = Solid("Vault", f, At(0f, 10f), new Vector3(3f, 2f, 0.5f));
             vault.GetComponent<BoxCollider>().center = Vector3.up;
             OpenVault open = vault.AddComponent<OpenVault>();
@@ -365,6 +409,7 @@ public static partial class Scenes
             vault.AddComponent<VaultSound>();
             Sound(Tagged(Obj("VaultSound", f), "VaultSound"), "Explosion");
             open.vault = Obj("VaultDoor", vault.transform, new Vector3(-1.5f, 0f, 10f));
+            Solid("VaultDoorPanel", open.vault.transform, new Vector3(0f, 1f, 10f), new Vector3(3f, 2f, 0.5f));
             open.playerAnimator = anim;
             open.player = player;
             open.CAM = GameObject.Find("CameraPivot");
@@ -393,7 +438,8 @@ public static partial class Scenes
             string[] tags = { Constants.HammerDoor, Constants.GlassDoor };
             for (int i = 0; i < 2; i++)
             {
-                GameObject door = Tagged(Zone(tags[i], f, i * 8f - 4f, 12f, 2f), tags[i]);
+                GameObject door = Tagged(Zone(tags[i], f, i * 14f - 7f, 4f, 2f), tags[i]);
+                Solid("DoorPanel", door.transform, door.transform.position + Vector3.up, new Vector3(2f, 2f, 0.2f));
                 door.AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
                 door.AddComponent<Animator>();
                 DoorBreakwithHammerhit hits = door.AddComponent<DoorBreakwithHammerhit>();
@@ -403,6 +449,23 @@ public static partial class Scenes
                 hits.CrackedEffect1 = Inactive(Obj("Crack1", door.transform, door.transform.position));
                 hits.CrackedEffect2 = Inactive(Obj("Crack2", door.transform, door.transform.position));
             }
+
+            // The tools on the floor: taken on touch into the hand that swings with each attack.
+            GameObject swing = player.GetComponent<AttackAnimationEventReciever>().attackCollider;
+            GameObject hammer = Tagged(Inactive(Solid("HammerInHand", swing.transform, swing.transform.position, Vector3.one)), Constants.TANK3D_TAG_HAMMER);
+            Tagged(Trigger("HammerHead", hammer.transform, swing.transform.position, Vector3.one), Constants.TANK3D_TAG_HAMMER_Prop);
+            spawn.Hammer = Tool("Hammer", player, hammer);
+            spawn.Wrench = Tool("Wrench", player, Tagged(Inactive(Solid("WrenchInHand", swing.transform, swing.transform.position, Vector3.one)), Constants.TANK3D_TAG_ROD));
+        }
+
+        static GameObject Tool(string name, GameObject player, GameObject inHand)
+        {
+            GameObject tool = Prefab(name, "Untagged");
+            PlayerPickUpClothBox take = tool.AddComponent<PlayerPickUpClothBox>();
+            take.playerController = player.GetComponent<Controller3DExample>();
+            take.clothBoxOnTable = Obj(name + "OnFloor", tool.transform);
+            take.playerhand = inHand;
+            return tool;
         }
 
         // Level 13: painting the donkey swaps it for a zebra and sends the buyer over; the clothes
@@ -410,6 +473,9 @@ public static partial class Scenes
         static void Farm(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
             Transform f = Floor(spawn, 13, "Farm");
+            // The paint bucket stands in the way to the barn; the clothes box and the changing room
+            // take up the barn's width.
+            Walls(f, 22f, 12f, -1f, 1f);
             GameObject paint = Solid("PaintBucket", f, At(0f, 12f), new Vector3(2f, 2f, 1f));
             paint.GetComponent<BoxCollider>().center = Vector3.up;
             PantDonkey donkey = paint.AddComponent<PantDonkey>();
@@ -422,15 +488,17 @@ public static partial class Scenes
             buyer.t1 = Obj("BuyerStop", f, At(3f, 12f));
             buyer.t2 = Obj("BuyerLeave", f, At(12f, 24f));
             GameObject man = Tagged(Obj("DonkeyBuyer", f, At(8f, 16f)), "donkeyBuyer");
-            man.AddComponent<NavMeshAgent>();
+            man.AddComponent<NavMeshAgent>().stoppingDistance = 1f;
             man.AddComponent<Animator>();
 
             Controller3DExample controls = player.GetComponent<Controller3DExample>();
-            PlayerPickUpClothBox box = Zone("ClothTable", f, -4f, 6f, 2f).AddComponent<PlayerPickUpClothBox>();
+            PlayerPickUpClothBox box = Zone("ClothTable", f, 0f, 15f, 2f).AddComponent<PlayerPickUpClothBox>();
+            box.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 2f);
             box.playerController = controls;
-            box.clothBoxOnTable = Obj("ClothBox", f, new Vector3(-4f, 1f, 6f));
+            box.clothBoxOnTable = Obj("ClothBox", f, new Vector3(0f, 1f, 15f));
             box.playerhand = Inactive(Obj("ClothBoxInHand", hand));
-            PlayerChangeCloth change = Zone("ChangingRoom", f, -4f, 16f, 2f).AddComponent<PlayerChangeCloth>();
+            PlayerChangeCloth change = Zone("ChangingRoom", f, 0f, 19f, 2f).AddComponent<PlayerChangeCloth>();
+            change.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 2f);
             change.camSwitch = GameObject.FindGameObjectWithTag("CameraPivot").GetComponent<CameraSwitch>();
             change.playerCon = controls;
             change.hud = spawn.HUDscript;
@@ -458,12 +526,18 @@ public static partial class Scenes
                 GameObject gift = machine.converBelt.gifts[i] = Inactive(Obj("Gift" + (i + 1), f, new Vector3(6f, 1f, 4f + i)));
                 gift.AddComponent<MoveGifts>().target = chute;
                 gift.AddComponent<RotateGift>();
-                Trigger("GiftCollider", gift.transform, gift.transform.position, Vector3.one).AddComponent<disableGiftCollider>();
+                Tagged(Trigger("GiftCollider", gift.transform, gift.transform.position, Vector3.one), "Gift").AddComponent<disableGiftCollider>();
             }
 
-            GameObject counter = Solid("StoreCounter", f, At(10f, 2f), new Vector3(2f, 2f, 1f));
+            // The store counter stands in the way to the flower, and the flower's fade is the way
+            // into the hostel, where the girl and the way out are.
+            Walls(f, 32f, 10f, -1f, 1f);
+            Wall(f, -8f, 20f, 0f, 20f);
+            Wall(f, -8f, 20f, -8f, 32f);
+            Wall(f, 0f, 20f, 0f, 32f);
+            GameObject counter = Solid("StoreCounter", f, At(0f, 10f), new Vector3(2f, 2f, 1f));
             counter.GetComponent<BoxCollider>().center = Vector3.up;
-            counter.AddComponent<DropGifts>().gift = Inactive(Obj("WrappedGift", f, new Vector3(10f, 1f, 2f)));
+            counter.AddComponent<DropGifts>().gift = Inactive(Obj("WrappedGift", f, new Vector3(0f, 1f, 10f)));
             GameObject customer = Obj("Customer", f, At(12f, 4f));
             MoveCustomerOutFromStore leave = customer.AddComponent<MoveCustomerOutFromStore>();
             leave.agent = customer.AddComponent<NavMeshAgent>();
@@ -472,7 +546,7 @@ public static partial class Scenes
             leave.targetCollider.GetComponent<BoxCollider>().enabled = false;
             Obj("customerPos", f, At(12f, 12f));
 
-            GameObject flower = Tagged(Zone("Flower", f, -4f, 6f, 1f), Constants.flowerTag);
+            GameObject flower = Tagged(Zone("Flower", f, -4f, 14f, 1f), Constants.flowerTag);
             GameObject girl = Tagged(Zone("Girlfriend", f, -4f, 24f, 2f), "girlFriend");
             Animator girlAnim = girl.AddComponent<Animator>();
             girlAnim.AddEvent("proposeGirl", 1f, "HeartsOn");
@@ -496,19 +570,22 @@ public static partial class Scenes
         static void School(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
             Transform f = Floor(spawn, 15, "School");
-            Tagged(Zone("Basket", f, 0f, 4f, 1f), "basket");
-            GameObject principal = Tagged(Zone("Principal", f, 0f, 9f, 1f), "principle");
+            // The principal stands in the doorway until the basket blinds her and she walks off.
+            Walls(f, 22f, 10f, -1f, 1f);
+            Tagged(Zone("Basket", f, -4f, 4f, 1f), "basket");
+            GameObject principal = Tagged(Zone("Principal", f, 0f, 10f, 2f), "principle");
+            Solid("PrincipalBody", principal.transform, new Vector3(0f, 1f, 10f), new Vector3(1f, 2f, 1f));
             PrincipleBasketOnHead blind = principal.AddComponent<PrincipleBasketOnHead>();
             blind.agent = principal.AddComponent<NavMeshAgent>();
             blind.agent.enabled = false;
             blind.anim = principal.AddComponent<Animator>();
             blind.helpSFX = Sound(principal, "Help");
-            blind.parent = Obj("Head", principal.transform, new Vector3(0f, 1.8f, 9f));
-            Obj("BasketPos", blind.parent.transform, new Vector3(0f, 2f, 9f));
+            blind.parent = Obj("Head", principal.transform, new Vector3(0f, 1.8f, 10f));
+            Obj("BasketPos", blind.parent.transform, new Vector3(0f, 2f, 10f));
             BasketThrow basket = player.AddComponent<BasketThrow>();
             basket.playerHand = hand.gameObject;
             Obj("basketPos", hand, hand.position + Vector3.up * 0.2f);
-            basket.principleTarget = Obj("PrincipalGoesTo", f, At(8f, 9f));
+            basket.principleTarget = Obj("PrincipalGoesTo", f, At(5f, 14f));
             basket.playerCam = spawn.PlayerCamera;
             basket.trashSFX = Sound(Obj("TrashSound", f), "Trash");
             Animator anim = player.GetComponent<Animator>();
@@ -526,11 +603,13 @@ public static partial class Scenes
         static void Camp(StickManSpawnManager spawn)
         {
             Transform f = Floor(spawn, 17, "Camp");
-            Zone("Campfire", f, 0f, 5f, 2f).AddComponent<LitFire>().parent = Inactive(Obj("CampfireFlames", f, At(0f, 5f)));
+            // The tent stands in the way out, past the campfire; folded, it shrinks to its pole.
+            Walls(f, 22f, 8f, -5f, -3f);
+            Zone("Campfire", f, -4f, 5f, 2f).AddComponent<LitFire>().parent = Inactive(Obj("CampfireFlames", f, At(-4f, 5f)));
             EnableBonFire bonfire = Obj("BonfirePlace", f, At(4f, 10f)).AddComponent<EnableBonFire>();
             bonfire.fire = Inactive(Obj("Bonfire", f, At(4f, 10f)));
             bonfire.targetLevel = 17;
-            Tagged(Obj("Tent", f, At(-4f, 8f)), "RemoveTent");
+            Tagged(Solid("Tent", f, At(-5f, 8f), new Vector3(2f, 2f, 1f)), "RemoveTent").GetComponent<BoxCollider>().center = new Vector3(1f, 1f, 0f);
             Transform canvas = Obj("CampButtons", spawn.HUDscript.hudItems.transform).transform;
             canvas.gameObject.AddComponent<EnableLevelEscape>().levelToEscape = 17;
             Button fold = Button("FoldTent", canvas, new Vector3(940f, 360f, 0f), null);
@@ -553,6 +632,12 @@ public static partial class Scenes
         static void Cave(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
             Transform f = Floor(spawn, 18, "Cave");
+            // The way in is a tunnel through the ground fire; the girl is found across the cave.
+            Walls(f, 22f, 9f, -1.1f, 1.1f);
+            Wall(f, -10f, 3f, -1.1f, 3f);
+            Wall(f, 1.1f, 3f, 10f, 3f);
+            Wall(f, -1.1f, 3f, -1.1f, 9f);
+            Wall(f, 1.1f, 3f, 1.1f, 9f);
             Tagged(Zone("GroundFire", f, 0f, 6f, 2f), "groundFire");
             Tagged(Zone("FirePlace", f, 0f, 6f, 2.2f), "stopPlayer");
             Controller3DExample controls = player.GetComponent<Controller3DExample>();
@@ -565,11 +650,18 @@ public static partial class Scenes
 
             Obj("Wrist", hand).AddComponent<Chest>();
             Obj("PrincessSpawn", f).AddComponent<princessSpawnManager>();
-            GameObject girl = Obj("CaveGirl", f, At(0f, 12f));
+            GameObject girl = Inactive(Obj("CaveGirl", f, At(0f, 14f)));
             girl.AddComponent<BoxCollider>().center = Vector3.up;
             girl.AddComponent<NavMeshAgent>().enabled = false;
-            girl.AddComponent<Animator>();
+            Animator girlAnim = girl.AddComponent<Animator>();
+            girlAnim.currentState = "LiftMe";
+            girlAnim.AddEvent("LiftMe", 0.5f, "PickMeUP");
+            girlAnim.AddEvent("LiftMe", 1f, "MakeMeChild");
             girl.AddComponent<Communicator>().PosRotSiz = new[] { new Vector3(0f, 0f, 0.3f), new Vector3(0f, 90f, 0f) };
+            UpdateFloorsStatus found = Zone("GirlFound", f, 0f, 14f, 2f).AddComponent<UpdateFloorsStatus>();
+            found.GetComponent<BoxCollider>().size = new Vector3(20f, 2f, 2f);
+            found.floors = new List<GameObject> { girl };
+            found.status = found.allFloor = true;
         }
     }
 }

@@ -289,7 +289,8 @@ public static partial class Scenes
     static void Level16ObjectsB(StickManSpawnManager spawn, GameObject player, Transform canvas)
     {
         Transform root = LevelRootB(16).transform;
-        Solid("TowerDoor", root, new Vector3(8f, 1f, 4f), new Vector3(2f, 2f, 0.2f)).tag = "steelDoor";
+        // The tower's steel door stands open beside the way in: the player bumps it, not through it.
+        Solid("TowerDoor", root, new Vector3(9.1f, 1f, 3f), new Vector3(0.2f, 2f, 2f)).tag = "steelDoor";
         Solid("ControlRoomFloor", root, new Vector3(30f, 9.5f, 0f), new Vector3(10f, 1f, 10f));
         PlayRandomAnnouncements speakers = Obj("Announcements", root).AddComponent<PlayRandomAnnouncements>();
         speakers.audioSource = Audio(speakers.gameObject);

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): colliders as world boxes, trigger and collision
 // messages for overlapping pairs, raycasts, rigidbodies that move by their velocity, a character
-// controller that stands on the colliders below it, and a NavMeshAgent that walks straight to its
-// destination. No forces resolve contacts and nothing falls by gravity.
+// controller that stands on the colliders below it and stops at solid ones in its way, and a
+// NavMeshAgent that walks straight to its destination. No forces resolve contacts and nothing falls
+// by gravity.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +24,7 @@ namespace UnityEngine
         internal virtual Bounds LocalBox { get { return new Bounds(Vector3.zero, Vector3.one); } }
 
         // World axis-aligned bounds of the local box after rotation and scale.
-        public Bounds bounds
+        public virtual Bounds bounds
         {
             get
             {
@@ -72,12 +73,26 @@ namespace UnityEngine
         public Vector3 velocity { get; private set; }
         internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, height, radius * 2f)); } }
 
-        // Moves by motion; landing on the top of a solid collider below stops the fall there.
+        // Upright and the same size whichever way it faces, as the capsule is.
+        public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), LocalBox.size); } }
+
+        // Moves by motion; a solid collider in the way stops the move along that axis (one low
+        // enough to step onto aside), and landing on the top of one below stops the fall there.
         public CollisionFlags Move(Vector3 motion)
         {
             Vector3 before = transform.position;
             float oldBottom = bounds.min.y;
-            transform.position += motion;
+            bool sides = false;
+            for (int axis = 0; axis < 3; axis += 2)
+            {
+                Vector3 step = Vector3.zero;
+                step[axis] = motion[axis];
+                Bounds was = bounds;
+                transform.position += step;
+                float back = Overrun(was, bounds, axis, step[axis] > 0f);
+                if (back > 0f) { step[axis] = Mathf.Sign(step[axis]) * Mathf.Min(back - 0.0005f, Mathf.Abs(step[axis])); transform.position -= step; sides = true; }
+            }
+            transform.position += new Vector3(0f, motion.y, 0f);
             Bounds now = bounds;
             isGrounded = false;
             if (motion.y <= 0f)
@@ -98,7 +113,27 @@ namespace UnityEngine
                 }
             }
             velocity = Time.deltaTime > 0f ? (transform.position - before) / Time.deltaTime : Vector3.zero;
-            return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
+            return (isGrounded ? CollisionFlags.Below : CollisionFlags.None) | (sides ? CollisionFlags.Sides : CollisionFlags.None);
+        }
+
+        // How far the move along axis went into solid colliders, not its own, above the step height
+        // and not already overlapped: it stops just inside them, so that the contact is a collision.
+        float Overrun(Bounds was, Bounds now, int axis, bool forward)
+        {
+            float back = 0f;
+            foreach (Collider c in Physics.Active())
+            {
+                if (c.isTrigger || c.transform.IsChildOf(transform) || transform.IsChildOf(c.transform) || Physics.ignored.Contains(Tuple.Create((Collider)this, c))) continue;
+                Bounds b = c.bounds;
+                if (b.max.y > now.min.y + stepOffset && b.min.y < now.max.y && Overlap(b, now) && !Overlap(b, was))
+                    back = Mathf.Max(back, forward ? now.max[axis] - b.min[axis] : b.max[axis] - now.min[axis]);
+            }
+            return back;
+        }
+
+        static bool Overlap(Bounds a, Bounds b)
+        {
+            return a.min.x < b.max.x - 0.001f && a.max.x > b.min.x + 0.001f && a.min.z < b.max.z - 0.001f && a.max.z > b.min.z + 0.001f;
         }
     }
 
@@ -182,7 +217,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        static readonly HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>>();
+        internal static readonly HashSet<Tuple<Collider, Collider>> ignored = new HashSet<Tuple<Collider, Collider>>();
         static Dictionary<Tuple<Collider, Collider>, bool> touching = new Dictionary<Tuple<Collider, Collider>, bool>();
 
         internal static List<Collider> Active()
