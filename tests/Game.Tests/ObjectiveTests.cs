@@ -17,8 +17,6 @@ public class ObjectiveTests : Play
         Click("Continue");
     }
 
-    // The level loaded straight, as a test of its rules needs it.
-
     static GameObject Find(string name) { return GameObject.Find(name); }
 
     static void Walk(KeyCode key, float seconds) { EngineHost.PressKey(key, seconds); }
