@@ -209,16 +209,8 @@ public static partial class Scenes
         ladderTop.anim = anim;
         GameObject cameraFloor = Inactive(Obj("LookoutFloor"));
         Trigger("LookoutPoint", cameraFloor.transform, new Vector3(30f, 11f, 0f), new Vector3(4f, 2f, 1f)).AddComponent<CameraSwitchingOnHintCollect>().CameraType = 1;
-        GameObject changingRoom = Inactive(Obj("ChangingRoomFloor"));
-        PlayerChangeCloth cloth = Trigger("ChangingRoom", changingRoom.transform, new Vector3(0f, 1f, 6f), new Vector3(4f, 2f, 1f)).AddComponent<PlayerChangeCloth>();
-        cloth.camSwitch = cameras;
-        cloth.playerCon = controls;
-        cloth.hud = hud;
-        cloth.playerMaterial = spawn.playerMaterial;
-        cloth.clothTexture = new Texture { name = "GuardUniform" };
-        cloth.HolyEffect = spawn.HolyEffect;
-        spawn.Floors = new[] { ladder, cameraFloor, changingRoom };
-        spawn.topImages = new[] { new Sprite(), new Sprite(), new Sprite() };
+        spawn.Floors = new[] { ladder, cameraFloor };
+        spawn.topImages = new[] { new Sprite(), new Sprite() };
 
         AddEnemyPrefabs(spawn);
         AddObjectivePrefabs(spawn);
