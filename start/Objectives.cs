@@ -77,6 +77,12 @@ public static partial class Scenes
             Wall(f, -10f, end, 10f, end);
             Wall(f, -10f, -2f, -10f, end);
             Wall(f, 10f, -2f, 10f, end);
+            Across(f, z, x0, x1);
+        }
+
+        // A wall across the floor at z but for a way through from x0 to x1.
+        static void Across(Transform f, float z, float x0, float x1)
+        {
             Wall(f, -10f, z, x0, z);
             Wall(f, x1, z, 10f, z);
         }
@@ -229,8 +235,7 @@ public static partial class Scenes
             unlocking.DoorUnlockedText.gameObject.SetActive(false);
 
             // The card door slides along its wall: its frame turns the slide across the way and doubles it.
-            Wall(f, -10f, 13f, -1f, 13f);
-            Wall(f, 1f, 13f, 10f, 13f);
+            Across(f, 13f, -1f, 1f);
             Transform frame = Obj("CardDoorFrame", f, At(0f, 13f)).transform;
             frame.rotation = Quaternion.Euler(0f, 90f, 0f);
             frame.localScale = new Vector3(1f, 1f, 2f);
@@ -314,8 +319,7 @@ public static partial class Scenes
             // The way out is through the metal detector, then past the belt, where a suitcase
             // stands in the way until it is taken.
             Walls(f, 28f, 10f, -1.5f, 1.5f);
-            Wall(f, -10f, 16f, -0.7f, 16f);
-            Wall(f, 0.7f, 16f, 10f, 16f);
+            Across(f, 16f, -0.7f, 0.7f);
             GameObject suitcase = EngineHost.NewPrefab("Suitcase");
             suitcase.AddComponent<BoxCollider>().size = new Vector3(1.4f, 2f, 1f);
             suitcase.GetComponent<BoxCollider>().center = Vector3.up;
@@ -634,8 +638,7 @@ public static partial class Scenes
             Transform f = Floor(spawn, 18, "Cave");
             // The way in is a tunnel through the ground fire; the girl is found across the cave.
             Walls(f, 22f, 9f, -1.1f, 1.1f);
-            Wall(f, -10f, 3f, -1.1f, 3f);
-            Wall(f, 1.1f, 3f, 10f, 3f);
+            Across(f, 3f, -1.1f, 1.1f);
             Wall(f, -1.1f, 3f, -1.1f, 9f);
             Wall(f, 1.1f, 3f, 1.1f, 9f);
             Tagged(Zone("GroundFire", f, 0f, 6f, 2f), "groundFire");

@@ -60,7 +60,6 @@ namespace UnityEngine
         internal override Bounds LocalBox { get { return new Bounds(center, new Vector3(radius * 2f, Mathf.Max(height, radius * 2f), radius * 2f)); } }
     }
 
-
     public class TerrainCollider : Collider { }
 
     public class CharacterController : Collider
