@@ -206,7 +206,7 @@ public static partial class Scenes
             Walls(f, 22f, 8f, -2f, 2f);
             GameObject door = Tagged(Zone("LockedDoor", f, 0f, 8f, 2f), "LockedDoor");
             door.GetComponent<BoxCollider>().size = new Vector3(4f, 2f, 2f);
-            Solid("DoorPanel", door.transform, new Vector3(0f, 1f, 8f), new Vector3(4f, 2f, 0.2f));
+            Tagged(Solid("DoorPanel", door.transform, new Vector3(0f, 1f, 8f), new Vector3(4f, 2f, 0.2f)), "door");
             keyPopup popup = door.AddComponent<keyPopup>();
             popup.Destroyable = true;
             popup.msgLevel = 6;
@@ -254,7 +254,12 @@ public static partial class Scenes
             bars.AddComponent<DoorCut>();
             GameObject window = Solid("WindowBars", f, new Vector3(8f, 1.5f, 14f), new Vector3(2f, 1f, 0.2f));
             window.AddComponent<HingeJoint>();
+            window.AddComponent<Rigidbody>();
             window.AddComponent<level1doorcut>();
+            // The file that cuts the bars: taken on touch into the hand that swings with each attack.
+            Transform blow = player.GetComponent<AttackAnimationEventReciever>().attackCollider.transform;
+            GameObject file = Tool("File", player, Tagged(Inactive(Solid("FileInHand", blow, blow.position, Vector3.one)), Constants.TANK3D_TAG_File));
+            Object.Instantiate(file, f).transform.position = At(-4f, 14f);
 
             InmateController cells = Obj("Cells", f).AddComponent<InmateController>();
             cells.prisoners = new GameObject[3];

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the engine player's part, used by the start and the
 // tests only. It registers scenes and resources, makes prefabs, runs frames, clicks, presses keys
-// and describes what is on the screen.
+// and describes what is on the screen and the sounds playing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -121,6 +121,8 @@ namespace UnityEngine
                     if (!string.IsNullOrEmpty(shown)) sb.Append(": ").Append(shown.Replace("\n", " "));
                     sb.AppendLine();
                 }
+            string[] sounds = Object.FindObjectsOfType<AudioSource>().Where(a => a.isPlaying).Select(a => a.clip.name).ToArray();
+            if (sounds.Length > 0) sb.AppendLine("Sounds: " + string.Join(", ", sounds));
             return sb.ToString();
         }
     }

@@ -37,6 +37,7 @@ public class ObjectiveTests : Play
         // Past the key to its door: no key, no way through.
         Walk(KeyCode.RightArrow, 0.45f);
         Walk(KeyCode.UpArrow, 2.2f);
+        Assert.True(Player.Find("DoorSound").GetComponent<AudioSource>().isPlaying);
         Click("UnlockDoor");
         Assert.Contains("KeyCount: 0", Screen());
         Assert.NotNull(Find("LockedDoor"));
@@ -59,6 +60,27 @@ public class ObjectiveTests : Play
         Walk(KeyCode.UpArrow, 2.1f);
         EngineHost.RunSeconds(1.2f);
         Assert.Equal(-1f, cardDoor.localPosition.z, 3);
+
+        // The file beside the card door cuts the cell bars, then the window bars, and is put away.
+        Walk(KeyCode.UpArrow, 0.4f);
+        Walk(KeyCode.LeftArrow, 3f);
+        GameObject file = Player.GetComponent<AttackAnimationEventReciever>().attackCollider.transform.Find("FileInHand").gameObject;
+        Assert.True(file.activeSelf);
+        AudioSource cut = Find("FileCutSound").GetComponent<AudioSource>();
+        Swing();
+        Assert.True(cut.isPlaying);
+        Assert.Null(Find("CellBars").GetComponent<HingeJoint>());
+        EngineHost.RunSeconds(2f);
+        Assert.Equal(RigidbodyConstraints.None, Find("CellBars").GetComponent<Rigidbody>().constraints);
+        Walk(KeyCode.UpArrow, 0.2f);
+        Walk(KeyCode.RightArrow, 5f);
+        Swing();
+        Assert.True(cut.isPlaying);
+        Assert.Null(Find("WindowBars").GetComponent<HingeJoint>());
+        Assert.Equal(2, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Fire_01(Clone)"));
+        EngineHost.RunSeconds(2f);
+        Assert.False(file.activeSelf);
+        Walk(KeyCode.LeftArrow, 2.2f);
 
         // The computer room: the keypad takes four digits and Exit puts it away.
         Walk(KeyCode.UpArrow, 1f);
