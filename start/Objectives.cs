@@ -256,10 +256,8 @@ public static partial class Scenes
             window.AddComponent<HingeJoint>();
             window.AddComponent<Rigidbody>();
             window.AddComponent<level1doorcut>();
-            // The file that cuts the bars: taken on touch into the hand that swings with each attack.
-            Transform blow = player.GetComponent<AttackAnimationEventReciever>().attackCollider.transform;
-            GameObject file = Tool("File", player, Tagged(Inactive(Solid("FileInHand", blow, blow.position, Vector3.one)), Constants.TANK3D_TAG_File));
-            Object.Instantiate(file, f).transform.position = At(-4f, 14f);
+            // The file that cuts the bars.
+            Object.Instantiate(Tool("File", player, Constants.TANK3D_TAG_File), f).transform.position = At(-4f, 14f);
 
             InmateController cells = Obj("Cells", f).AddComponent<InmateController>();
             cells.prisoners = new GameObject[3];
@@ -459,21 +457,22 @@ public static partial class Scenes
                 hits.CrackedEffect2 = Inactive(Obj("Crack2", door.transform, door.transform.position));
             }
 
-            // The tools on the floor: taken on touch into the hand that swings with each attack.
-            GameObject swing = player.GetComponent<AttackAnimationEventReciever>().attackCollider;
-            GameObject hammer = Tagged(Inactive(Solid("HammerInHand", swing.transform, swing.transform.position, Vector3.one)), Constants.TANK3D_TAG_HAMMER);
-            Tagged(Trigger("HammerHead", hammer.transform, swing.transform.position, Vector3.one), Constants.TANK3D_TAG_HAMMER_Prop);
-            spawn.Hammer = Tool("Hammer", player, hammer);
-            spawn.Wrench = Tool("Wrench", player, Tagged(Inactive(Solid("WrenchInHand", swing.transform, swing.transform.position, Vector3.one)), Constants.TANK3D_TAG_ROD));
+            spawn.Hammer = Tool("Hammer", player, Constants.TANK3D_TAG_HAMMER);
+            Transform hammer = spawn.Hammer.GetComponent<PlayerPickUpClothBox>().playerhand.transform;
+            Tagged(Trigger("HammerHead", hammer, hammer.position, Vector3.one), Constants.TANK3D_TAG_HAMMER_Prop);
+            spawn.Wrench = Tool("Wrench", player, Constants.TANK3D_TAG_ROD);
         }
 
-        static GameObject Tool(string name, GameObject player, GameObject inHand)
+        // A tool on the floor, taken on touch into the hand that swings with each attack, where it
+        // is tagged for what it hits.
+        static GameObject Tool(string name, GameObject player, string tag)
         {
             GameObject tool = Prefab(name, "Untagged");
             PlayerPickUpClothBox take = tool.AddComponent<PlayerPickUpClothBox>();
             take.playerController = player.GetComponent<Controller3DExample>();
             take.clothBoxOnTable = Obj(name + "OnFloor", tool.transform);
-            take.playerhand = inHand;
+            Transform swing = player.GetComponent<AttackAnimationEventReciever>().attackCollider.transform;
+            take.playerhand = Tagged(Inactive(Solid(name + "InHand", swing, swing.position, Vector3.one)), tag);
             return tool;
         }
 
