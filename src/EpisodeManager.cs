@@ -27,13 +27,13 @@ public class EpisodeManager : SingeltonBase<EpisodeManager>
     }
     public void UnlockAllLevelsInEpisode(int EpiNum)
     {
-        if ((getMaxLevelofEpisode(EpiNum) + getMinLevelofEpisode(EpiNum)) < 41)
+        if ((getMaxLevelofEpisode(EpiNum) + 1) < 41)
         {
-            PlayerPrefs.SetInt(getEpisodeName(EpiNum), getMaxLevelofEpisode(EpiNum) + 1);
+            PlayerPrefs.SetInt(getEpisodeName(EpiNum), getMaxLevelofEpisode(EpiNum) + 1 - getMinLevelofEpisode(EpiNum));
         }
         else
         {
-            int diff = 41 - getMaxLevelofEpisode(EpiNum);
+            int diff = 41 - getMinLevelofEpisode(EpiNum);
             PlayerPrefs.SetInt(getEpisodeName(EpiNum), diff);
         }
     }
@@ -149,9 +149,9 @@ public class EpisodeManager : SingeltonBase<EpisodeManager>
         int num = TotalEpisodes();
         for (int i = 0; i < num;i++ )
         {
-            // Both bounds are exclusive. With min 20 and 15 levels, only 21 to 34 match. An
-            // unmatched level falls back to episode 0.
-            if (Level > getMinLevelofEpisode(i) && Level < getMaxLevelofEpisode(i))
+            // An episode holds the levels after its min up to its max. With min 20 and 15 levels,
+            // 21 to 35 match. An unmatched level falls back to episode 0.
+            if (Level > getMinLevelofEpisode(i) && Level <= getMaxLevelofEpisode(i))
             {
                 EpNum = i;
                 break;

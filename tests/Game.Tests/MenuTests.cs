@@ -130,6 +130,22 @@ public class MenuTests : Play
         Assert.Contains("Episode3 [button, disabled]", Screen());
     }
 
+    // Unlocked counts stay with each episode's own levels; the paid episodes stay locked.
+    [Fact]
+    public void UnlockedLevelCountsStayInTheirEpisodes()
+    {
+        StartAtLevel(12);
+        EpisodeManager episodes = SingeltonBase<EpisodeManager>.Instance;
+        episodes.setUnlockLevel(20);
+        Assert.Equal(0, episodes.getUnlockedLevelsInEpisode(0));
+        Assert.Equal(20, episodes.getOverAllUnlockedLevel(1));
+        episodes.unlockAllLevels();
+        Assert.Equal(new[] { 11, 21, 31, 41, 41 }, Enumerable.Range(0, 5).Select(episodes.getOverAllUnlockedLevel));
+        GameModes modes = Object.FindObjectOfType<GameModes>();
+        modes.setEpisodeStates();
+        Assert.False(modes.EpisodeButtons[2].interactable || modes.EpisodeButtons[3].interactable);
+    }
+
     [Fact]
     public void LevelButtonsShowStarsLocksAndTheCurrentLevel()
     {
