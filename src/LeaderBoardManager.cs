@@ -98,20 +98,17 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
             {
                 for (int i = 0; i < uProfiles.Length; i++)
                 {
-                    // If the player is also in the top list, only player.name is filled and that
-                    // user's row keeps an empty name.
+                    // If the player is also in the top list, both player.name and that user's row
+                    // get the name.
                     if (uProfiles[i].id == player.id)
                     {//if name found of player then assigning in the data
                         player.name = uProfiles[i].userName;
                     }
-                    else
-                    {
-                        for (int j = 0; j < users.Count; j++)
-                        {//looping to find the user against the ID 
-                            if (users[j].id == uProfiles[i].id)
-                            {
-                                users[j].name = uProfiles[i].userName;
-                            }
+                    for (int j = 0; j < users.Count; j++)
+                    {//looping to find the user against the ID 
+                        if (users[j].id == uProfiles[i].id)
+                        {
+                            users[j].name = uProfiles[i].userName;
                         }
                     }
                 }

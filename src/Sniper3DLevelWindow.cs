@@ -97,7 +97,7 @@ public class Sniper3DLevelWindow : MonoBehaviour
             Color ActiveTextColor = new Color(149f / 255f, 208f / 255f, 63f / 255f, 1f);
             LevelNumber.color = ActiveTextColor;	//0x95D03F //149,208,63
             LevelNumber.enabled = false;
-            girl.SetActive(true);
+            girl.SetActive(LevelID + 1 == PreferenceManager.getEscapeLevel());
 
             Color highlightedColor = new Color(1f, 1f, 1f, 1f);
 

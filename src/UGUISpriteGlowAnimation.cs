@@ -26,7 +26,7 @@ public class UGUISpriteGlowAnimation : MonoBehaviour
         float t = Mathf.Sin(summation);
         // Multiplying by timeScale means the glow stops while the game is paused, and runs at
         // double speed when timeScale is 2.
-        summation += Time.deltaTime * Animationtime * Time.timeScale;
+        summation += Time.unscaledDeltaTime * Animationtime * Time.timeScale;
         _image.color = new Color(1, 1, 1, t);
     }
 }
