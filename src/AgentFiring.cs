@@ -35,6 +35,7 @@ public class AgentFiring : MonoBehaviour {
 
 	{
 		gunLoadSound.Play ();
+		gun.SetActive (true);
 		Destroy (gunModel.gameObject);
 			
 		GameObject effect = (GameObject)Instantiate (HolyEffect, new Vector3(gunModel.transform.position.x, gunModel.transform.position.y + 0.5f, gunModel.transform.position.z), Quaternion.identity);

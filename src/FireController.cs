@@ -55,8 +55,11 @@ public class FireController : MonoBehaviour {
 			shellInstantiate.GetComponent<Rigidbody>().AddForce(Vector3.up * 80f);
 
 			bullet = bulletPrefab.gameObject.GetComponent<BulletController>(); 
-			// Replaces the prefab's damage with this gun's value.
-			bullet.damage = this.damage;
+			// With OverrideDamage on, this gun's value replaces the prefab's damage.
+			if(OverrideDamage)
+			{
+				bullet.damage = this.damage;
+			}
 			gunReload = 0f;
 		}
 		else

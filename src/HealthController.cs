@@ -198,9 +198,8 @@ public class HealthController : MonoBehaviour
             }
             health -= damage;
 
-            // Colliders are disabled only when health drops strictly below zero; a hit that lands
-            // exactly on 0 keeps them enabled.
-            if (health < 0)
+            // Colliders are disabled once health reaches zero, a hit landing exactly on 0 included.
+            if (health <= 0)
             {
                 health = 0;
                 if (redHealthBar)
@@ -309,7 +308,7 @@ public class HealthController : MonoBehaviour
 			
 			health -= damage;
 			
-			if (health < 0) {
+			if (health <= 0) {
                 health = 0;
                 if (redHealthBar)
                 {
@@ -499,9 +498,12 @@ public class HealthController : MonoBehaviour
                     {
                         transform.FindChild("Cool Down Sensor").GetComponent<CoolDownEnemyScript>().isDead = true;
                     }
-					// Clamped so overlapping death calls cannot push the shared counter below
-					// zero.
-					Constants.EnemiesInRadius--;
+					// Only an enemy inside the player's circle was counted there; clamped so
+					// overlapping death calls cannot push the shared counter below zero.
+					if (isInCircle)
+					{
+						Constants.EnemiesInRadius--;
+					}
 					if (Constants.EnemiesInRadius < 0)
 					{
 						Constants.EnemiesInRadius = 0;
@@ -916,8 +918,8 @@ public class HealthController : MonoBehaviour
 		}
 				
 		gameObject.GetComponent<NavMeshAgent>().enabled = true;
-		// Restores health to 100, not to the starting total, while the bar is reset to full scale.
-		this.health = 100;	
+		// Restores health to the starting total, as the bar is reset to full scale.
+		this.health = this.totalHealth;	
 		if(healthBar != null)
 		{
 			healthBar.transform.localScale = new Vector3(1,1,1);

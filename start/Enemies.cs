@@ -64,11 +64,12 @@ public static partial class Scenes
         agent.gunLoadSound = player.GetComponent<AudioSource>();
         agent.switchGunButton = switchGun.gameObject;
         agent.HolyEffect = holy;
-        // The player's gun, fired by the firing joystick (Controller3DExample); the super move button.
+        // The player's gun, shown on the pistol pickup (AgentFiring) and fired by the firing
+        // joystick (Controller3DExample); the super move button.
         StickManEscape escape = player.GetComponent<StickManEscape>();
         agent.firingJoyStick = escape.firingJoystick = firing;
         escape.switchGun = switchGun.gameObject;
-        controls.gun = Inactive(Obj("Gun", player.transform, new Vector3(0f, 1.2f, 1f)));
+        agent.gun = controls.gun = Inactive(Obj("Gun", player.transform, new Vector3(0f, 1.2f, 1f)));
         Gun(controls.gun).damage = 25f;
         tutorial.SuperMoveButton.AddComponent<Button>().onClick.AddListener(controls.SuperMove);
 
@@ -169,6 +170,7 @@ public static partial class Scenes
         gun.shell = shell;
         gun.shellPos = muzzle;
         gun.bulletSpeed = 12f;
+        gun.OverrideDamage = true;
         gun.firingSound = Audio(muzzle);
         return gun;
     }
