@@ -250,13 +250,13 @@ public class AIController : MonoBehaviour
 
             if (!freezeMe)
             {
-                // Until ActivateAfter seconds have built up, each pass adds only one frame's
-                // deltaTime before the normal half-second wait, so activation takes far longer
-                // than ActivateAfter in real time.
+                // Until ActivateAfter seconds have built up, each pass adds one frame's deltaTime
+                // and goes round again, so the guard stays idle for ActivateAfter seconds.
                 if (timer <= ActivateAfter)
                 {
                     timer += Time.deltaTime;
                     yield return null;
+                    continue;
                 }
 
                 if (!hudOverride && isEnabled)
@@ -989,7 +989,7 @@ public class AIController : MonoBehaviour
 
             float randomwait = UnityEngine.Random.Range(0.000f, 2f);
             yield return new WaitForSeconds(randomwait);
-            if (agent != null)
+            if (agent != null && type == animationType.Grinch)
             {
                 agent.speed = shambleSpeed;
             }

@@ -14,17 +14,18 @@ public class AimScript : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButtonDown(0)){
 			isMouseDown=true;
+			curPos=Input.mousePosition;
 		}
 		if(Input.GetMouseButtonUp(0)){
 			isMouseDown=false;
 		}
 		if(isMouseDown){
-			// The first press frame uses the previous curPos, so rotation can jump on touch.
+			// The press frame starts from the pressed position, so a new touch turns nothing.
 			prevPos=curPos;
 			curPos=Input.mousePosition;
 			differenceVect=prevPos-curPos;
-			// Pixel deltas feed straight into degrees; moveSpeed does not scale them.
-			transform.eulerAngles=new Vector3(transform.eulerAngles.x+differenceVect.x,transform.eulerAngles.y+differenceVect.y,0f);
+			// Pixel deltas times moveSpeed give degrees.
+			transform.eulerAngles=new Vector3(transform.eulerAngles.x+differenceVect.x*moveSpeed,transform.eulerAngles.y+differenceVect.y*moveSpeed,0f);
 		}
 	}
 }

@@ -25,14 +25,15 @@ public class GenericCannonScript : MonoBehaviour {
 	void Awake(){
 		player = Methods.getPlayer().GetComponent<PlayerScript_old>();
 		MuzzleScale = Muzzle.transform.localScale;
+		// The shot count set on the cannon is kept once, so resetCannon restores it even after the
+		// cannon was disabled and enabled again.
+		startShots=planeMgShots;
 	}
 
 	public void resetCannon(){
 		planeMgShots=startShots;
 	}
 	void OnEnable(){
- 		// The shot count at enable is kept so resetCannon can restore it.
- 		startShots=planeMgShots;
 		GenericMovementScript.OnStartFiring += HandleOnStartFiring;
 	}
 

@@ -30,11 +30,11 @@ public class GhostAirMovement : MonoBehaviour
 		while (allowToMove) {
 			while (ghostAgent.baseOffset < upperLimit) {
 				if (aiController.isAlert) {
-					// When alert, height is set to 2.5 and the outer loop stops; the current inner
-					// loop finishes first.
+					// When alert, height is set to 2.5 and the bobbing stops there.
 					ghostAgent.baseOffset = (2.5f);
 					allowToMove = false;
 					yield return null;
+					break;
 				}
 				ghostAgent.baseOffset += (0.02f);
 				yield return new WaitForEndOfFrame ();
@@ -45,6 +45,7 @@ public class GhostAirMovement : MonoBehaviour
 					ghostAgent.baseOffset = (2.5f);
 					allowToMove = false;
 					yield return null;
+					break;
 				}
 				ghostAgent.baseOffset -= (0.02f);
 				yield return new WaitForEndOfFrame ();

@@ -59,6 +59,7 @@ public class EnemyTests : Play
         Assert.Equal(50f, skeleton.health);
         Fire(1f);
         Assert.True(skeleton.isEnemyDead);
+        Assert.False(skeleton.GetComponentInChildren<BoxCollider>().enabled);
         Assert.Equal("GuardDeath", skeleton.GetComponent<AudioSource>().lastOneShot.name);
         Assert.False(skeleton.GetComponent<AIController>().enabled);
         Click("SwitchGun");
@@ -157,6 +158,7 @@ public class EnemyTests : Play
     {
         PickUpAndMeetTheGhosts(Constants.superMoveTutorial, "Pick up the Gun", "Rotate Firing Joystick.");
         Assert.True(Constants.gunEquiped);
+        Assert.True(Player.GetComponent<Controller3DExample>().gun.activeSelf);
         Assert.Equal(2, Constants.superMoveEnemyCount);
         Fire(2f);
         Assert.True(Of<HealthController>("Ghost1").isEnemyDead && Of<HealthController>("Ghost2").isEnemyDead);
@@ -245,6 +247,45 @@ public class EnemyTests : Play
         foreach (GameObject enemy in GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY)) UnityEngine.Object.DestroyImmediate(enemy);
         Click("Bribe");
         Assert.Equal(30, PreferenceManager.getPlayerCash());
+    }
+
+    [Fact]
+    public void AGuardWithAnActivationDelayStartsTheChaseOnlyAfterIt()
+    {
+        StickManSpawnDef def = Scenes.Level(30, "Get out before the guard wakes");
+        LevelPositionData spot = Scenes.Marker(def, "Guard", new Vector3(3f, 0f, 0f)).gameObject.AddComponent<LevelPositionData>();
+        spot.is_need_to_chase = true;
+        spot.ActivateAfter = 2f;
+        def.positions = new[] { spot };
+        StartLevel(30);
+        NavMeshAgent guard = GameObject.FindWithTag(Constants.TANK3D_TAG_ENEMY).GetComponent<NavMeshAgent>();
+        EngineHost.RunSeconds(2.5f);
+        Assert.True(Vector3.Distance(guard.destination, Player.position) > 1f);
+        EngineHost.RunSeconds(1.5f);
+        Assert.True(Vector3.Distance(guard.destination, Player.position) < 0.5f);
+    }
+
+    // On the jet-ski a new touch turns the turret from where the finger went down; the
+    // helicopter's cannon, off and on again, gets back the shots it was given.
+    [Fact]
+    public void TheTurretTurnsFromTheTouchAndACannonKeepsItsShotCount()
+    {
+        StartLevel(Constants.playerFireLevel);
+        EngineHost.RunSeconds(5f);
+        Transform turret = GameObject.Find("Turret").transform;
+        Input.mousePosition = new Vector3(300f, 200f, 0f);
+        EngineHost.PressKey(KeyCode.Mouse0, 0.1f);
+        Assert.Equal(Vector3.zero, turret.eulerAngles);
+
+        GenericCannonScript heli = Of<GenericCannonScript>("PoliceHelicopter");
+        heli.planeMgShots = 3;
+        GenericCannonScript cannon = UnityEngine.Object.Instantiate(heli.gameObject).GetComponent<GenericCannonScript>();
+        cannon.planeFire(GenericMovementScript.MovementType.PlaneStraight);
+        EngineHost.RunSeconds(0.5f);
+        cannon.gameObject.SetActive(false);
+        cannon.gameObject.SetActive(true);
+        cannon.resetCannon();
+        Assert.Equal(3, cannon.planeMgShots);
     }
 
     // An animal that fears people (the villager made one), hit by the player out of its sight,
