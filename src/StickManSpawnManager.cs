@@ -516,9 +516,9 @@ public class StickManSpawnManager : MonoBehaviour {
             {
                 GameObject invisibleFence = Instantiate(InvisibleLaserFence, def.InvisibleLaserPositions[i].position, def.InvisibleLaserPositions[i].rotation) as GameObject;
                 // Unlike lasers and webs, the scale is always copied here. Timings are copied when
-                // the spawned instance has DoneLaserBlinking, and they are read from the marker.
+                // both the spawned instance and the marker have DoneLaserBlinking.
                 invisibleFence.transform.localScale = new Vector3(def.InvisibleLaserPositions[i].localScale.x, def.InvisibleLaserPositions[i].localScale.y, def.InvisibleLaserPositions[i].localScale.z);
-                if (invisibleFence.GetComponent<DoneLaserBlinking>() != null)
+                if (invisibleFence.GetComponent<DoneLaserBlinking>() != null && def.InvisibleLaserPositions[i].GetComponent<DoneLaserBlinking>() != null)
                 {
                     invisibleFence.GetComponent<DoneLaserBlinking>().offTime = def.InvisibleLaserPositions[i].GetComponent<DoneLaserBlinking>().offTime;
                     invisibleFence.GetComponent<DoneLaserBlinking>().onTime = def.InvisibleLaserPositions[i].GetComponent<DoneLaserBlinking>().onTime;

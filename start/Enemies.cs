@@ -21,6 +21,7 @@ public static partial class Scenes
         spawn.civilianPrefabs = new[] { spawn.civilianPrefabs[0], Deer() };
         spawn.LaserFence = Laser(EngineHost.NewPrefab("LaserFence"), 2f, 1.5f);
         spawn.LaserFence.tag = "LaserFence";
+        spawn.InvisibleLaserFence = Laser(EngineHost.NewPrefab("InvisibleLaserFence"), 2f, 1.5f);
         spawn.CCTVCamera = Watcher("CCTVCamera");
         spawn.SearchLight = Watcher("SearchLight");
         spawn.GunPrefab = Pickup("Pistol", "gun");

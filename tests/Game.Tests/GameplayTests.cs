@@ -82,6 +82,8 @@ public class GameplayTests : Play
         def.hurdle_positions = new[] { tile };
         def.Key = Scenes.Marker(def, "Key", new Vector3(3f, 0f, 3f));
         def.EscapeCheckPint.position = new Vector3(-4f, 0f, 15f);
+        // A hidden laser marker without timings of its own keeps the prefab's.
+        def.InvisibleLaserPositions = new[] { Scenes.Marker(def, "HiddenLaser", new Vector3(8f, 1f, 12f)) };
 
         Assert.Contains("ObjectiveText: Grab the key and get out", StartLevel(30));
         GameObject enemy = GameObject.FindWithTag(Constants.TANK3D_TAG_ENEMY);
@@ -92,6 +94,7 @@ public class GameplayTests : Play
         Assert.Equal(new Vector3(-5f, 0f, 5f), GameObject.FindWithTag(Constants.TANK3D_TAG_CIVILIAN).transform.position);
         Assert.Equal(new Vector3(3f, 0f, 3f), GameObject.FindWithTag("Key").transform.position);
         Assert.Equal(new Vector3(-4f, 0f, 15f), GameObject.FindWithTag(Constants.TANK3D_TAG_ESCAPE_CHECKPOINT).transform.position);
+        Assert.Equal(2f, GameObject.Find("InvisibleLaserFence(Clone)").GetComponent<DoneLaserBlinking>().onTime);
         Transform moving = Object.FindObjectOfType<TileMovement>().transform;
         EngineHost.RunSeconds(1f);
         Assert.InRange(moving.position.z, 9f, 10f);
