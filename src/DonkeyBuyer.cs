@@ -40,7 +40,8 @@ public class DonkeyBuyer : MonoBehaviour {
 	IEnumerator StayIdle(){
 
 		// loopControll moves 0 -> 1 -> 2 and is never reset, so the wave-then-leave sequence plays
-		// once per instance.
+		// once per instance; a StayIdle started after the first ends at once.
+		if (loopControll != 0) yield break;
 		while(loopControll==0){
 			yield return new WaitForSeconds (1f);
 			// The lower bound skips the zero remainingDistance an agent can report before its path

@@ -213,8 +213,10 @@ public class ObjectiveTests : Play
         // He stops by the zebra and waves.
         Assert.True(buyer.GetBool("waving"));
 
-        // Back in control after the buyer and the guards are shown (the camera has turned round).
+        // Back in control after the buyer and the guards are shown (the camera has turned round);
+        // the buyer has walked off and stands.
         EngineHost.RunSeconds(17f);
+        Assert.False(buyer.GetBool("is_walking"));
         Walk(KeyCode.DownArrow, 3f);
         Assert.Null(Find("ClothBox"));
         Assert.NotNull(Find("ClothBoxInHand"));
