@@ -66,8 +66,9 @@ public class EscalatorStepAction : MonoBehaviour {
 			trigEnter = true;
 			waitForExit = true;
 			// Clears waitForExit after one second, so the trigger exit that follows an attach does
-			// not release the player at once.
+			// not release the player at once; the distance check releases a player who has left.
 			Invoke("waitForExit_fn", 1f);
+			StartCoroutine(PlayerDistance());
 		}
 	}
     private void OnTriggerExit(Collider other)

@@ -114,6 +114,13 @@ public class ObjectiveTests : Play
     {
         PlayLevel(10);
         AIController guard = Object.FindObjectOfType<AIController>();
+        // A foot off an escalator step at once is let go once away from it, and the step freed.
+        Player.position = Find("Step1").transform.position;
+        EngineHost.RunSeconds(0.2f);
+        Player.position = Vector3.zero;
+        EngineHost.RunSeconds(1.5f);
+        Assert.Null(Player.parent.parent);
+        Assert.False(Find("Escalator").GetComponent<Escalator>().isStepOccupied);
         // Through the metal detector to the belt, where the suitcase stands in the way.
         Walk(KeyCode.UpArrow, 3.9f);
         Transform bag = Player.GetComponent<GetBagFromConveyerBelt>().bag.transform;
