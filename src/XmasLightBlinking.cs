@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Lights more than 11 overflow LightActive and throw in Start.
+/// LightActive holds a flag per light, sized in Start.
 /// </summary>
 public class XmasLightBlinking : MonoBehaviour
 {
@@ -18,6 +18,7 @@ public class XmasLightBlinking : MonoBehaviour
 
 	void Start ()
 	{
+		LightActive = new bool[Lights.Length];
 		for (int cnt = 0; cnt < Lights.Length; cnt++) {
 			LightActive [cnt] = false;
 		}

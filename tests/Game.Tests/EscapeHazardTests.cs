@@ -159,6 +159,12 @@ public class EscapeHazardTests : Play
         int first = lit();
         EngineHost.RunSeconds(0.5f);
         Assert.Equal((first + 1) % 6, lit());
+        // So do the bulbs of a longer string.
+        XmasLightBlinking longer = Scenes.Obj("LongString").AddComponent<XmasLightBlinking>();
+        longer.WaitValue = 0.5f;
+        longer.Lights = Enumerable.Range(0, 12).Select(i => Scenes.Obj("Bulb" + i, longer.transform)).ToArray();
+        EngineHost.RunSeconds(0.1f);
+        Assert.False(longer.Lights[11].activeSelf);
     }
 
     // Footsteps sound the speed band the player moves in: the walk band, with its grounds, when
