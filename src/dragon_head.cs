@@ -42,10 +42,12 @@ public class dragon_head : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 
-		// The flag stops a second damage coroutine from starting while one is already running.
+		// The flag stops a second damage coroutine from starting while one is already running; one
+		// still waiting out its 0.2 s from before the player left is stopped first.
 		if (other.tag == Constants.TANK3D_TAG_PLAYER && is_in_fire == false) {
 			is_in_fire = true;
-			StartCoroutine (in_fire_coroutine ());
+			StopCoroutine ("in_fire_coroutine");
+			StartCoroutine ("in_fire_coroutine");
 		}
 	}
 

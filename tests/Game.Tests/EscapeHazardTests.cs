@@ -137,6 +137,13 @@ public class EscapeHazardTests : Play
         Assert.Equal(burnt, PlayerHealth().health);
         EngineHost.RunSeconds(0.6f);
         Assert.True(PlayerHealth().health < burnt);
+        // Out of the flame and straight back, the player burns no faster.
+        PlayerHealth().health = 100f;
+        Put(new Vector3(0f, 0f, 25f));
+        EngineHost.RunSeconds(0.05f);
+        Put(new Vector3(0f, 0f, 20f));
+        EngineHost.RunSeconds(1f);
+        Assert.InRange(PlayerHealth().health, 40f, 60f);
     }
 
     [Fact]
