@@ -35,7 +35,9 @@ public class civillanCinematics : MonoBehaviour {
 		// Keeping the Rigidbody awake lets trigger contacts keep firing while the civilian stands
 		// still.
 		this.GetComponent<Rigidbody>().WakeUp();
-		if(startedFollowing)
+		// killed is cleared by the death blow; a dead civilian follows no more and keeps its death
+		// animation.
+		if(startedFollowing && killed)
 		{
 			// The agent is re-enabled every frame, so disabling it elsewhere has no lasting effect
 			// while following.

@@ -174,6 +174,23 @@ public class EscapeHazardTests : Play
         Assert.False(longer.Lights[11].activeSelf);
     }
 
+    // The friend to bring out follows the player after a while; killed, it stays down.
+    [Fact]
+    public void TheFriendFollowsAndOnceKilledStaysDown()
+    {
+        StartLevel(20);
+        EngineHost.RunSeconds(19f);
+        civillanCinematics friend = Find("Friend").GetComponent<civillanCinematics>();
+        Assert.True(friend.startedFollowing);
+        friend.health = 0f;
+        GameObject club = Scenes.Obj("Club", null, friend.transform.position);
+        club.tag = Constants.TANK3D_TAG_ENEMY_WEAPON;
+        club.AddComponent<BoxCollider>().isTrigger = true;
+        EngineHost.RunSeconds(1f);
+        Assert.Equal(2, friend.anim.GetInteger("State"));
+        Assert.True(Constants.isGameOver);
+    }
+
     // Footsteps sound the speed band the player moves in: the walk band, with its grounds, when
     // walking, the sneak band when sneaking; the level keeps the menu's music setting.
     [Fact]
