@@ -19,9 +19,9 @@ public class DoorCut : MonoBehaviour {
 		if (col.collider.gameObject.tag == Constants.TANK3D_TAG_File) {
 			GameObject tempEffect = Instantiate (Effect);
 			tempEffect.transform.position = col.contacts [0].point;
-			// The sound and the FileCutRemains decrement run once per cut. The flag is only reset
-			// two seconds after a hinge is removed.
-			if (!is_sound_played) {
+			// The sound and the FileCutRemains decrement run once per cut, on the hit that finds the
+			// hinge still on. The flag is only reset two seconds after a hinge is removed.
+			if (!is_sound_played && gameObject.GetComponent<HingeJoint> ()) {
 				FileCutSound.Play ();
 				is_sound_played = true;
 				Constants.FileCutRemains--;

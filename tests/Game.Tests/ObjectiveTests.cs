@@ -72,12 +72,15 @@ public class ObjectiveTests : Play
         Assert.Null(Find("CellBars").GetComponent<HingeJoint>());
         EngineHost.RunSeconds(2f);
         Assert.Equal(RigidbodyConstraints.None, Find("CellBars").GetComponent<Rigidbody>().constraints);
+        // The cut bars count once, however often the file hits them.
+        Swing();
+        Assert.Equal(2, Constants.FileCutRemains);
         Walk(KeyCode.UpArrow, 0.2f);
         Walk(KeyCode.RightArrow, 5f);
         Swing();
         Assert.True(cut.isPlaying);
         Assert.Null(Find("WindowBars").GetComponent<HingeJoint>());
-        Assert.Equal(2, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Fire_01(Clone)"));
+        Assert.Equal(3, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Fire_01(Clone)"));
         EngineHost.RunSeconds(2f);
         Assert.False(file.activeSelf);
         Walk(KeyCode.LeftArrow, 2.2f);
