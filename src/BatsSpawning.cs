@@ -18,7 +18,7 @@ public class BatsSpawning : MonoBehaviour {
 			yield return new WaitForSeconds(0.1f);
 			// Offset moves from currentOffset toward defaultOffset as the remaining tick count
 			// falls.
-			obj.GetComponent<NavMeshAgent>().baseOffset = defaultOffset+totalTime*perIterationDecrease;
+			obj.GetComponent<NavMeshAgent>().baseOffset = defaultOffset-totalTime*perIterationDecrease;
 			totalTime--;
 		}
 		// Final offset is set exactly to avoid leftover rounding error.

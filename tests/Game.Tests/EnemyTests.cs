@@ -82,6 +82,12 @@ public class EnemyTests : Play
         EngineHost.PressKey(KeyCode.DownArrow, 1f);
         EngineHost.RunSeconds(0.5f);
         Assert.True(Player.GetComponent<Animator>().GetBool("hitReaction"));
+
+        // A bat let down from its starting height starts its descent there.
+        NavMeshAgent bat = Of<NavMeshAgent>("Bat(Clone)");
+        Scenes.Obj("BatsDown").AddComponent<BatsSpawning>().BatsDown(1.2f, 1f, 5f, bat.gameObject);
+        EngineHost.RunSeconds(0.15f);
+        Assert.Equal(5f, bat.baseOffset, 3);
     }
 
     [Fact]
