@@ -16,6 +16,7 @@ public class cam_mov : MonoBehaviour {
 		// Unlike DoneCameraMovement, the full offset length is the overhead height and the ray
 		// length.
 		relCameraPosMag = relCameraPos.magnitude;
+		newPos = transform.position;
 	}
 	void FixedUpdate () {
 		Vector3 pOne = player.position + relCameraPos;
@@ -43,7 +44,7 @@ public class cam_mov : MonoBehaviour {
 	bool ViewingPosCheck (Vector3 checkPos) {
 		RaycastHit hit;
 		// Only an actual hit on the player's own transform counts. A miss or a hit on a child
-		// collider is rejected, so newPos may never be set and stays at the origin.
+		// collider is rejected, so newPos keeps the last place found (at first the camera's own).
 		if (Physics.Raycast (checkPos, player.position - checkPos, out hit , relCameraPosMag))
 		{
 			if(hit.transform == player) {

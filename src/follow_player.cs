@@ -42,7 +42,8 @@ public class follow_player : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(target!=null)
+		// animator is set at the end of Start, so nothing moves before Start has finished.
+		if(target!=null && animator!=null)
 		{
 			agent.destination = target.position;
              float f = agent.remainingDistance;
