@@ -137,6 +137,13 @@ public class EscapeHazardTests : Play
         Assert.Equal(burnt, PlayerHealth().health);
         EngineHost.RunSeconds(0.6f);
         Assert.True(PlayerHealth().health < burnt);
+        // Out of the flame and straight back, the player burns no faster.
+        PlayerHealth().health = 100f;
+        Put(new Vector3(0f, 0f, 25f));
+        EngineHost.RunSeconds(0.05f);
+        Put(new Vector3(0f, 0f, 20f));
+        EngineHost.RunSeconds(1f);
+        Assert.InRange(PlayerHealth().health, 40f, 60f);
     }
 
     [Fact]
@@ -159,6 +166,29 @@ public class EscapeHazardTests : Play
         int first = lit();
         EngineHost.RunSeconds(0.5f);
         Assert.Equal((first + 1) % 6, lit());
+        // So do the bulbs of a longer string.
+        XmasLightBlinking longer = Scenes.Obj("LongString").AddComponent<XmasLightBlinking>();
+        longer.WaitValue = 0.5f;
+        longer.Lights = Enumerable.Range(0, 12).Select(i => Scenes.Obj("Bulb" + i, longer.transform)).ToArray();
+        EngineHost.RunSeconds(0.1f);
+        Assert.False(longer.Lights[11].activeSelf);
+    }
+
+    // The friend to bring out follows the player after a while; killed, it stays down.
+    [Fact]
+    public void TheFriendFollowsAndOnceKilledStaysDown()
+    {
+        StartLevel(20);
+        EngineHost.RunSeconds(19f);
+        civillanCinematics friend = Find("Friend").GetComponent<civillanCinematics>();
+        Assert.True(friend.startedFollowing);
+        friend.health = 0f;
+        GameObject club = Scenes.Obj("Club", null, friend.transform.position);
+        club.tag = Constants.TANK3D_TAG_ENEMY_WEAPON;
+        club.AddComponent<BoxCollider>().isTrigger = true;
+        EngineHost.RunSeconds(1f);
+        Assert.Equal(2, friend.anim.GetInteger("State"));
+        Assert.True(Constants.isGameOver);
     }
 
     // Footsteps sound the speed band the player moves in: the walk band, with its grounds, when

@@ -72,12 +72,15 @@ public class ObjectiveTests : Play
         Assert.Null(Find("CellBars").GetComponent<HingeJoint>());
         EngineHost.RunSeconds(2f);
         Assert.Equal(RigidbodyConstraints.None, Find("CellBars").GetComponent<Rigidbody>().constraints);
+        // The cut bars count once, however often the file hits them.
+        Swing();
+        Assert.Equal(2, Constants.FileCutRemains);
         Walk(KeyCode.UpArrow, 0.2f);
         Walk(KeyCode.RightArrow, 5f);
         Swing();
         Assert.True(cut.isPlaying);
         Assert.Null(Find("WindowBars").GetComponent<HingeJoint>());
-        Assert.Equal(2, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Fire_01(Clone)"));
+        Assert.Equal(3, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Fire_01(Clone)"));
         EngineHost.RunSeconds(2f);
         Assert.False(file.activeSelf);
         Walk(KeyCode.LeftArrow, 2.2f);
@@ -114,6 +117,13 @@ public class ObjectiveTests : Play
     {
         PlayLevel(10);
         AIController guard = Object.FindObjectOfType<AIController>();
+        // A foot off an escalator step at once is let go once away from it, and the step freed.
+        Player.position = Find("Step1").transform.position;
+        EngineHost.RunSeconds(0.2f);
+        Player.position = Vector3.zero;
+        EngineHost.RunSeconds(1.5f);
+        Assert.Null(Player.parent.parent);
+        Assert.False(Find("Escalator").GetComponent<Escalator>().isStepOccupied);
         // Through the metal detector to the belt, where the suitcase stands in the way.
         Walk(KeyCode.UpArrow, 3.9f);
         Transform bag = Player.GetComponent<GetBagFromConveyerBelt>().bag.transform;
@@ -213,8 +223,10 @@ public class ObjectiveTests : Play
         // He stops by the zebra and waves.
         Assert.True(buyer.GetBool("waving"));
 
-        // Back in control after the buyer and the guards are shown (the camera has turned round).
+        // Back in control after the buyer and the guards are shown (the camera has turned round);
+        // the buyer has walked off and stands.
         EngineHost.RunSeconds(17f);
+        Assert.False(buyer.GetBool("is_walking"));
         Walk(KeyCode.DownArrow, 3f);
         Assert.Null(Find("ClothBox"));
         Assert.NotNull(Find("ClothBoxInHand"));
