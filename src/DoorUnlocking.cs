@@ -26,8 +26,9 @@ public class DoorUnlocking : MonoBehaviour {
 
 	public void OpenTheDoor(){
 		// Once every locked door is open there is none left to measure to.
-		if (GameObject.FindGameObjectWithTag ("LockedDoor") != null)
-			distance= Vector3.Distance (GameObject.FindGameObjectWithTag ("LockedDoor").GetComponent<Transform> ().position, player.transform.position);
+		GameObject lockedDoor = GameObject.FindGameObjectWithTag ("LockedDoor");
+		if (lockedDoor != null)
+			distance= Vector3.Distance (lockedDoor.GetComponent<Transform> ().position, player.transform.position);
 		// A key is needed. Clearing InDoorCollider first means one key is spent per entry into the
 		// door trigger, not per call.
 		if (Constants.InDoorCollider && Constants.NoOfKeys > 0) {

@@ -24,9 +24,9 @@ public class UGUISpriteGlowAnimation : MonoBehaviour
         if (!is_initialized)
             return;
         float t = Mathf.Sin(summation);
-        // Multiplying by timeScale means the glow stops while the game is paused, and runs at
-        // double speed when timeScale is 2.
-        summation += Time.unscaledDeltaTime * Animationtime * Time.timeScale;
+        // deltaTime already carries timeScale, so the glow stops while the game is paused, and runs
+        // at double speed when timeScale is 2.
+        summation += Time.deltaTime * Animationtime;
         _image.color = new Color(1, 1, 1, t);
     }
 }
