@@ -96,7 +96,7 @@ public class AIController : MonoBehaviour
 
 	public float shambleSpeed = 3.5f;
 
-    private bool isDadge = true;
+    private bool canDodge = true;
     public bool is_tutorial = false;
     public AudioClip holdSound;
     private AudioSource audio;
@@ -115,7 +115,7 @@ public class AIController : MonoBehaviour
     public bool alertAll = false;
     private bool isCoolDownTriggered = false;
     private int rayCastInterval;
-    private int rayCastInterval2;
+    private int forwardRayCastInterval;
     public GameObject lineofsight;
     private float minimumDistance;
     private int interval;
@@ -205,14 +205,14 @@ public class AIController : MonoBehaviour
         try
         {        
             GameObject formerTarget = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER);
-            float player1Dist = Vector3.Distance(this.gameObject.transform.position, formerTarget.transform.position);
+            float playerDistance = Vector3.Distance(this.gameObject.transform.position, formerTarget.transform.position);
             GameObject newTarget = GameObject.FindGameObjectWithTag(PrimaryTarget_Tag);
-            float player2Dist = 10000000;
+            float primaryTargetDistance = 10000000;
             if(newTarget)
             {
-                player2Dist = Vector3.Distance(this.gameObject.transform.position, newTarget.transform.position);
+                primaryTargetDistance = Vector3.Distance(this.gameObject.transform.position, newTarget.transform.position);
             }
-            if (player1Dist < player2Dist)
+            if (playerDistance < primaryTargetDistance)
             {
                 Target_Tag = Constants.TANK3D_TAG_PLAYER;
                 player = formerTarget;
@@ -868,8 +868,8 @@ public class AIController : MonoBehaviour
             DistanceFromPlayer = Vector3.Distance(this.gameObject.transform.position, player.transform.position);
         }
 
-        rayCastInterval2 += 1;
-        if (rayCastInterval2 % 2 == 0)
+        forwardRayCastInterval += 1;
+        if (forwardRayCastInterval % 2 == 0)
         {
             RaycastHit objectHit;
             Vector3 pos_dest = (transform.forward);
@@ -905,13 +905,13 @@ public class AIController : MonoBehaviour
     }
 
     /// <summary>
-    /// isDadge blocks a new dodge until PlayDodge resets it one second later.
+    /// canDodge blocks a new dodge until PlayDodge resets it one second later.
     /// </summary>
     void Dodge()
     {
-        if (isDadge)
+        if (canDodge)
         {
-            isDadge = false;
+            canDodge = false;
             StartCoroutine(PlayDodge());
         }
     }
@@ -920,7 +920,7 @@ public class AIController : MonoBehaviour
     {
         gameObject.GetComponent<Animator>().SetTrigger("Dodge");
         yield return new WaitForSeconds(1f);
-        isDadge = true;
+        canDodge = true;
     }
 
     void stopAttack()

@@ -10,7 +10,7 @@ public class FireController : MonoBehaviour {
 	public float bulletSpeed;
 	public float damage;
 	public float ammoCount;
-	private ConstantForce bulletPrefab;
+	private ConstantForce bulletInstance;
 	private BulletController bullet;
 	public bool OverrideDamage;
     private float gunReload = 0f;
@@ -41,20 +41,20 @@ public class FireController : MonoBehaviour {
 		{
 			firingSound.mute = false;
 			
-			bulletPrefab = (ConstantForce)Instantiate(rocketConstant, this.transform.position, this.transform.rotation);
+			bulletInstance = (ConstantForce)Instantiate(rocketConstant, this.transform.position, this.transform.rotation);
 
-			bulletPrefab.relativeForce = new Vector3(0,0,bulletSpeed);
+			bulletInstance.relativeForce = new Vector3(0,0,bulletSpeed);
 			// Velocity comes from yaw alone and stays horizontal. Yaw 90 gives roughly (speed, 0,
 			// 0).
-			float _RotationY = Mathf.Sin((this.transform.rotation.eulerAngles.y * 3.14f) / 180);
-			float _RotationX = Mathf.Cos((this.transform.rotation.eulerAngles.y * 3.14f) / 180);
-			bulletPrefab.GetComponent<Rigidbody>().velocity = new Vector3(_RotationY * bulletSpeed, 0, _RotationX * bulletSpeed);
+			float directionX = Mathf.Sin((this.transform.rotation.eulerAngles.y * 3.14f) / 180);
+			float directionZ = Mathf.Cos((this.transform.rotation.eulerAngles.y * 3.14f) / 180);
+			bulletInstance.GetComponent<Rigidbody>().velocity = new Vector3(directionX * bulletSpeed, 0, directionZ * bulletSpeed);
 
 			// The casing gets a single upward push of force 80.
-			GameObject shellInstantiate = Instantiate( shell, shellPos.transform.position, shellPos.transform.localRotation) as GameObject;  
-			shellInstantiate.GetComponent<Rigidbody>().AddForce(Vector3.up * 80f);
+			GameObject shellInstance = Instantiate( shell, shellPos.transform.position, shellPos.transform.localRotation) as GameObject;  
+			shellInstance.GetComponent<Rigidbody>().AddForce(Vector3.up * 80f);
 
-			bullet = bulletPrefab.gameObject.GetComponent<BulletController>(); 
+			bullet = bulletInstance.gameObject.GetComponent<BulletController>(); 
 			// With OverrideDamage on, this gun's value replaces the prefab's damage.
 			if(OverrideDamage)
 			{

@@ -184,13 +184,13 @@ public class HealthController : MonoBehaviour
     /// Civilian-only damage path; civilianLock ignores further hits for 1.5 seconds after one
     /// lands.
     /// </summary>
-    public void getHitWithDamageCivilians(float damage, int DeathT, bool sound)
+    public void getHitWithDamageCivilians(float damage, int deathType, bool sound)
     {
         if (noEffect == false && freezeMe == false && civilianLock == false)
         {
             civilianLock = true;
             Invoke("disableCivilianLock", 1.5f);
-            DeathType = DeathT;
+            DeathType = deathType;
             // A dead object takes no more damage, so the death steps below run only once.
             if (health <= 0)
             {
@@ -294,14 +294,14 @@ public class HealthController : MonoBehaviour
 	/// Main damage entry: noEffect or freezeMe blocks the damage itself, and noEffect still alerts
 	/// the AI in the final else branch.
 	/// </summary>
-	public void getHitWithDamage(float damage, int DeathT, bool sound)
+	public void getHitWithDamage(float damage, int deathType, bool sound)
 	{
 		
 
 		if (noEffect == false && freezeMe == false ) 
 		{
 			
-			DeathType = DeathT;
+			DeathType = deathType;
 			if (health <= 0) {
 				return;
 			}
@@ -759,9 +759,9 @@ public class HealthController : MonoBehaviour
 		
 	}
 
-	private void HideCashText(GameObject obj)
+	private void HideCashText(GameObject cash)
 	{
-		Destroy(obj);
+		Destroy(cash);
 	}
 	
 	/// <summary>

@@ -504,9 +504,9 @@ public class KillBonusManager : MonoBehaviour
 		// object.
 		GO.SetActive(false);
 		
-		GameObject newObj = (GameObject)Instantiate(Knight);
-		newObj.transform.position = GO.transform.position;
-		newObj.transform.rotation = GO.transform.rotation;
-		newObj.GetComponent<HealthController>().onDeath += this.giveBonus;
+		GameObject knight = (GameObject)Instantiate(Knight);
+		knight.transform.position = GO.transform.position;
+		knight.transform.rotation = GO.transform.rotation;
+		knight.GetComponent<HealthController>().onDeath += this.giveBonus;
 	}
 }

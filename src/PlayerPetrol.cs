@@ -22,7 +22,7 @@ public class PlayerPetrol : MonoBehaviour
     /// </summary>
     static bool is_reached_at_destination = false;
 
-    bool flag = true;
+    bool canTurn = true;
     private bool EscortingEnemies;
     public bool CollideToPlayer;
 
@@ -66,11 +66,11 @@ public class PlayerPetrol : MonoBehaviour
 
         if (is_civilian)
         {
-            int _prevoius = destPoint;
+            int previous = destPoint;
 
             // Picks again until the index changes. With one point the loop is skipped, so the same
             // point is reused.
-            while (_prevoius == destPoint && points.Length > 1)
+            while (previous == destPoint && points.Length > 1)
             {
                 destPoint = (Random.Range(0, points.Length));
             }
@@ -89,9 +89,9 @@ public class PlayerPetrol : MonoBehaviour
        
         while (!superMoveStop)
         {
-            // flag is false while a turn is running, so a stop seen on a later one-second poll
+            // canTurn is false while a turn is running, so a stop seen on a later one-second poll
             // cannot start a second turn.
-            if (((points.Length > 0) && flag && agent) && (agent != null) && (agent.enabled == true) && (agent.remainingDistance < 1f))
+            if (((points.Length > 0) && canTurn && agent) && (agent != null) && (agent.enabled == true) && (agent.remainingDistance < 1f))
             {
                 StartCoroutine(turn());
                    
@@ -114,21 +114,21 @@ public class PlayerPetrol : MonoBehaviour
 
         if (EscortingEnemies)
         {
-            flag = false;
+            canTurn = false;
 
             yield return false;
         }
 
-        flag = false;
+        canTurn = false;
 
         yield return new WaitForSeconds(turningStay);
 
         GotoNextPoint();
 
-        // flag stays false for 0.1 s after the new destination is set.
+        // canTurn stays false for 0.1 s after the new destination is set.
         yield return new WaitForSeconds(0.1f);
        
-        flag = true;
+        canTurn = true;
 
     }
 

@@ -16,7 +16,7 @@ public class superMoveFollow : MonoBehaviour
     public AudioSource holdSound;
 
     EnemiesType enemyType;
-    bool flag, onceplayed;
+    bool holdSoundScheduled, onceplayed;
 
     bool followComplete;
     public bool alive = true;
@@ -57,12 +57,12 @@ public class superMoveFollow : MonoBehaviour
     {
         if (startFollow && alive)
         {
-            if (!flag)
+            if (!holdSoundScheduled)
             {
-                flag = true;
+                holdSoundScheduled = true;
 
-                // The flag keeps the hold sound to one delayed play per follow, at a random delay
-                // of 0.5 to 2.5 seconds.
+                // holdSoundScheduled keeps the hold sound to one delayed play per follow, at a
+                // random delay of 0.5 to 2.5 seconds.
                 Invoke("DelayHoldSound", Random.Range(0.5f, 2.5f));
             }
 

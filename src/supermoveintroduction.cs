@@ -194,12 +194,12 @@ public class supermoveintroduction : MonoBehaviour
                     if (ai)
                         ai.enabled = false;
 
-                    HealthController EHC = enemies[i].GetComponent<HealthController>();
+                    HealthController enemyHealth = enemies[i].GetComponent<HealthController>();
 
-                    if (EHC && EHC.superfollow)
+                    if (enemyHealth && enemyHealth.superfollow)
                     {
-                        EHC.superfollow.enabled = true;
-                        EHC.superfollow.startFollow = true;
+                        enemyHealth.superfollow.enabled = true;
+                        enemyHealth.superfollow.startFollow = true;
                     }
                 }
                 catch (System.Exception e)
@@ -249,15 +249,15 @@ public class supermoveintroduction : MonoBehaviour
                             if (ai)
                                 ai.enabled = false;
 
-                            HealthController EHC = enemies[i].GetComponent<HealthController>();
+                            HealthController enemyHealth = enemies[i].GetComponent<HealthController>();
 
-                            if (EHC && EHC.superfollow)
+                            if (enemyHealth && enemyHealth.superfollow)
                             {
 
                                 tutorialCollider.SetActive(false);
-                                EHC.superfollow.enabled = true;
+                                enemyHealth.superfollow.enabled = true;
 
-                                EHC.superfollow.startFollow = true;
+                                enemyHealth.superfollow.startFollow = true;
                             }
                         }
                         catch (System.Exception e)
@@ -378,13 +378,13 @@ public class supermoveintroduction : MonoBehaviour
 
                 // Every enemy in the scene gets AI back, not just those in the array; each must
                 // have an AIController.
-                GameObject[] enemeies = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
-                for (int i = 0; i < enemeies.Length; i++)
+                GameObject[] taggedEnemies = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
+                for (int i = 0; i < taggedEnemies.Length; i++)
                 {
-                    enemeies[i].GetComponent<AIController>().enabled = true;
+                    taggedEnemies[i].GetComponent<AIController>().enabled = true;
                     if (isSuperMoveTutorail)
                     {
-                        enemeies[i].GetComponent<AIController>().is_tutorial = false;
+                        taggedEnemies[i].GetComponent<AIController>().is_tutorial = false;
                     }
 
                 }
@@ -394,11 +394,11 @@ public class supermoveintroduction : MonoBehaviour
                 {
                     if (enemy)
                     {
-                        HealthController HC = enemy.GetComponent<HealthController>();
+                        HealthController enemyHealth = enemy.GetComponent<HealthController>();
 
                         // Normal enemies get their box colliders and line of sight back; super
                         // move enemies keep theirs as they are.
-                        if (HC && !HC.is_superMoveEnemy)
+                        if (enemyHealth && !enemyHealth.is_superMoveEnemy)
                         {
 
                             BoxCollider[] cols = enemy.GetComponents<BoxCollider>();

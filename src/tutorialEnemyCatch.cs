@@ -7,8 +7,8 @@ public class tutorialEnemyCatch : MonoBehaviour {
 		// In the fight tutorial, before the tutorial is done, all colliders are enabled both at
 		// start and when re-enabled.
 		if(Constants.Selected_Level == Constants.fightTutorialLevel && PreferenceManager.getFighttutorial() != 1){
-            var colla = gameObject.GetComponents<Collider>();
-            foreach (var item in colla)
+            var colliders = gameObject.GetComponents<Collider>();
+            foreach (var item in colliders)
             {
                 item.enabled = true;
             }
@@ -19,8 +19,8 @@ public class tutorialEnemyCatch : MonoBehaviour {
     {
         if (Constants.Selected_Level == Constants.fightTutorialLevel && PreferenceManager.getFighttutorial() != 1)
         {
-            var colla = gameObject.GetComponents<Collider>();
-            foreach (var item in colla)
+            var colliders = gameObject.GetComponents<Collider>();
+            foreach (var item in colliders)
             {
                 item.enabled = true;
             }
