@@ -179,8 +179,7 @@ public class AIController : MonoBehaviour
         StartCoroutine(UpdateDelay());
 
         // About a 40% chance (value above 0.6 in 0 to 1) of calling StartBloodSpill.
-        float randNum = UnityEngine.Random.Range(0, 1f);
-        if(randNum > 0.6f)
+        if(UnityEngine.Random.Range(0, 1f) > 0.6f)
         {
             StartBloodSpill();
         }
@@ -557,8 +556,7 @@ public class AIController : MonoBehaviour
     IEnumerator InSight()
     {
         yield return new WaitForSeconds(1);
-        HealthController hc = player.GetComponent<HealthController>();
-        FindObjectOfType<HudScript_old>().onPlayerHit(0, hc.health);
+        FindObjectOfType<HudScript_old>().onPlayerHit(0, player.GetComponent<HealthController>().health);
     }
 
     void soundDelay()

@@ -38,7 +38,7 @@ public class AgentFiring : MonoBehaviour {
 		gun.SetActive (true);
 		Destroy (gunModel.gameObject);
 			
-		GameObject effect = (GameObject)Instantiate (HolyEffect, new Vector3(gunModel.transform.position.x, gunModel.transform.position.y + 0.5f, gunModel.transform.position.z), Quaternion.identity);
+		Instantiate (HolyEffect, new Vector3(gunModel.transform.position.x, gunModel.transform.position.y + 0.5f, gunModel.transform.position.z), Quaternion.identity);
 	}
 
 	public void DisableGun ()
@@ -89,7 +89,7 @@ public class AgentFiring : MonoBehaviour {
 				col.gameObject.GetComponent<BoxCollider> ().enabled = false;
 				GetComponent<Animator> ().SetBool ("pickgun", true);
 				Invoke ("Delay", .4f);
-				GameObject effect = (GameObject)Instantiate (HolyEffect, new Vector3 (col.transform.position.x, col.transform.position.y + 0.5f, col.transform.position.z), Quaternion.identity);
+				Instantiate (HolyEffect, new Vector3 (col.transform.position.x, col.transform.position.y + 0.5f, col.transform.position.z), Quaternion.identity);
 				Destroy (col.gameObject, 0.4f);
 
 				switchGunButton.SetActive (true);
@@ -113,7 +113,7 @@ public class AgentFiring : MonoBehaviour {
 				col.gameObject.GetComponent<BoxCollider> ().enabled = false;
 				GetComponent<Animator> ().SetBool ("pickgun", true);
 				Invoke ("Delay", .4f);
-				GameObject effect = (GameObject)Instantiate (HolyEffect, new Vector3(col.transform.position.x, col.transform.position.y + 0.5f, col.transform.position.z), Quaternion.identity);
+				Instantiate (HolyEffect, new Vector3(col.transform.position.x, col.transform.position.y + 0.5f, col.transform.position.z), Quaternion.identity);
 				Destroy (col.gameObject, 0.4f);
 
 				switchGunButton.SetActive (true);

@@ -117,10 +117,8 @@ public class BonusPickup : MonoBehaviour
         if (Temp_Lock)
         {
             Vector3 energyTextTarget = energyTarget.transform.position + new Vector3(10f, 12, 5);
-            float height = Screen.height;
-            float width = Screen.width;
-            heightOff = 0.66f * height;
-            widthOff = 0.66f * width;
+            heightOff = 0.66f * Screen.height;
+            widthOff = 0.66f * Screen.width;
 
             Vector3 pos = Camera.main.ScreenToWorldPoint(energyTextTarget);
             Vector3 TransformedPos = pos + new Vector3(heightOff, widthOff, 0);

@@ -30,7 +30,7 @@ public class BulletController : MonoBehaviour {
 			target.gameObject.GetComponent<HealthController>().getHitWithDamage(damage,1,true);
 
 			target.gameObject.GetComponent<Animator>().SetTrigger("hitReaction");
-			GameObject obj = Instantiate(Resources.Load("BloodSplat"), transform.position, Quaternion.identity) as GameObject;
+			Instantiate(Resources.Load("BloodSplat"), transform.position, Quaternion.identity);
 		}
 
 		else if (target.gameObject.CompareTag(Constants.TANK3D_TAG_CIVILIAN)) {
@@ -44,8 +44,7 @@ public class BulletController : MonoBehaviour {
 		if (target.gameObject.tag.Equals("Wall") || target.gameObject.tag.Equals("door"))
 		{
 			// Integer Range gives 0 to 29, so about half of wall and door hits spawn an impact.
-			int randnum = Random.Range(0,30);
-			if(randnum<15)
+			if(Random.Range(0,30)<15)
 				Instantiate(Resources.Load("BulletImpact"), transform.position, transform.rotation);
 		}
 

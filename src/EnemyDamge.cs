@@ -19,8 +19,7 @@ public class EnemyDamge : MonoBehaviour
         // Enemy-tagged objects must carry a HealthController on the same GameObject.
         if (collision.gameObject.tag.Equals(Constants.TANK3D_TAG_ENEMY))
         {
-            HealthController hc = collision.gameObject.GetComponent<HealthController>();
-            hc.getHitWithDamage(50.0f, 1, true);
+            collision.gameObject.GetComponent<HealthController>().getHitWithDamage(50.0f, 1, true);
 
         }
 

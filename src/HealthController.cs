@@ -715,7 +715,7 @@ public class HealthController : MonoBehaviour
 		
 		GameObject player = GameObject.FindGameObjectWithTag (Constants.TANK3D_TAG_PLAYER);
 		if (player != null) {
-			GameObject holyEffect = (GameObject)Instantiate(HolyEffect,new Vector3(player.transform.position.x,player.transform.position.y + 0.5f,player.transform.position.z),Quaternion.identity);
+			Instantiate(HolyEffect,new Vector3(player.transform.position.x,player.transform.position.y + 0.5f,player.transform.position.z),Quaternion.identity);
 		}
 		
 	}

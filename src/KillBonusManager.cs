@@ -397,7 +397,7 @@ public class KillBonusManager : MonoBehaviour
 			int randomGift = Random.Range(0, 3);
 			if(randomGift == 0)
 			{
-				GameObject effectObj = (GameObject)Instantiate(HolyEffect, new Vector3(GO.transform.position.x, GO.transform.position.y + 0.5f, GO.transform.position.z), Quaternion.identity);
+				Instantiate(HolyEffect, new Vector3(GO.transform.position.x, GO.transform.position.y + 0.5f, GO.transform.position.z), Quaternion.identity);
 				// The prefab is moved before it is cloned because Instantiate(prefab) copies the
 				// prefab's own position.
 				gift1.transform.position = new Vector3(GO.transform.position.x ,GO.transform.position.y + 0.5f , GO.transform.position.z);
@@ -405,13 +405,13 @@ public class KillBonusManager : MonoBehaviour
 			}
 			else if(randomGift == 1)
 			{
-				GameObject effectObj = (GameObject)Instantiate(HolyEffect, new Vector3(GO.transform.position.x, GO.transform.position.y + 0.5f, GO.transform.position.z), Quaternion.identity);
+				Instantiate(HolyEffect, new Vector3(GO.transform.position.x, GO.transform.position.y + 0.5f, GO.transform.position.z), Quaternion.identity);
 				gift2.transform.position = new Vector3(GO.transform.position.x ,GO.transform.position.y + 0.5f , GO.transform.position.z);
 				Instantiate(gift2);
 			}
 			else if(randomGift == 2)
 			{
-				GameObject effectObj = (GameObject)Instantiate(HolyEffect, new Vector3(GO.transform.position.x, GO.transform.position.y + 0.5f, GO.transform.position.z), Quaternion.identity);
+				Instantiate(HolyEffect, new Vector3(GO.transform.position.x, GO.transform.position.y + 0.5f, GO.transform.position.z), Quaternion.identity);
 				gift3.transform.position = new Vector3(GO.transform.position.x ,GO.transform.position.y + 0.5f , GO.transform.position.z);
 				Instantiate(gift3);
 			}
