@@ -291,10 +291,6 @@ public class AIController : MonoBehaviour
     /// </summary>
     void MoveToTv()
     {        
-        if (TVposition)
-        {
-            float farAwayDistance = Vector3.Distance(this.gameObject.transform.position, TVposition.position);
-        }
         // Distance moved since the previous call drives the walk blend; only every tenth call
         // pushes it to the animator, which limits jitter.
         float movement = Vector3.Distance(this.gameObject.transform.position, prevLocation);
@@ -370,7 +366,6 @@ public class AIController : MonoBehaviour
     /// </summary>
     public void runAway()
     {
-        float AnimationTime = 2;
         GameObject tempDest = Instantiate(runawayDest) as GameObject;
         tempDest.transform.parent = null;
         tempDest.transform.position = runawayDest.transform.position;
@@ -873,7 +868,6 @@ public class AIController : MonoBehaviour
             Vector3 pos_dest = (transform.forward);
             if (Physics.Raycast(RayCastPositions[0].transform.position, (pos_dest), out objectHit, RaycastSightDistance))
             {
-                GameObject targetEnemy = objectHit.collider.gameObject;
                 Debug.DrawLine(RayCastPositions[0].transform.position, objectHit.point);
                 float distance = Vector3.Distance(RayCastPositions[0].transform.position, objectHit.point);
                 UpdateScale(distance);
