@@ -488,7 +488,7 @@ public class KillBonusManager : MonoBehaviour
 	{
 		GO.GetComponent<Collider>().enabled = false;
 		GO.GetComponent<AIController>().enabled = false;
-		GO.GetComponent<Animator>().SetFloat("Translate", (float)0);
+		GO.GetComponent<Animator>().SetFloat("Translate", 0f);
 		GO.GetComponent<NavMeshAgent>().enabled = false;
 		
 		
