@@ -13,7 +13,7 @@ public class BonusPickup : MonoBehaviour
     public float upTime = 60f;
     public HudScript hud;
     public GameObject cashPanel;
-    private bool Temp_Lock;
+    private bool energyTextFlying;
 
     private float heightOff;
     private float widthOff;
@@ -109,12 +109,12 @@ public class BonusPickup : MonoBehaviour
         energyAdded.gameObject.SetActive(false);
         energyAdded.gameObject.transform.localPosition = new Vector3(0, -36.8f, 0);
         energyAdded.gameObject.SetActive(false);
-        Temp_Lock = false;
+        energyTextFlying = false;
          
     }
     void FixedUpdate()
     {
-        if (Temp_Lock)
+        if (energyTextFlying)
         {
             Vector3 energyTextTarget = energyTarget.transform.position + new Vector3(10f, 12, 5);
             heightOff = 0.66f * Screen.height;
@@ -140,7 +140,7 @@ public class BonusPickup : MonoBehaviour
         iTween.Stop(energyAdded.gameObject);
         energyAdded.gameObject.transform.localPosition = new Vector3(0, -273, 0);
         energyAdded.gameObject.SetActive(false);
-        Temp_Lock = false;
+        energyTextFlying = false;
     }
 
     private void playSound(AudioClip sound)
