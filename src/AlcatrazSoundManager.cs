@@ -6,9 +6,9 @@ public class AlcatrazSoundManager : MonoBehaviour {
 	void Start () {
 		// The music is paused rather than stopped, so its position is kept; if no tagged object
 		// exists, nothing happens.
-		GameObject goToFindExplosion = GameObject.FindGameObjectWithTag ("BackGroundMusic");
-		if (goToFindExplosion) {
-			AudioSource audio = goToFindExplosion.GetComponent<AudioSource> ();
+		GameObject backgroundMusic = GameObject.FindGameObjectWithTag ("BackGroundMusic");
+		if (backgroundMusic) {
+			AudioSource audio = backgroundMusic.GetComponent<AudioSource> ();
 			audio.Pause ();
 		}
 	}
