@@ -8,7 +8,7 @@ public class LightBlinking : MonoBehaviour
 {
 
 	Light light;
-	bool FLAG = true;
+	bool dimming = true;
 
 	void Start ()
 	{
@@ -35,18 +35,18 @@ public class LightBlinking : MonoBehaviour
 	public IEnumerator StartLightBlinking ()
 	{
 		yield return new WaitForSeconds (0.1f);
-		if (FLAG)
+		if (dimming)
 			light.intensity -= 0.4f;
 		else
 			light.intensity += 0.4f;
 
 		// Exact float equality: an intensity that never lands on 0 keeps the light dimming.
 		if (light.intensity == 0)
-			FLAG = false;
+			dimming = false;
 
 		if (light.intensity >= 2) {
 
-			FLAG = true;
+			dimming = true;
 			yield return new WaitForSeconds (0.3f);
 
 		}
