@@ -7,7 +7,7 @@ public class skulleyeanimat : MonoBehaviour
 
     public float waittime;
     public GameObject eye;
-    bool flag = false;
+    bool eyeShown = false;
 
     // Use this for initialization
     void Start()
@@ -29,9 +29,9 @@ public class skulleyeanimat : MonoBehaviour
         while (true)
         {
 
-            eye.SetActive(!flag);
+            eye.SetActive(!eyeShown);
 
-            flag = !flag;
+            eyeShown = !eyeShown;
 
             yield return new WaitForSeconds(waittime);
 
