@@ -21,7 +21,7 @@ public class civillanCinematics : MonoBehaviour {
 	private float totalHealth=15f;
 	public bool startedFollowing=false;
 	bool firsttime=true;
-	bool killed=true;
+	bool alive=true;
 	// Use this for initialization
 	void Start () {
 		self.enabled=true;
@@ -35,9 +35,9 @@ public class civillanCinematics : MonoBehaviour {
 		// Keeping the Rigidbody awake lets trigger contacts keep firing while the civilian stands
 		// still.
 		this.GetComponent<Rigidbody>().WakeUp();
-		// killed is cleared by the death blow; a dead civilian follows no more and keeps its death
+		// alive is cleared by the death blow; a dead civilian follows no more and keeps its death
 		// animation.
-		if(startedFollowing && killed)
+		if(startedFollowing && alive)
 		{
 			// The agent is re-enabled every frame, so disabling it elsewhere has no lasting effect
 			// while following.
@@ -79,14 +79,14 @@ public class civillanCinematics : MonoBehaviour {
 	{
 		if(collision.gameObject.tag==Constants.TANK3D_TAG_ENEMY_WEAPON){
 		// Health must already be zero or below for a hit to kill, so the blow that brings it to
-		// zero only counts as a hit. The killed flag stops gameOver from firing twice.
+		// zero only counts as a hit. The alive flag stops gameOver from firing twice.
 		if(health<=0f)
 		{
-		    if(killed)
+		    if(alive)
 		    {
                 playSound(hitSound);
                 playSound(DeathSound);
-                killed = false;
+                alive = false;
                 anim.SetInteger("State", 2);
                 GameObject.FindGameObjectWithTag("Hud").GetComponent<HudScript_old>().gameOver();
                 ismovingPartnerLevel = false;
