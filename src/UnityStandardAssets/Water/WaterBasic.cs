@@ -19,9 +19,9 @@ namespace UnityStandardAssets.Water
             float waveScale = mat.GetFloat("_WaveScale");
             // Time is divided by 20 to slow the scroll.
             float t = (Time.time / 20.0f);
-            Vector4 offsetClamped = waveSpeed * (t * waveScale);
+            Vector4 rawOffset = waveSpeed * (t * waveScale);
             // Each component wraps into 0..1, keeping texture offsets small as time grows.
-            Vector4 offset = new Vector4(Mathf.Repeat(offsetClamped.x, 1.0f), Mathf.Repeat(offsetClamped.y, 1.0f), Mathf.Repeat(offsetClamped.z, 1.0f), Mathf.Repeat(offsetClamped.w, 1.0f));
+            Vector4 offset = new Vector4(Mathf.Repeat(rawOffset.x, 1.0f), Mathf.Repeat(rawOffset.y, 1.0f), Mathf.Repeat(rawOffset.z, 1.0f), Mathf.Repeat(rawOffset.w, 1.0f));
 
             mat.SetVector("_WaveOffset", offset);
 
