@@ -32,11 +32,11 @@ public class LitFire : MonoBehaviour {
 	}
 
 	void fire(){
-		AIController[] acv = FindObjectsOfType<AIController> ();
-		for(int i=0;i<acv.Length;i++){
-			acv [i].runThreshold = 100.0f;
-			acv [i].isNeedToChase = true;
-			acv [i].isAlert = true;
+		AIController[] aiControllers = FindObjectsOfType<AIController> ();
+		for(int i=0;i<aiControllers.Length;i++){
+			aiControllers [i].runThreshold = 100.0f;
+			aiControllers [i].isNeedToChase = true;
+			aiControllers [i].isAlert = true;
 		}
 	}
 
