@@ -20,16 +20,16 @@ public class follow_player : MonoBehaviour {
 		// Waits a frame so the player and its colliders exist before they are paired.
 		yield return new WaitForEndOfFrame();
 	
-	 	Collider [] bxs=this.GetComponents<Collider>();
+	 	Collider [] ownCols=this.GetComponents<Collider>();
 		 Collider[] Pcols=GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER).GetComponents<Collider>();
 		 foreach(Collider col in Pcols)
 		 {
-			 foreach(Collider bx in bxs)
+			 foreach(Collider ownCol in ownCols)
 			 {
 			 	// Only enabled, non-trigger colliders are paired; colliders enabled later still
 			 	// collide.
-			 	if(!bx.isTrigger && col.enabled && bx.enabled)
-			 	Physics.IgnoreCollision(col,bx);
+			 	if(!ownCol.isTrigger && col.enabled && ownCol.enabled)
+			 	Physics.IgnoreCollision(col,ownCol);
 			 }
 		 }
 		 agent.enabled=true;
