@@ -11,8 +11,8 @@ public class XmasLightBlinking : MonoBehaviour
 
 	public float WaitValue;
 	public bool random;
-	int temp;
-	int i = 0;
+	int roll;
+	int step = 0;
 	bool[] LightActive = new bool[11];
 	bool Switch = true;
 
@@ -37,11 +37,11 @@ public class XmasLightBlinking : MonoBehaviour
 	public IEnumerator SequentialLight ()
 	{
 		while (true) {
-			Lights [i % Lights.Length].SetActive (true);
-			// (i + Length - 1) % Length is the previous index, e.g. i=0 with 5 lights turns off
+			Lights [step % Lights.Length].SetActive (true);
+			// (step + Length - 1) % Length is the previous index, e.g. step=0 with 5 lights turns off
 			// index 4.
-			Lights [(i + (Lights.Length - 1)) % Lights.Length].SetActive (false);
-			i++;
+			Lights [(step + (Lights.Length - 1)) % Lights.Length].SetActive (false);
+			step++;
 			yield return new WaitForSeconds (WaitValue);
 		}
 	}
@@ -50,17 +50,17 @@ public class XmasLightBlinking : MonoBehaviour
 	{
 		while (true) {
 			// A roll above 30 (about 69 of 100) turns the light on when its flag is false.
-			temp = UnityEngine.Random.Range (0, 100);
-			if (temp > 30 && !LightActive [i % Lights.Length])
-				Lights [i % Lights.Length].SetActive (true);
+			roll = UnityEngine.Random.Range (0, 100);
+			if (roll > 30 && !LightActive [step % Lights.Length])
+				Lights [step % Lights.Length].SetActive (true);
 			else
-				Lights [i % Lights.Length].SetActive (false);
+				Lights [step % Lights.Length].SetActive (false);
 			// Flags for every slot flip together each step, so lights get a chance only every
 			// other step.
 			for (int j = 0; j < LightActive.Length; j++) {
 				LightActive [j] = !LightActive [j];
 			}
-			i++;
+			step++;
 			yield return new WaitForSeconds (WaitValue);		
 		}	
 	}
