@@ -8,8 +8,7 @@ public class AlcatrazSoundManager : MonoBehaviour {
 		// exists, nothing happens.
 		GameObject backgroundMusic = GameObject.FindGameObjectWithTag ("BackGroundMusic");
 		if (backgroundMusic) {
-			AudioSource audio = backgroundMusic.GetComponent<AudioSource> ();
-			audio.Pause ();
+			backgroundMusic.GetComponent<AudioSource> ().Pause ();
 		}
 	}
 	
