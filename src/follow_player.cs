@@ -46,7 +46,6 @@ public class follow_player : MonoBehaviour {
 		if(target!=null && animator!=null)
 		{
 			agent.destination = target.position;
-             float f = agent.remainingDistance;
 			
 			// Under 0.8 units speed is set to zero instead of stopping the agent.
 			// remainingDistance can read 0 while a path is still pending.
