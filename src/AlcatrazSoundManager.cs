@@ -6,10 +6,9 @@ public class AlcatrazSoundManager : MonoBehaviour {
 	void Start () {
 		// The music is paused rather than stopped, so its position is kept; if no tagged object
 		// exists, nothing happens.
-		GameObject goToFindExplosion = GameObject.FindGameObjectWithTag ("BackGroundMusic");
-		if (goToFindExplosion) {
-			AudioSource audio = goToFindExplosion.GetComponent<AudioSource> ();
-			audio.Pause ();
+		GameObject backgroundMusic = GameObject.FindGameObjectWithTag ("BackGroundMusic");
+		if (backgroundMusic) {
+			backgroundMusic.GetComponent<AudioSource> ().Pause ();
 		}
 	}
 	
