@@ -43,7 +43,7 @@ namespace OBDEZA {
     }
 
     public static object ToObj(string str, Type t) {
-      object ret = (object) JsonMapper.ToObject(str, t);
+      object ret = JsonMapper.ToObject(str, t);
 
       return ret;
     }
