@@ -25,8 +25,7 @@ public class LevelPlayScript: MonoBehaviour {
 		Constants.Current_Scene = Constants.Current_Scene = Constants.Android_Scene.GAMEPLAY;
         Constants.SelectedGameMode = Constants.GAME_MODE.ESCAPE;
        
-            SceneSpawnManager sceneSpawner = FindObjectOfType<SceneSpawnManager>();
-            SwitchScreenScript.Target = sceneSpawner.getSceneName(Constants.Selected_Level);
+            SwitchScreenScript.Target = FindObjectOfType<SceneSpawnManager>().getSceneName(Constants.Selected_Level);
         Application.LoadLevel("LoadingScene");
     }
 }

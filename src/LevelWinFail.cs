@@ -304,8 +304,7 @@ public class LevelWinFail: MonoBehaviour
             if (Constants.SelectedGameMode == Constants.GAME_MODE.RIOT) {
 				Application.LoadLevel("hintMode");
 			} else {
-				SceneSpawnManager sceneSpawner = FindObjectOfType<SceneSpawnManager>();
-				SwitchScreenScript.Target = sceneSpawner.getSceneName(Constants.Selected_Level);
+				SwitchScreenScript.Target = FindObjectOfType<SceneSpawnManager>().getSceneName(Constants.Selected_Level);
 				Application.LoadLevel("LoadingScene");
 			}
 		} else {

@@ -351,8 +351,7 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
 
         Constants.SelectedGameMode = Constants.GAME_MODE.ESCAPE;
 
-        SceneSpawnManager sceneSpawn = FindObjectOfType<SceneSpawnManager>();
-        SwitchScreenScript.Target = sceneSpawn.getSceneName(Constants.Selected_Level);
+        SwitchScreenScript.Target = FindObjectOfType<SceneSpawnManager>().getSceneName(Constants.Selected_Level);
         Application.LoadLevel("LoadingScene");
     }
 

@@ -283,8 +283,7 @@ public class Sniper3DLevelManager : MonoBehaviour {
 
         Constants.SelectedGameMode = Constants.GAME_MODE.ESCAPE;
 
-        SceneSpawnManager sceneSpawn = FindObjectOfType<SceneSpawnManager>();
-        SwitchScreenScript.Target = sceneSpawn.getSceneName(Constants.Selected_Level);
+        SwitchScreenScript.Target = FindObjectOfType<SceneSpawnManager>().getSceneName(Constants.Selected_Level);
         Application.LoadLevel("LoadingScene");
     }
 
