@@ -134,7 +134,6 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
         // Cleared before the async load so old rows are not kept beside new ones; rows are added
         // back only inside the callback.
         users.Clear();
-        List<string> temp = new List<string>();
         // Without sign-in nothing is loaded and isLeaderBoardReady stays false.
         if (Social.localUser.authenticated)
         {
@@ -145,16 +144,13 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
                 {
                     for (int i = 0; i < data.Scores.Length; i++)
                     {
-                        // The long score value is cast to int, so values past int range wrap.
-                        int val = (int)data.Scores[i].value;
-                        int rank = data.Scores[i].rank;
-                        string id = data.Scores[i].userID;
                         UserData newUser = new UserData();
 
                         newUser.name = string.Empty;
-                        newUser.rank = rank;
-                        newUser.score = val;
-                        newUser.id = id;
+                        newUser.rank = data.Scores[i].rank;
+                        // The long score value is cast to int, so values past int range wrap.
+                        newUser.score = (int)data.Scores[i].value;
+                        newUser.id = data.Scores[i].userID;
 
                         users.Add(newUser);
                     }

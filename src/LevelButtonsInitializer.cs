@@ -61,8 +61,7 @@ public class LevelButtonsInitializer : MonoBehaviour {
 		{
 			if(i < 10)
 			{
-				GameObject levelObj = levels[i].gameObject;
-				levelObj.SetActive(true);
+				levels[i].gameObject.SetActive(true);
 			}
 			else
 			{

@@ -99,8 +99,6 @@ public class Sniper3DLevelWindow : MonoBehaviour
             LevelNumber.enabled = false;
             girl.SetActive(LevelID + 1 == PreferenceManager.getEscapeLevel());
 
-            Color highlightedColor = new Color(1f, 1f, 1f, 1f);
-
             Outline pp = _LevelButton.GetComponent<Outline>();
             if (pp != null)
             {

@@ -92,12 +92,9 @@ public class TopBarScript : MonoBehaviour
         int minXP = 1, maxXP = 1;
         _LevelupValue.text = PreferenceManager.getXP_LEVEL(ref minXP, ref maxXP).ToString();
 
-        float minLevelUpXp = (float)minXP;
-        float maxLevelUpXp = (float)maxXP;
-
         // The bar's fill is minXP / maxXP. For example, 30 / 120 gives 0.25. Both values start at
         // 1 before the call fills them.
-        _LevelupBar.fillAmount = minLevelUpXp / maxLevelUpXp;
+        _LevelupBar.fillAmount = (float)minXP / maxXP;
     }
 
     public void ReduceEnergyInTopBar() //called when player quit before winning a mission

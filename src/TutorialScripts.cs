@@ -749,7 +749,6 @@ public class tutorialScripts : MonoBehaviour
 
     public IEnumerator ClimbDown()
     {
-        int i = 5;
         while (climbStep == 1)
         {
             

@@ -18,8 +18,7 @@ public class cashbar : FillerBar {
 	private void OnEnable()
 	{
 		// Read in OnEnable, so the value is current only as of the last time the bar was shown.
-		float val = PreferenceManager.getPlayerCoins();
-		updateBar(val);
+		updateBar(PreferenceManager.getPlayerCoins());
 	}
 
 	private void OnDisable()

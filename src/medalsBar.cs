@@ -15,8 +15,7 @@ public class medalsBar : FillerBar {
     void OnEnable()
     {
         // The bar is filled from player cash, re-read each time the object is enabled.
-        float currentMedals = PreferenceManager.getPlayerCash();
-        updateBar(currentMedals);
+        updateBar(PreferenceManager.getPlayerCash());
     }
 
     void OnDisable()
