@@ -29,9 +29,7 @@ public class Methods {
     /// </summary>
     public static int getRandomNumber(int pMin,int pMax)
     {
-        int val = pMax - pMin;
-        int v = UnityEngine.Random.Range(0, val);
-        return (pMin + v);
+        return pMin + UnityEngine.Random.Range(0, pMax - pMin);
     }
 
     /// <summary>
@@ -163,9 +161,7 @@ public class Methods {
         float difX = destVect.x - startVect.x;
         float difY = destVect.y - startVect.y;
         // Radians in -π to π, measured from the +x axis toward destVect.
-        float angle = Mathf.Atan2(difY, difX);
-
-        return angle;
+        return Mathf.Atan2(difY, difX);
     }
 
     public static float Sign(float number)
@@ -297,8 +293,7 @@ public class Methods {
             System.Collections.Generic.List<string> temp = new System.Collections.Generic.List<string>();
             for (int j = 0; j < final.Count; j++)
             {
-                string combi = final[j] + str[i];
-                temp.Add(combi);
+                temp.Add(final[j] + str[i]);
             }
             final.AddRange(temp);
         }
@@ -337,7 +332,6 @@ public class Methods {
     {
         // e.g. (1, 2) loads "GWLevelFiles/EP1LVL2" from a Resources folder. Returns null if nothing
         // of type LevelData loads.
-        LevelData levelData=Resources.Load("GWLevelFiles/" + "EP" + epi + "LVL" + lvl) as LevelData;
-        return levelData;
+        return Resources.Load("GWLevelFiles/" + "EP" + epi + "LVL" + lvl) as LevelData;
     }
 }

@@ -74,9 +74,7 @@ namespace ExtMethods {
     }
 
     public static void SetLocalScale(this GameObject go, FIELD f, params float[] p) {
-      Transform tr = go.transform;
-
-      Vector3 localScale = tr.localScale;
+      Vector3 localScale = go.transform.localScale;
       Vector3 overwritten = localScale;
 
       int fieldCnt = FIELDCNT[(int) f];

@@ -26,26 +26,19 @@ namespace OBDEZA {
         // Reset clears the previous output; without it each call would append to the last result.
         s_PrettyWriter.Reset();
         JsonMapper.ToJson(obj, s_PrettyWriter);
-        string ret = s_PrettyWriter.ToString();
 
-        return ret;
+        return s_PrettyWriter.ToString();
       }
 
-      string retWithoutPretty = JsonMapper.ToJson(obj);
-
-      return retWithoutPretty;
+      return JsonMapper.ToJson(obj);
     }
 
     public static T ToObj<T>(string str) {
-      T ret = JsonMapper.ToObject<T>(str);
-
-      return ret;
+      return JsonMapper.ToObject<T>(str);
     }
 
     public static object ToObj(string str, Type t) {
-      object ret = JsonMapper.ToObject(str, t);
-
-      return ret;
+      return JsonMapper.ToObject(str, t);
     }
   }
 }

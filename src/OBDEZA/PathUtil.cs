@@ -12,11 +12,9 @@ namespace OBDEZA {
     }
 
     public static string Combine(string path1, string path2) {
-      string combinedPath = Path.Combine(path1, path2);
-
       // Backslashes from the platform combine are turned into '/' so paths compare and log the
       // same on every OS.
-      return ForceForwardSlash(combinedPath);
+      return ForceForwardSlash(Path.Combine(path1, path2));
     }
 
     public static string StripExtension(string path) {

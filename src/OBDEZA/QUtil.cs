@@ -64,9 +64,7 @@ namespace OBDEZA {
         up = Vector3.Cross(lookDir, forward);
       }
 
-      Quaternion rot = Quaternion.LookRotation(lookDir, up);
-
-      return rot;
+      return Quaternion.LookRotation(lookDir, up);
     }
 
     /// <summary>
@@ -96,9 +94,7 @@ namespace OBDEZA {
 
       // The cross of lookDir and refDir is handed in as up, which leaves the X axis on the refDir
       // side.
-      Quaternion rot = Quaternion.LookRotation(lookDir, forward);
-
-      return rot;
+      return Quaternion.LookRotation(lookDir, forward);
     }
 
     /// <summary>
@@ -129,9 +125,7 @@ namespace OBDEZA {
 
       // Forward and up were built perpendicular to lookDir, so the resulting right axis lines up
       // with lookDir.
-      Quaternion rot = Quaternion.LookRotation(forward, up);
-
-      return rot;
+      return Quaternion.LookRotation(forward, up);
     }
 
     /// <summary>
@@ -160,9 +154,7 @@ namespace OBDEZA {
         up = Vector3.Cross(lookDir, forward);
       }
 
-      Quaternion rot = Quaternion.LookRotation(up, forward);
-
-      return rot;
+      return Quaternion.LookRotation(up, forward);
     }
 
     /// <summary>
@@ -191,9 +183,7 @@ namespace OBDEZA {
       }
 
       // lookDir is passed as the up vector so the object's Y points along it.
-      Quaternion rot = Quaternion.LookRotation(forward, lookDir);
-
-      return rot;
+      return Quaternion.LookRotation(forward, lookDir);
     }
 
     /// <summary>
@@ -221,9 +211,7 @@ namespace OBDEZA {
         up = Vector3.Cross(forward, lookDir);
       }
 
-      Quaternion rot = Quaternion.LookRotation(up, lookDir);
-
-      return rot;
+      return Quaternion.LookRotation(up, lookDir);
     }
 
     /// <summary>
