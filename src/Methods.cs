@@ -283,21 +283,20 @@ public class Methods {
     /// Returns all 2^n - 1 non-empty in-order character subsets, shortest first, e.g. "abc" gives
     /// a, b, c, ab, ac, bc, abc. Needs a non-empty string.
     /// </summary>
-    public static List<string> generateSubset(string val)
+    public static List<string> generateSubset(string text)
     {
-        string str = val;
         System.Collections.Generic.List<string> final = new System.Collections.Generic.List<string>();
-        for (int i = 1; i < str.Length; i++)
+        for (int i = 1; i < text.Length; i++)
         {
-            final.Add(str[i - 1] + "");
+            final.Add(text[i - 1] + "");
             System.Collections.Generic.List<string> temp = new System.Collections.Generic.List<string>();
             for (int j = 0; j < final.Count; j++)
             {
-                temp.Add(final[j] + str[i]);
+                temp.Add(final[j] + text[i]);
             }
             final.AddRange(temp);
         }
-        final.Add(str[str.Length - 1] + "");
+        final.Add(text[text.Length - 1] + "");
         final = Methods.SelectionSort(final);
         return final;
     }
@@ -323,10 +322,10 @@ public class Methods {
 
     public static int calculateSum (int[] arr)
     {
-        int val = 0;
+        int sum = 0;
         for (int i = 0; i < arr.Length; i++)
-            val += arr[i];
-        return val;
+            sum += arr[i];
+        return sum;
     }
     public static LevelData loadAndGetLevelData(int epi,int lvl)
     {

@@ -42,7 +42,7 @@ namespace ExtMethods {
 
     public static void SetLocalPosition(this GameObject go, FIELD f, params float[] p) {
       Vector3 localVec = go.transform.localPosition;
-      Vector3 overwritten = localVec;
+      Vector3 original = localVec;
 
       // Parameters are consumed in X, Y, Z order, so p holds only the selected axes in that order.
       int fieldCnt = FIELDCNT[(int) f];
@@ -57,25 +57,25 @@ namespace ExtMethods {
 
       int paramIdx = 0;
 
-      int fint = (int) f;
+      int fieldBits = (int) f;
 
-      if ((fint & (int) FIELD.X) != 0)
+      if ((fieldBits & (int) FIELD.X) != 0)
         localVec.x = p[paramIdx++];
 
-      if ((fint & (int) FIELD.Y) != 0)
+      if ((fieldBits & (int) FIELD.Y) != 0)
         localVec.y = p[paramIdx++];
 
-      if ((fint & (int) FIELD.Z) != 0)
+      if ((fieldBits & (int) FIELD.Z) != 0)
         localVec.z = p[paramIdx++];
 
       // The transform is written only when a value changed, avoiding needless transform updates.
-      if (overwritten != localVec)
+      if (original != localVec)
         go.transform.localPosition = localVec;
     }
 
     public static void SetLocalScale(this GameObject go, FIELD f, params float[] p) {
       Vector3 localScale = go.transform.localScale;
-      Vector3 overwritten = localScale;
+      Vector3 original = localScale;
 
       int fieldCnt = FIELDCNT[(int) f];
 
@@ -89,18 +89,18 @@ namespace ExtMethods {
 
       int paramIdx = 0;
 
-      int fint = (int) f;
+      int fieldBits = (int) f;
 
-      if ((fint & (int) FIELD.X) != 0)
+      if ((fieldBits & (int) FIELD.X) != 0)
         localScale.x = p[paramIdx++];
 
-      if ((fint & (int) FIELD.Y) != 0)
+      if ((fieldBits & (int) FIELD.Y) != 0)
         localScale.y = p[paramIdx++];
 
-      if ((fint & (int) FIELD.Z) != 0)
+      if ((fieldBits & (int) FIELD.Z) != 0)
         localScale.z = p[paramIdx++];
 
-      if (localScale != overwritten)
+      if (localScale != original)
         go.transform.localScale = localScale;
     }
   }

@@ -304,19 +304,18 @@ namespace OBDEZA {
     }
 
     /// <summary>
-    /// Divides by the length, not its square despite the name; for example (0,0,0,2) becomes
-    /// identity (0,0,0,1).
+    /// Divides by the length; for example (0,0,0,2) becomes identity (0,0,0,1).
     /// </summary>
     public static Quaternion Normalize(Quaternion rot) {
-      float sqmag = Mathf.Sqrt(rot.x * rot.x + rot.y * rot.y + rot.z * rot.z + rot.w * rot.w);
+      float magnitude = Mathf.Sqrt(rot.x * rot.x + rot.y * rot.y + rot.z * rot.z + rot.w * rot.w);
 
       // A zero quaternion would divide by zero and yield NaN components.
-      Dbg.Assert(sqmag != 0, "QUtil.Normalize: the given Quaternion is all 0");
+      Dbg.Assert(magnitude != 0, "QUtil.Normalize: the given Quaternion is all 0");
 
-      rot.x /= sqmag;
-      rot.y /= sqmag;
-      rot.z /= sqmag;
-      rot.w /= sqmag;
+      rot.x /= magnitude;
+      rot.y /= magnitude;
+      rot.z /= magnitude;
+      rot.w /= magnitude;
 
       return rot;
     }
