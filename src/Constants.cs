@@ -63,7 +63,7 @@ public static class Constants
     public static CAMERA_ANGLE SelectedCamAngle;
     public static Android_Scene Current_Scene;
     public static int CURRENT_EPISODE;
-    public static int level;
+    public static int xpLevel;
     public static bool isComingFromGameplay;
     public static bool isFromGame;
     public static bool StoreFromMenu;

@@ -26,7 +26,7 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
 	public int top_numbers=5;
 	List<UserData> users;
 	UserData player;
-	string[] U_names;
+	string[] userIds;
 	public bool isLeaderBoardReady=false;
 	private bool isPlayerLoaded=false;
 	private static System.Action<bool> afd;
@@ -52,15 +52,15 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
 	}
 
 	//Need this method for friends otherwise score will not update as it was for other UserIDs
-	public void OnAddScoreToLeaderBorad(long val){
+	public void OnAddScoreToLeaderBorad(long score){
         // When not signed in, the score is dropped silently and not queued for later.
         if (Social.localUser.authenticated)
         {
-            Social.ReportScore(val, leaderboard, (bool success) =>
+            Social.ReportScore(score, leaderboard, (bool success) =>
             {
                 if (success)
                 {
-                    Debug.Log("LB Update Score Success: " + val);
+                    Debug.Log("LB Update Score Success: " + score);
                 }
                 else
                 {
@@ -85,13 +85,13 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
 	//To get the names of all the users against the userIDs
 	void getUserNames(){
         // One extra slot so the local player's id goes last, after every top user's id.
-        U_names = new string[users.Count + 1];
-        for (int i = 0; i < U_names.Length - 1; i++) { //coping the ids of all users except player
-            U_names[i] = users[i].id;
+        userIds = new string[users.Count + 1];
+        for (int i = 0; i < userIds.Length - 1; i++) { //coping the ids of all users except player
+            userIds[i] = users[i].id;
         }
-        U_names[U_names.Length - 1] = player.id;//adding player id at end
+        userIds[userIds.Length - 1] = player.id;//adding player id at end
 
-        PlayGamesPlatform.Instance.LoadUsers(U_names, (IUserProfile[] uProfiles) =>
+        PlayGamesPlatform.Instance.LoadUsers(userIds, (IUserProfile[] uProfiles) =>
         {
             // An empty result leaves isLeaderBoardReady false, so callers keep waiting.
             if (uProfiles.Length > 0)// Got the names!

@@ -9,7 +9,7 @@ public class LetterByLetterPrinting : MonoBehaviour
     public GameObject prisoneScene;
     public GameObject SoundToActive;
 
-    string str;
+    string shownText;
     AudioSource presssound;
     AudioSource resumesound;
     TextMesh textmesh;
@@ -31,11 +31,11 @@ public class LetterByLetterPrinting : MonoBehaviour
     {
         int i = 0;
         
-        str = string.Empty;
+        shownText = string.Empty;
         while (i < strComplete.Length)
         {
-            str += strComplete[i++];
-            textmesh.text = str;
+            shownText += strComplete[i++];
+            textmesh.text = shownText;
             yield return new WaitForSeconds(0.03f);
         }
         yield return new WaitForSeconds(2f);

@@ -519,9 +519,9 @@ public class LevelWinFail: MonoBehaviour
 			WinTitle.SetActive(true);
 			MenuButton.SetActive(true);
 			int kpStickManPoints = 0;
-			StickManSpawnManager stickSpwns = FindObjectOfType<StickManSpawnManager>();
-			if (stickSpwns != null) {
-				kpStickManPoints = stickSpwns.LevelPoint;
+			StickManSpawnManager spawnManager = FindObjectOfType<StickManSpawnManager>();
+			if (spawnManager != null) {
+				kpStickManPoints = spawnManager.LevelPoint;
 				ValuableCoins.text = kpStickManPoints.ToString ();
 			} else {
 				ValuableCoins.text = string.Empty;

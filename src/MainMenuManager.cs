@@ -56,15 +56,15 @@ public class MainMenuManager : SingeltonBase<MainMenuManager>
     private string LevelsType;
     private int SelectedEpisode;
 
-    public void SetIgnoreInput(bool flag)
+    public void SetIgnoreInput(bool ignore)
     {
-        ignoreInput = flag;
+        ignoreInput = ignore;
     }
 
     void Start()
     {
 
-        Constants.level = PreferenceManager.getXP_LEVEL();
+        Constants.xpLevel = PreferenceManager.getXP_LEVEL();
 
         // The stack must exist before InitiateMainMenu runs, because that call pushes the first
         // MenuAct.

@@ -52,11 +52,11 @@ public class Sniper3DLevelManager : MonoBehaviour {
     public int setChaptersButton()
     {
 
-        int the_real_level = PreferenceManager.getEscapeLevel();
+        int escapeLevel = PreferenceManager.getEscapeLevel();
 
         // Zero-based chapter from the saved level. For example, with 20 levels per chapter, level
         // 21 gives chapter 1 and level 20 gives chapter 0.
-        int current_episode_num = (the_real_level - 1) / levelsInChapter;
+        int currentChapter = (escapeLevel - 1) / levelsInChapter;
 
         for (int i = 0; i < chapters.Length; i++)
         {
@@ -65,12 +65,12 @@ public class Sniper3DLevelManager : MonoBehaviour {
 
             // A chapter unlocks only when the saved level is strictly greater than its
             // levelsToUnlock.
-            if (the_real_level > chapters[i].levelsToUnlock)
+            if (escapeLevel > chapters[i].levelsToUnlock)
             {
                 if (thisChapterButton)
                 {
                     thisChapterButton.interactable = true;
-                    if (i == current_episode_num)
+                    if (i == currentChapter)
                         thisChapterButton.Select();
                 }
 
@@ -81,7 +81,7 @@ public class Sniper3DLevelManager : MonoBehaviour {
             }
         }
 
-        return current_episode_num;
+        return currentChapter;
 
     }
 
@@ -104,13 +104,13 @@ public class Sniper3DLevelManager : MonoBehaviour {
 
         SingeltonBase<EpisodeManager>.Instance.SlectedEpisode(EpisodeNum);
         CurrentLevel = PreferenceManager.getEscapeLevel();
-        int TempCheck = PreferenceManager.getEscapeLevel();
+        int escapeLevel = PreferenceManager.getEscapeLevel();
 
         for (int i = 0; i < _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData.Length; i++)
         {
             // A level is unlocked when its LevelNumber is at most the saved escape level. The one
             // that equals the saved level is marked selected.
-            if (TempCheck >= _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].LevelNumber)
+            if (escapeLevel >= _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].LevelNumber)
             {
                 _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].IsLocked = false;
             }
@@ -119,7 +119,7 @@ public class Sniper3DLevelManager : MonoBehaviour {
                 _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].IsLocked = true;
             }
 
-            if (_EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].LevelNumber == TempCheck)
+            if (_EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].LevelNumber == escapeLevel)
             {
                 _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData[i].IsSelected = true;
             }
@@ -338,18 +338,18 @@ public class Sniper3DLevelManager : MonoBehaviour {
         else
         {
             int latestLevel = PreferenceManager.getLatestLevel();
-            int TempCheck = 0;
+            int levelCount = 0;
 
             for (int i = 0; i < _EpisodeInfo._EpisodeData[EpisodeNum]._LevelData.Length; i++)
             {
                 if (latestLevel >= i)
                 {
-                    TempCheck = i + 1;
+                    levelCount = i + 1;
                 }
             }
 
 
-            return TempCheck;
+            return levelCount;
         }
 
     }

@@ -36,33 +36,33 @@ public class Sniper3DLevelWindow : MonoBehaviour
     }
 
 
-    public void SetWindow(Sniper3DLevelInfo levelInfo, int _LevelID, int episodeNum)
+    public void SetWindow(Sniper3DLevelInfo levelInfo, int levelIndex, int episodeNum)
     {
         // LevelID is global: the episode offset plus the index within the episode. The displayed
         // number stays one-based within the episode.
-        LevelID = levelInfo.LevelToUnlockEpisode + _LevelID;
-        LevelNumber.text = (_LevelID + 1).ToString();
+        LevelID = levelInfo.LevelToUnlockEpisode + levelIndex;
+        LevelNumber.text = (levelIndex + 1).ToString();
         episodeNum = episodeNum * 10;
         if (CashReward)
         {
-            CashReward.text = levelInfo._LevelData[_LevelID].CashCost.ToString();
+            CashReward.text = levelInfo._LevelData[levelIndex].CashCost.ToString();
         }
         if (EnergyRequired)
         {
-            EnergyRequired.text = levelInfo._LevelData[_LevelID].EnergyCost.ToString();
+            EnergyRequired.text = levelInfo._LevelData[levelIndex].EnergyCost.ToString();
         }
         if (LevelMessage)
         {
-            LevelMessage.text = levelInfo._LevelData[_LevelID].Message1;
+            LevelMessage.text = levelInfo._LevelData[levelIndex].Message1;
         }
         if (LevelTitle)
         {
-            LevelTitle.text = levelInfo._LevelData[_LevelID].Title;
+            LevelTitle.text = levelInfo._LevelData[levelIndex].Title;
         }
 
         // The state branches are exclusive. A locked level is never shown as selected, even when
         // IsSelected is set.
-        if (levelInfo._LevelData[_LevelID].IsLocked == true)
+        if (levelInfo._LevelData[levelIndex].IsLocked == true)
         {
             _LevelButton.interactable = false;
             IsActive = false;
@@ -71,14 +71,14 @@ public class Sniper3DLevelWindow : MonoBehaviour
             LevelNumber.color = DisabledTextColor;
             LevelNumber.enabled = false;
         }
-        else if (levelInfo._LevelData[_LevelID].IsSelected == false)
+        else if (levelInfo._LevelData[levelIndex].IsSelected == false)
         {
             _LevelButton.interactable = true;
             IsActive = true;
             IsSelected = false;
         }
 
-        else if (levelInfo._LevelData[_LevelID].IsSelected == true)
+        else if (levelInfo._LevelData[levelIndex].IsSelected == true)
         {
             // The current-level markers appear only when this window is the saved escape level.
             // The window is then moved under currentLevelPosition.
@@ -99,10 +99,10 @@ public class Sniper3DLevelWindow : MonoBehaviour
             LevelNumber.enabled = false;
             girl.SetActive(LevelID + 1 == PreferenceManager.getEscapeLevel());
 
-            Outline pp = _LevelButton.GetComponent<Outline>();
-            if (pp != null)
+            Outline outline = _LevelButton.GetComponent<Outline>();
+            if (outline != null)
             {
-                pp.effectColor = Color.white;
+                outline.effectColor = Color.white;
             }
         }
     }

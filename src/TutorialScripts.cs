@@ -246,13 +246,13 @@ public class tutorialScripts : MonoBehaviour
     IEnumerator FirmhandOnEnemy()
     {
         EnemyPointer.SetActive(true);
-        float tm = 0;
-        while (tm < 1)
+        float elapsed = 0;
+        while (elapsed < 1)
         {
             // Keeps the pointer 100 units left of the enemy in local space for about one second.
             // LastEnemy has to be assigned before this runs.
             EnemyPointer.transform.localPosition = new Vector3(LastEnemy.transform.localPosition.x - 100, LastEnemy.transform.localPosition.y, EnemyPointer.transform.localPosition.z);
-            tm += Time.deltaTime;
+            elapsed += Time.deltaTime;
             yield return new WaitForEndOfFrame();
         }
     }
@@ -738,10 +738,10 @@ public class tutorialScripts : MonoBehaviour
         // Lions last a fixed 30 seconds, then every object with the enemy tag is destroyed, not
         // only lions.
         yield return new WaitForSeconds(30f);
-        GameObject[] lions = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
-        for (int i = 0; i < lions.Length; i++)
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
+        for (int i = 0; i < enemies.Length; i++)
         {
-            GameObject.Destroy(lions[i]);
+            GameObject.Destroy(enemies[i]);
         }
         // Clearing this is what lets ClimbDown show the climb-down hint.
         isLion = false;
