@@ -22,7 +22,7 @@ public class LevelPlayScript: MonoBehaviour {
 	{
         EnergyManager.UseEnergy();
 		SwitchScreenScript.Target="Level"+ Constants.Selected_Level;
-		Constants.Current_Scene = Constants.Current_Scene = Constants.Android_Scene.GAMEPLAY;
+		Constants.Current_Scene = Constants.Android_Scene.GAMEPLAY;
         Constants.SelectedGameMode = Constants.GAME_MODE.ESCAPE;
        
             SwitchScreenScript.Target = FindObjectOfType<SceneSpawnManager>().getSceneName(Constants.Selected_Level);

@@ -158,13 +158,12 @@ public class Sniper3DLevelManager : MonoBehaviour {
         windows = GetComponentsInChildren<Sniper3DLevelWindow>();
 
         int index = 0;
-        int value = 0;
         foreach (Sniper3DLevelWindow Window in windows)
         {
-            // index stays 0, so the windows get indices 0, 1, 2 in child order, which must match
-            // the order of _LevelData.
-            Window.SetWindow(_EpisodeInfo._EpisodeData[EpisodeNum], index + value,EpisodeNum);
-            value++;
+            // The windows get indices 0, 1, 2 in child order, which must match the order of
+            // _LevelData.
+            Window.SetWindow(_EpisodeInfo._EpisodeData[EpisodeNum], index,EpisodeNum);
+            index++;
         }
 
         if (isScrollablePanel)
