@@ -26,7 +26,7 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
 	public int top_numbers=5;
 	List<UserData> users;
 	UserData player;
-	string[] U_names;
+	string[] userIds;
 	public bool isLeaderBoardReady=false;
 	private bool isPlayerLoaded=false;
 	private static System.Action<bool> afd;
@@ -52,15 +52,15 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
 	}
 
 	//Need this method for friends otherwise score will not update as it was for other UserIDs
-	public void OnAddScoreToLeaderBorad(long val){
+	public void OnAddScoreToLeaderBorad(long score){
         // When not signed in, the score is dropped silently and not queued for later.
         if (Social.localUser.authenticated)
         {
-            Social.ReportScore(val, leaderboard, (bool success) =>
+            Social.ReportScore(score, leaderboard, (bool success) =>
             {
                 if (success)
                 {
-                    Debug.Log("LB Update Score Success: " + val);
+                    Debug.Log("LB Update Score Success: " + score);
                 }
                 else
                 {
@@ -85,13 +85,13 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
 	//To get the names of all the users against the userIDs
 	void getUserNames(){
         // One extra slot so the local player's id goes last, after every top user's id.
-        U_names = new string[users.Count + 1];
-        for (int i = 0; i < U_names.Length - 1; i++) { //coping the ids of all users except player
-            U_names[i] = users[i].id;
+        userIds = new string[users.Count + 1];
+        for (int i = 0; i < userIds.Length - 1; i++) { //coping the ids of all users except player
+            userIds[i] = users[i].id;
         }
-        U_names[U_names.Length - 1] = player.id;//adding player id at end
+        userIds[userIds.Length - 1] = player.id;//adding player id at end
 
-        PlayGamesPlatform.Instance.LoadUsers(U_names, (IUserProfile[] uProfiles) =>
+        PlayGamesPlatform.Instance.LoadUsers(userIds, (IUserProfile[] uProfiles) =>
         {
             // An empty result leaves isLeaderBoardReady false, so callers keep waiting.
             if (uProfiles.Length > 0)// Got the names!
@@ -134,7 +134,6 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
         // Cleared before the async load so old rows are not kept beside new ones; rows are added
         // back only inside the callback.
         users.Clear();
-        List<string> temp = new List<string>();
         // Without sign-in nothing is loaded and isLeaderBoardReady stays false.
         if (Social.localUser.authenticated)
         {
@@ -145,16 +144,13 @@ public class LeaderBoardManager : SingeltonBase<LeaderBoardManager> {
                 {
                     for (int i = 0; i < data.Scores.Length; i++)
                     {
-                        // The long score value is cast to int, so values past int range wrap.
-                        int val = (int)data.Scores[i].value;
-                        int rank = data.Scores[i].rank;
-                        string id = data.Scores[i].userID;
                         UserData newUser = new UserData();
 
                         newUser.name = string.Empty;
-                        newUser.rank = rank;
-                        newUser.score = val;
-                        newUser.id = id;
+                        newUser.rank = data.Scores[i].rank;
+                        // The long score value is cast to int, so values past int range wrap.
+                        newUser.score = (int)data.Scores[i].value;
+                        newUser.id = data.Scores[i].userID;
 
                         users.Add(newUser);
                     }

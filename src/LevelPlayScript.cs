@@ -22,11 +22,10 @@ public class LevelPlayScript: MonoBehaviour {
 	{
         EnergyManager.UseEnergy();
 		SwitchScreenScript.Target="Level"+ Constants.Selected_Level;
-		Constants.Current_Scene = Constants.Current_Scene = Constants.Android_Scene.GAMEPLAY;
+		Constants.Current_Scene = Constants.Android_Scene.GAMEPLAY;
         Constants.SelectedGameMode = Constants.GAME_MODE.ESCAPE;
        
-            SceneSpawnManager sceneSpawner = FindObjectOfType<SceneSpawnManager>();
-            SwitchScreenScript.Target = sceneSpawner.getSceneName(Constants.Selected_Level);
+            SwitchScreenScript.Target = FindObjectOfType<SceneSpawnManager>().getSceneName(Constants.Selected_Level);
         Application.LoadLevel("LoadingScene");
     }
 }

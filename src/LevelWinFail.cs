@@ -304,8 +304,7 @@ public class LevelWinFail: MonoBehaviour
             if (Constants.SelectedGameMode == Constants.GAME_MODE.RIOT) {
 				Application.LoadLevel("hintMode");
 			} else {
-				SceneSpawnManager sceneSpawner = FindObjectOfType<SceneSpawnManager>();
-				SwitchScreenScript.Target = sceneSpawner.getSceneName(Constants.Selected_Level);
+				SwitchScreenScript.Target = FindObjectOfType<SceneSpawnManager>().getSceneName(Constants.Selected_Level);
 				Application.LoadLevel("LoadingScene");
 			}
 		} else {
@@ -520,9 +519,9 @@ public class LevelWinFail: MonoBehaviour
 			WinTitle.SetActive(true);
 			MenuButton.SetActive(true);
 			int kpStickManPoints = 0;
-			StickManSpawnManager stickSpwns = FindObjectOfType<StickManSpawnManager>();
-			if (stickSpwns != null) {
-				kpStickManPoints = stickSpwns.LevelPoint;
+			StickManSpawnManager spawnManager = FindObjectOfType<StickManSpawnManager>();
+			if (spawnManager != null) {
+				kpStickManPoints = spawnManager.LevelPoint;
 				ValuableCoins.text = kpStickManPoints.ToString ();
 			} else {
 				ValuableCoins.text = string.Empty;

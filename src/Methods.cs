@@ -29,9 +29,7 @@ public class Methods {
     /// </summary>
     public static int getRandomNumber(int pMin,int pMax)
     {
-        int val = pMax - pMin;
-        int v = UnityEngine.Random.Range(0, val);
-        return (pMin + v);
+        return pMin + UnityEngine.Random.Range(0, pMax - pMin);
     }
 
     /// <summary>
@@ -163,9 +161,7 @@ public class Methods {
         float difX = destVect.x - startVect.x;
         float difY = destVect.y - startVect.y;
         // Radians in -π to π, measured from the +x axis toward destVect.
-        float angle = Mathf.Atan2(difY, difX);
-
-        return angle;
+        return Mathf.Atan2(difY, difX);
     }
 
     public static float Sign(float number)
@@ -287,22 +283,20 @@ public class Methods {
     /// Returns all 2^n - 1 non-empty in-order character subsets, shortest first, e.g. "abc" gives
     /// a, b, c, ab, ac, bc, abc. Needs a non-empty string.
     /// </summary>
-    public static List<string> generateSubset(string val)
+    public static List<string> generateSubset(string text)
     {
-        string str = val;
         System.Collections.Generic.List<string> final = new System.Collections.Generic.List<string>();
-        for (int i = 1; i < str.Length; i++)
+        for (int i = 1; i < text.Length; i++)
         {
-            final.Add(str[i - 1] + "");
+            final.Add(text[i - 1] + "");
             System.Collections.Generic.List<string> temp = new System.Collections.Generic.List<string>();
             for (int j = 0; j < final.Count; j++)
             {
-                string combi = final[j] + str[i];
-                temp.Add(combi);
+                temp.Add(final[j] + text[i]);
             }
             final.AddRange(temp);
         }
-        final.Add(str[str.Length - 1] + "");
+        final.Add(text[text.Length - 1] + "");
         final = Methods.SelectionSort(final);
         return final;
     }
@@ -328,16 +322,15 @@ public class Methods {
 
     public static int calculateSum (int[] arr)
     {
-        int val = 0;
+        int sum = 0;
         for (int i = 0; i < arr.Length; i++)
-            val += arr[i];
-        return val;
+            sum += arr[i];
+        return sum;
     }
     public static LevelData loadAndGetLevelData(int epi,int lvl)
     {
         // e.g. (1, 2) loads "GWLevelFiles/EP1LVL2" from a Resources folder. Returns null if nothing
         // of type LevelData loads.
-        LevelData levelData=Resources.Load("GWLevelFiles/" + "EP" + epi + "LVL" + lvl) as LevelData;
-        return levelData;
+        return Resources.Load("GWLevelFiles/" + "EP" + epi + "LVL" + lvl) as LevelData;
     }
 }
