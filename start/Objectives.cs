@@ -21,7 +21,7 @@ public static partial class Scenes
     {
         ObjectivesA.Prefabs(spawn);
         ObjectivePrefabsB(spawn);
-        Placements1(spawn);
+        CamerasAndHints(spawn);
     }
 
     static class ObjectivesA

@@ -1,10 +1,10 @@
-// Hints (job 16) and cinematics (job 21) of the scene pieces in start/Placements1.cs.
+// Hints (job 16) and cinematics (job 21) of the scene pieces in start/CamerasAndHints.cs.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Placements1Tests : Play
+public class CamerasAndHintsTests : Play
 {
     [Fact]
     public void TheArrowPointsToTheExitBobsOverItOnTheFightTutorialAndTheKeyButtonBlinksByTheDoor()

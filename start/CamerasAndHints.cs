@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    static void Placements1(StickManSpawnManager spawn)
+    static void CamerasAndHints(StickManSpawnManager spawn)
     {
         GameObject cam = spawn.PlayerCamera;
         Transform player = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER).transform;
