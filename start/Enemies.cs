@@ -75,7 +75,7 @@ public static partial class Scenes
         tutorial.SuperMoveButton.AddComponent<Button>().onClick.AddListener(controls.SuperMove);
 
         SuperMoveTutorials(tutorial, items, player, firing);
-        Placements2(spawn);
+        CombatPieces(spawn);
     }
 
     // Triggers the guards see through: on the "Ignore Raycast" layer.

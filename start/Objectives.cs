@@ -14,7 +14,7 @@ public static partial class Scenes
     {
         ObjectivesA.Levels();
         ObjectiveLevelsB();
-        Levels2();
+        CombatLevelPieces();
     }
 
     static partial void AddObjectivePrefabs(StickManSpawnManager spawn)

@@ -3,9 +3,9 @@ using Xunit;
 
 // Jobs 12, 13 and 20 on the pieces the placement sweep added: the prisoner who calls the guard,
 // the monster room and the gas cylinder, the helicopter's gun, the factory's burning barrels.
-public class Placements2Tests : Play
+public class CombatPiecesTests : Play
 {
-    public Placements2Tests()
+    public CombatPiecesTests()
     {
         Constants.reset();
         Constants.is_attacking = Constants.isAttackStart = false;

@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    static void Placements2(StickManSpawnManager spawn)
+    static void CombatPieces(StickManSpawnManager spawn)
     {
         GameObject player = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER);
 
@@ -140,7 +140,7 @@ public static partial class Scenes
     }
 
     // Runs after every level is defined: additions to levels 2, 3, 9 and 19.
-    static void Levels2()
+    static void CombatLevelPieces()
     {
         // Level 2: a ladder comes down the wall by the exit until its foot reaches the ground mark.
         Transform fight = levels[Constants.fightTutorialLevel].TutorialColliderObj.transform;
