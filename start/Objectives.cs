@@ -12,19 +12,19 @@ public static partial class Scenes
 {
     static partial void AddObjectiveLevels()
     {
-        ObjectivesA.Levels();
-        ObjectiveLevelsB();
+        Objectives.Levels();
+        HazardAndEscapeLevels();
         CombatLevelPieces();
     }
 
     static partial void AddObjectivePrefabs(StickManSpawnManager spawn)
     {
-        ObjectivesA.Prefabs(spawn);
-        ObjectivePrefabsB(spawn);
+        Objectives.Prefabs(spawn);
+        HazardAndEscapePrefabs(spawn);
         CamerasAndHints(spawn);
     }
 
-    static class ObjectivesA
+    static class Objectives
     {
         static Vector3 At(float x, float z) { return new Vector3(x, 0f, z); }
 

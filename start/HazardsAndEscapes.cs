@@ -8,17 +8,17 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
-    static void ObjectivePrefabsB(StickManSpawnManager spawn)
+    static void HazardAndEscapePrefabs(StickManSpawnManager spawn)
     {
         GameObject player = GameObject.FindWithTag(Constants.TANK3D_TAG_PLAYER);
         Transform canvas = spawn.HUDscript.transform.parent;
-        HazardPrefabsB(spawn.hurdlesPrefabs);
-        LightPrefabsB(spawn);
-        GuardEffectsB(spawn.enemyPrefabs);
+        HazardPrefabs(spawn.hurdlesPrefabs);
+        LightPrefabs(spawn);
+        GuardEffects(spawn.enemyPrefabs);
 
         // Footsteps by the ground's texture; snow steps instead on the snowy dock.
-        GameObject steps = FootstepsB(player, "Footsteps", "Concrete", "Asphalt", "Grass");
-        GameObject snowSteps = Inactive(FootstepsB(player, "SnowFootsteps", "Snow"));
+        GameObject steps = Footsteps(player, "Footsteps", "Concrete", "Asphalt", "Grass");
+        GameObject snowSteps = Inactive(Footsteps(player, "SnowFootsteps", "Snow"));
         enableStepSoundSys stepLevels = player.AddComponent<enableStepSoundSys>();
         stepLevels.level = new[] { 20 };
         stepLevels.onSteps = new[] { snowSteps };
@@ -37,19 +37,19 @@ public static partial class Scenes
         level7Exit.AddComponent<EnableEscapeCheckPointType>();
         level7.AddComponent<level7EscapePoint>().EscapePoint = level7Exit;
 
-        Level9ObjectsB(spawn, player, canvas);
-        Level12ObjectsB(spawn, player);
-        Level16ObjectsB(spawn, player, canvas);
-        Level20ObjectsB(spawn, player);
+        Level9Objects(spawn, player, canvas);
+        Level12Objects(spawn, player);
+        Level16Objects(spawn, player, canvas);
+        Level20Objects(spawn, player);
     }
 
     // ---- prefabs ----
 
-    static void HazardPrefabsB(GameObject[] h)
+    static void HazardPrefabs(GameObject[] h)
     {
         h[1] = EngineHost.NewPrefab("SpikeTiles");
         for (int i = -1; i <= 1; i++) Trigger("Spikes", h[1].transform, new Vector3(i * 2f, 0f, 0f), new Vector3(2f, 1f, 2f)).AddComponent<spike_tiles>();
-        h[2] = SpikeBallB("SpikeBall", null);
+        h[2] = SpikeBall("SpikeBall", null);
         h[3] = EngineHost.NewPrefab("DragonHead");
         GameObject flame = Trigger("Flame", h[3].transform, new Vector3(0f, 1f, 2f), new Vector3(1.5f, 2f, 4f));
         flame.AddComponent<ParticleSystem>();
@@ -62,8 +62,8 @@ public static partial class Scenes
         h[4].AddComponent<revolving_hurdle_rotation>();
         Trigger("Spikes", h[4].transform, new Vector3(2f, 0f, 0f), new Vector3(2f, 1f, 0.5f)).AddComponent<rotate_revolving_spikes>().damage_cost = 10f;
         h[6] = EngineHost.NewPrefab("SpikeBalls");
-        SpikeBallB("SpikeBallLeft", h[6].transform).transform.localPosition = Vector3.left * 1.5f;
-        SpikeBallB("SpikeBallRight", h[6].transform).transform.localPosition = Vector3.right * 1.5f;
+        SpikeBall("SpikeBallLeft", h[6].transform).transform.localPosition = Vector3.left * 1.5f;
+        SpikeBall("SpikeBallRight", h[6].transform).transform.localPosition = Vector3.right * 1.5f;
         h[7] = EngineHost.NewPrefab("DropTile");
         BoxCollider tileBox = h[7].AddComponent<BoxCollider>();
         tileBox.isTrigger = true;
@@ -74,7 +74,7 @@ public static partial class Scenes
     }
 
     // A ball hanging 3 units below its pivot: the pivot sits at the marker.
-    static GameObject SpikeBallB(string name, Transform parent)
+    static GameObject SpikeBall(string name, Transform parent)
     {
         GameObject ball = parent == null ? EngineHost.NewPrefab(name) : Obj(name, parent);
         BoxCollider box = ball.AddComponent<BoxCollider>();
@@ -86,7 +86,7 @@ public static partial class Scenes
     }
 
     // The lights a level spawns by number (LightsSpawner): a blinking lamp and a string of bulbs.
-    static void LightPrefabsB(StickManSpawnManager spawn)
+    static void LightPrefabs(StickManSpawnManager spawn)
     {
         GameObject lamp = EngineHost.NewPrefab("BlinkingLamp");
         lamp.AddComponent<Light>().intensity = 2f;
@@ -100,7 +100,7 @@ public static partial class Scenes
     }
 
     // What a guard shows when hit, knocked out or soaked.
-    static void GuardEffectsB(GameObject[] guards)
+    static void GuardEffects(GameObject[] guards)
     {
         foreach (GameObject guard in guards)
         {
@@ -117,7 +117,7 @@ public static partial class Scenes
         }
     }
 
-    static GameObject FootstepsB(GameObject player, string name, params string[] grounds)
+    static GameObject Footsteps(GameObject player, string name, params string[] grounds)
     {
         GameObject go = Obj(name, player.transform, player.transform.position + Vector3.up * 0.5f);
         Audio(go);
@@ -143,7 +143,7 @@ public static partial class Scenes
 
     // ---- small builders ----
 
-    static GameObject LevelRootB(int n)
+    static GameObject LevelRoot(int n)
     {
         GameObject root = Obj("Level" + n + "Objects");
         root.AddComponent<EnableLevelEscape>().levelToEscape = n;
@@ -151,7 +151,7 @@ public static partial class Scenes
         return root;
     }
 
-    static GameObject CamB(string name, Transform parent, Vector3 position, Vector3 lookAt)
+    static GameObject CutsceneCamera(string name, Transform parent, Vector3 position, Vector3 lookAt)
     {
         GameObject cam = Inactive(Obj(name, parent, position));
         cam.AddComponent<UnityEngine.Camera>();
@@ -160,7 +160,7 @@ public static partial class Scenes
     }
 
     // A ground patch whose texture the footsteps read.
-    static GameObject FloorB(string texture, Transform parent, Vector3 center, float width, float length)
+    static GameObject GroundPatch(string texture, Transform parent, Vector3 center, float width, float length)
     {
         GameObject floor = Solid(texture + "Floor", parent, new Vector3(center.x, 0.01f, center.z), new Vector3(width, 0.02f, length));
         floor.AddComponent<MeshRenderer>().sharedMaterial = new Material { mainTexture = new Texture { name = texture } };
@@ -168,7 +168,7 @@ public static partial class Scenes
     }
 
     // A path (camera-path asset) that carries moved through points over time once enabled.
-    static CameraPathAnimator PathB(string name, Transform parent, Transform moved, float time, params Vector3[] points)
+    static CameraPathAnimator MovingPath(string name, Transform parent, Transform moved, float time, params Vector3[] points)
     {
         CameraPathAnimator path = Inactive(Obj(name, parent)).AddComponent<CameraPathAnimator>();
         path.animationObject = moved;
@@ -177,7 +177,7 @@ public static partial class Scenes
         return path;
     }
 
-    static GameObject CarB(string name, Transform parent, Vector3 position)
+    static GameObject Car(string name, Transform parent, Vector3 position)
     {
         GameObject car = Obj(name, parent, position);
         LevelCar wheels = car.AddComponent<LevelCar>();
@@ -189,10 +189,10 @@ public static partial class Scenes
 
     // ---- level 9: the burning factory's traps, the tunnel and the van ----
 
-    static void Level9ObjectsB(StickManSpawnManager spawn, GameObject player, Transform canvas)
+    static void Level9Objects(StickManSpawnManager spawn, GameObject player, Transform canvas)
     {
-        Transform root = LevelRootB(9).transform;
-        FloorB("Concrete", root, new Vector3(0f, 0f, 30f), 8f, 64f);
+        Transform root = LevelRoot(9).transform;
+        GroundPatch("Concrete", root, new Vector3(0f, 0f, 30f), 8f, 64f);
         GameObject smoke = Obj("SmokeBurst", root, new Vector3(0f, 2f, 8f));
         smoke.AddComponent<ParticleSystem>();
         smoke.AddComponent<DeleteUnUseAsstes>();
@@ -229,17 +229,17 @@ public static partial class Scenes
         // The van past the tunnel: the player runs to it and it drives off.
         GameObject van = Obj("Van", root, new Vector3(3f, 0f, 58f));
         Obj("VanSign", van.transform, new Vector3(3f, 3f, 58f)).AddComponent<SceneToUIPosition>();
-        GameObject vanCam = CamB("VanCamera", root, new Vector3(12f, 5f, 50f), van.transform.position);
+        GameObject vanCam = CutsceneCamera("VanCamera", root, new Vector3(12f, 5f, 50f), van.transform.position);
         EscapeFrom escape = Obj("VanEscape", root).AddComponent<EscapeFrom>();
         escape.car = van;
-        escape.carPath = PathB("VanPath", root, van.transform, 3f, van.transform.position, new Vector3(3f, 0f, 120f)).gameObject;
+        escape.carPath = MovingPath("VanPath", root, van.transform, 3f, van.transform.position, new Vector3(3f, 0f, 120f)).gameObject;
         escape.Cam = spawn.PlayerCamera;
         escape.EscapeCam = vanCam;
         escape.carSound = Sound(van, "VanEngine", 3f);
         escape.player = player;
         escape.hintTarget = 1;
         PlayerLevelEndEscape run = Obj("RunToVan", root).AddComponent<PlayerLevelEndEscape>();
-        CameraPathAnimator runPath = PathB("RunPath", root, null, 1f, new Vector3(0f, 0f, 56f), van.transform.position);
+        CameraPathAnimator runPath = MovingPath("RunPath", root, null, 1f, new Vector3(0f, 0f, 56f), van.transform.position);
         runPath.animationObject = Obj("RunningStickman", runPath.transform, new Vector3(0f, 0f, 56f)).transform;
         run.path = runPath.gameObject;
         run.cam = vanCam;
@@ -253,14 +253,14 @@ public static partial class Scenes
 
     // ---- level 12: the car comes at shift change, the driver walks off, the player takes it ----
 
-    static void Level12ObjectsB(StickManSpawnManager spawn, GameObject player)
+    static void Level12Objects(StickManSpawnManager spawn, GameObject player)
     {
-        Transform root = LevelRootB(12).transform;
-        FloorB("Grass", root, new Vector3(0f, 0f, 1f), 8f, 6f);
-        FloorB("Asphalt", root, new Vector3(0f, 0f, 17f), 8f, 26f);
+        Transform root = LevelRoot(12).transform;
+        GroundPatch("Grass", root, new Vector3(0f, 0f, 1f), 8f, 6f);
+        GroundPatch("Asphalt", root, new Vector3(0f, 0f, 17f), 8f, 26f);
         Vector3 stop = new Vector3(4f, 0f, 22f);
         CarMovement sequence = Obj("CarSequence", root).AddComponent<CarMovement>();
-        GameObject car = Inactive(CarB("GuardCar", root, new Vector3(-40f, 0f, 22f)));
+        GameObject car = Inactive(Car("GuardCar", root, new Vector3(-40f, 0f, 22f)));
         sequence.carData = car.GetComponent<LevelCar>();
         sequence.carDoor = Obj("CarDoor", car.transform, new Vector3(-39f, 1f, 21f));
         sequence.driver = Obj("Driver", car.transform, new Vector3(-40f, 0f, 22f));
@@ -275,10 +275,10 @@ public static partial class Scenes
         sequence.dummyPlayer.AddComponent<dummyScript>();
         sequence.carSound = Sound(car, "CarEngine", 2f);
         sequence.carSound.loop = true;
-        sequence.CarComing = PathB("CarComingPath", root, car.transform, 3f, car.transform.position, stop);
-        sequence.CarGoing = PathB("CarGoingPath", root, car.transform, 3f, stop, new Vector3(60f, 0f, 22f));
+        sequence.CarComing = MovingPath("CarComingPath", root, car.transform, 3f, car.transform.position, stop);
+        sequence.CarGoing = MovingPath("CarGoingPath", root, car.transform, 3f, stop, new Vector3(60f, 0f, 22f));
         sequence.CameraExterior = spawn.PlayerCamera;
-        sequence.exitCam = CamB("ExitCamera", root, new Vector3(10f, 4f, 12f), stop);
+        sequence.exitCam = CutsceneCamera("ExitCamera", root, new Vector3(10f, 4f, 12f), stop);
         sequence.cameraFade = Obj("ScreenFade", root).AddComponent<CameraFade>();
         sequence.hud = spawn.HUDscript.hudItems;
         sequence.player = player;
@@ -286,9 +286,9 @@ public static partial class Scenes
 
     // ---- level 16: the control tower, the plane, the helicopter ----
 
-    static void Level16ObjectsB(StickManSpawnManager spawn, GameObject player, Transform canvas)
+    static void Level16Objects(StickManSpawnManager spawn, GameObject player, Transform canvas)
     {
-        Transform root = LevelRootB(16).transform;
+        Transform root = LevelRoot(16).transform;
         // The tower's steel door stands open beside the way in: the player bumps it, not through it.
         Solid("TowerDoor", root, new Vector3(9.1f, 1f, 3f), new Vector3(0.2f, 2f, 2f)).tag = "steelDoor";
         Solid("ControlRoomFloor", root, new Vector3(30f, 9.5f, 0f), new Vector3(10f, 1f, 10f));
@@ -321,18 +321,18 @@ public static partial class Scenes
         PlayerHightJackPlan cockpit = Trigger("PlaneDoor", plane.transform, new Vector3(28f, 1f, 31f), new Vector3(2f, 2f, 2f)).AddComponent<PlayerHightJackPlan>();
         cockpit.playerController = tower.playerController;
         cockpit.camSwitch = spawn.PlayerCamera.GetComponentInParent<CameraSwitch>();
-        GameObject cineCam = CamB("TakeOffCamera", root, new Vector3(10f, 8f, 50f), new Vector3(30f, 0f, 60f));
+        GameObject cineCam = CutsceneCamera("TakeOffCamera", root, new Vector3(10f, 8f, 50f), new Vector3(30f, 0f, 60f));
         HighJackPlan takeOff = Obj("PlaneHijack", root).AddComponent<HighJackPlan>();
         takeOff.hintTarget = 4;
         takeOff.player = player;
         takeOff.playerCam = spawn.PlayerCamera;
-        takeOff.planPath = PathB("TakeOffPath", root, plane.transform, 8f, new Vector3(30f, 0f, 60f), new Vector3(30f, 0f, 120f), new Vector3(30f, 40f, 200f)).gameObject;
+        takeOff.planPath = MovingPath("TakeOffPath", root, plane.transform, 8f, new Vector3(30f, 0f, 60f), new Vector3(30f, 0f, 120f), new Vector3(30f, 40f, 200f)).gameObject;
         takeOff.hud = spawn.HUDscript;
         takeOff.cineCam = cineCam;
         takeOff.planSFX = Sound(takeOff.gameObject, "JetEngine", 8f);
         GameObject escapeCar = Obj("EscapeCar", root, new Vector3(20f, 0f, 50f));
         F9Escape f9 = escapeCar.AddComponent<F9Escape>();
-        f9.CarPath = PathB("CarIntoPlanePath", root, escapeCar.transform, 3f, escapeCar.transform.position, new Vector3(29f, 0f, 56f));
+        f9.CarPath = MovingPath("CarIntoPlanePath", root, escapeCar.transform, 3f, escapeCar.transform.position, new Vector3(29f, 0f, 56f));
         f9.f9Path = f9.CarPath.gameObject;
         f9.hintTarget = 4;
         f9.hud = spawn.HUDscript;
@@ -351,18 +351,18 @@ public static partial class Scenes
         Obj("Rotor", heli.transform, new Vector3(-12f, 3.2f, 10f)).AddComponent<RotateCopter>().rotateSpeed = 0.3f;
         HeliEscape fly = heli.AddComponent<HeliEscape>();
         fly.playerCam = spawn.PlayerCamera;
-        fly.HeliCam = CamB("HeliCamera", root, new Vector3(-20f, 6f, 0f), heli.transform.position);
+        fly.HeliCam = CutsceneCamera("HeliCamera", root, new Vector3(-20f, 6f, 0f), heli.transform.position);
         fly.HeliCam.AddComponent<CFX_Demo_RotateCamera>().rotationCenter = heli.transform;
-        fly.heli = PathB("HeliPath", root, heli.transform, 5f, heli.transform.position, new Vector3(-12f, 30f, 60f));
+        fly.heli = MovingPath("HeliPath", root, heli.transform, 5f, heli.transform.position, new Vector3(-12f, 30f, 60f));
         fly.heliSound = Sound(heli, "Rotor", 5f);
     }
 
     // ---- level 20: the snowy dock, the guards' car, the friend to bring out, the jet ----
 
-    static void Level20ObjectsB(StickManSpawnManager spawn, GameObject player)
+    static void Level20Objects(StickManSpawnManager spawn, GameObject player)
     {
-        Transform root = LevelRootB(20).transform;
-        FloorB("Snow", root, new Vector3(0f, 0f, 20f), 30f, 44f);
+        Transform root = LevelRoot(20).transform;
+        GroundPatch("Snow", root, new Vector3(0f, 0f, 20f), 30f, 44f);
         Obj("IslandAmbience", root).AddComponent<AlcatrazSoundManager>();
         SnowFallRandomize snow = Obj("SnowStorm", root, new Vector3(0f, 10f, 20f)).AddComponent<SnowFallRandomize>();
         snow.snow = snow.gameObject.AddComponent<ParticleSystem>();
@@ -378,12 +378,12 @@ public static partial class Scenes
         sleeper.AddComponent<SleepingStickmanSnore>();
 
         // The guards' car, pushed into the bay at the first hint, with its splash.
-        GameObject guardCar = CarB("GuardsCar", root, new Vector3(-4f, 0f, 14f));
+        GameObject guardCar = Car("GuardsCar", root, new Vector3(-4f, 0f, 14f));
         DumpCarInWater dump = Obj("CarDump").AddComponent<DumpCarInWater>();
         dump.targetLevel = 20;
         dump.targetHint = 1;
         dump.car = guardCar;
-        CameraPathAnimator dumpPath = PathB("CarDumpPath", root, guardCar.transform, 3f, guardCar.transform.position, new Vector3(-4f, -3f, 56f));
+        CameraPathAnimator dumpPath = MovingPath("CarDumpPath", root, guardCar.transform, 3f, guardCar.transform.position, new Vector3(-4f, -3f, 56f));
         dump.carDumpPath = dumpPath.gameObject;
         dump.playerController = player.GetComponent<Controller3DExample>();
         dump.playerAnimator = player.GetComponent<Animator>();
@@ -413,8 +413,8 @@ public static partial class Scenes
         f8.jet = jet;
         f8.player = player;
         f8.playerCam = spawn.PlayerCamera;
-        f8.CarCam = CamB("CarCam", holder.transform, new Vector3(0f, 8f, 6f), new Vector3(0f, 2f, 22f));
-        f8.JetPath = PathB("JetPath", root, jet.transform, 6f, jet.transform.position, new Vector3(7.5f, 1f, 22f), new Vector3(-40f, 30f, 22f));
+        f8.CarCam = CutsceneCamera("CarCam", holder.transform, new Vector3(0f, 8f, 6f), new Vector3(0f, 2f, 22f));
+        f8.JetPath = MovingPath("JetPath", root, jet.transform, 6f, jet.transform.position, new Vector3(7.5f, 1f, 22f), new Vector3(-40f, 30f, 22f));
         f8.carSFX = Sound(getaway, "CarEngine", 3f);
         f8.jetSFX = Sound(jet, "JetEngine", 6f);
         f8.hintTarget = 2;
@@ -475,14 +475,14 @@ public static partial class Scenes
 
     // ---- the levels' definitions ----
 
-    static HintDesc HintB(StickManSpawnDef def, Vector3 position, string desc)
+    static HintDesc HintSpot(StickManSpawnDef def, Vector3 position, string desc)
     {
         HintDesc hint = Marker(def, "Hint", position).gameObject.AddComponent<HintDesc>();
         hint.desc = desc;
         return hint;
     }
 
-    static HurdleData HurdleB(StickManSpawnDef def, int id, Vector3 position, float damage)
+    static HurdleData HurdleSpot(StickManSpawnDef def, int id, Vector3 position, float damage)
     {
         HurdleData hurdle = Marker(def, "Hurdle" + id, position).gameObject.AddComponent<HurdleData>();
         hurdle.prefabID = id;
@@ -491,14 +491,14 @@ public static partial class Scenes
         return hurdle;
     }
 
-    static LightsSpawner LightB(StickManSpawnDef def, int number, Vector3 position)
+    static LightsSpawner LightSpot(StickManSpawnDef def, int number, Vector3 position)
     {
         LightsSpawner light = Marker(def, "Light", position).gameObject.AddComponent<LightsSpawner>();
         light.LightNumber = number;
         return light;
     }
 
-    static void ObjectiveLevelsB()
+    static void HazardAndEscapeLevels()
     {
         // What a bullet leaves where it hits (BulletController loads it).
         GameObject impact = EngineHost.NewPrefab("BulletImpact");
@@ -508,51 +508,51 @@ public static partial class Scenes
 
         StickManSpawnDef def = Level(9, "The factory is on fire! Get past the traps, through the tunnel, and out in the van.");
         def.isEscapeLevel = false;
-        HurdleData spikes = HurdleB(def, 1, new Vector3(0f, 0f, 5f), 20f);
+        HurdleData spikes = HurdleSpot(def, 1, new Vector3(0f, 0f, 5f), 20f);
         spikes.Twean_value_up = 0f;
         spikes.Twean_value_down = -1.2f;
         spikes.spike_up_time = spikes.spike_down_time = 2f;
-        HurdleB(def, 0, new Vector3(-2f, 0f, 10f), 15f);
-        HurdleData ball = HurdleB(def, 2, new Vector3(0f, 4f, 15f), 20f);
+        HurdleSpot(def, 0, new Vector3(-2f, 0f, 10f), 15f);
+        HurdleData ball = HurdleSpot(def, 2, new Vector3(0f, 4f, 15f), 20f);
         ball.spikes_ball_angle = 40f;
         ball.spikes_ball_speed = 1.5f;
-        HurdleData dragon = HurdleB(def, 3, new Vector3(-3f, 0f, 20f), 1f);
+        HurdleData dragon = HurdleSpot(def, 3, new Vector3(-3f, 0f, 20f), 1f);
         dragon.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
         dragon.flame_in_time = dragon.flame_out_time = 2f;
         dragon.flame_range = 4f;
-        HurdleB(def, 4, new Vector3(0f, 2f, 25f), 0f);
-        HurdleData tile = HurdleB(def, 5, new Vector3(2f, 0f, 30f), 0f);
+        HurdleSpot(def, 4, new Vector3(0f, 2f, 25f), 0f);
+        HurdleData tile = HurdleSpot(def, 5, new Vector3(2f, 0f, 30f), 0f);
         tile.Tile_movement = 2f;
         tile.floating_speed = 1f;
-        HurdleData balls = HurdleB(def, 6, new Vector3(0f, 4f, 35f), 15f);
+        HurdleData balls = HurdleSpot(def, 6, new Vector3(0f, 4f, 35f), 15f);
         balls.spikes_ball_angle = 30f;
         balls.spikes_ball_speed = 2f;
         balls.is_around_x_axis = true;
-        HurdleData drop = HurdleB(def, 7, new Vector3(0f, 0.3f, 40f), 0f);
+        HurdleData drop = HurdleSpot(def, 7, new Vector3(0f, 0.3f, 40f), 0f);
         drop.tile_drop_time = 1f;
         drop.tile_destroy_time = 3f;
-        def.PopUpDes = new[] { HintB(def, new Vector3(0f, 0f, 55f), "The van! Run for it.") };
+        def.PopUpDes = new[] { HintSpot(def, new Vector3(0f, 0f, 55f), "The van! Run for it.") };
 
         def = Level(12, "The guards' car comes at shift change. Let the driver walk off, then take the car.");
         def.isEscapeLevel = false;
         def.PopUpDes = new[]
         {
-            HintB(def, new Vector3(0f, 0f, 6f), "The shift changes soon: a car will come down this road."),
-            HintB(def, new Vector3(0f, 0f, 12f), "Here it comes. Keep back until the driver walks off."),
-            HintB(def, new Vector3(4f, 0f, 19f), "The car is yours: drive off!")
+            HintSpot(def, new Vector3(0f, 0f, 6f), "The shift changes soon: a car will come down this road."),
+            HintSpot(def, new Vector3(0f, 0f, 12f), "Here it comes. Keep back until the driver walks off."),
+            HintSpot(def, new Vector3(4f, 0f, 19f), "The car is yours: drive off!")
         };
-        def.Lights = new[] { LightB(def, 1, new Vector3(-6f, 0f, 18f)) };
+        def.Lights = new[] { LightSpot(def, 1, new Vector3(-6f, 0f, 18f)) };
 
         def = Level(16, "A plane is taking off. Get into the control tower, stop it, and fly out.");
         def.isEscapeLevel = false;
         def.PopUpDes = new[]
         {
-            HintB(def, new Vector3(8f, 0f, 8f), "The control tower: slip inside."),
-            HintB(def, new Vector3(30f, 10f, 3f), "The radio: order the plane to stop."),
-            HintB(def, new Vector3(30f, 10f, -3f), "Done. Back down before the guards come."),
-            HintB(def, new Vector3(28f, 0f, 62f), "Board the plane and take it!")
+            HintSpot(def, new Vector3(8f, 0f, 8f), "The control tower: slip inside."),
+            HintSpot(def, new Vector3(30f, 10f, 3f), "The radio: order the plane to stop."),
+            HintSpot(def, new Vector3(30f, 10f, -3f), "Done. Back down before the guards come."),
+            HintSpot(def, new Vector3(28f, 0f, 62f), "Board the plane and take it!")
         };
-        def.Lights = new[] { LightB(def, 0, new Vector3(26f, 0f, 40f)), LightB(def, 0, new Vector3(34f, 0f, 40f)) };
+        def.Lights = new[] { LightSpot(def, 0, new Vector3(26f, 0f, 40f)), LightSpot(def, 0, new Vector3(34f, 0f, 40f)) };
         // A guard with his back to the player: knocked out, his uniform is the player's; the tower
         // is the lookout floor.
         LevelPositionData guard = Marker(def, "Guard", new Vector3(0f, 0f, 1.5f)).gameObject.AddComponent<LevelPositionData>();
@@ -568,11 +568,11 @@ public static partial class Scenes
         def.EscapeCheckPint.position = new Vector3(0f, 0f, 40f);
         def.PopUpDes = new[]
         {
-            HintB(def, new Vector3(-4f, 0f, 11f), "The guards' car: push it into the bay."),
-            HintB(def, new Vector3(-10f, 0f, 17f), "A getaway car! The jet will hook it.")
+            HintSpot(def, new Vector3(-4f, 0f, 11f), "The guards' car: push it into the bay."),
+            HintSpot(def, new Vector3(-10f, 0f, 17f), "A getaway car! The jet will hook it.")
         };
-        HurdleB(def, 0, new Vector3(6f, 0f, 20f), 15f);
-        HurdleData gate = HurdleB(def, 3, new Vector3(10f, 0f, 30f), 1f);
+        HurdleSpot(def, 0, new Vector3(6f, 0f, 20f), 15f);
+        HurdleData gate = HurdleSpot(def, 3, new Vector3(10f, 0f, 30f), 1f);
         gate.transform.rotation = Quaternion.Euler(0f, -90f, 0f);
         gate.flame_in_time = 1.5f;
         gate.flame_out_time = 3f;
