@@ -1,4 +1,4 @@
-// Camera and hint pieces of the gameplay scene (jobs 16 and 21): the player camera's other follow
+// Camera and hint pieces of the gameplay scene: the player camera's other follow
 // options (CameraSelection; escape mode picks none of them), the arrow over the player's head that
 // points to the escape point, the arrow bobbing over the exit on the fight tutorial, level 6's
 // door-key button that blinks as the player nears the locked door, and level 8's cart stop, where

@@ -1,5 +1,5 @@
-// Placement sweep (jobs 12-15, 18, 20): the enemy, combat and weapon scripts no scene placed yet.
-// Level 2's ladder, level 3's prisoner who calls the guard, its gun tutorial area, its bribe button
+// Combat pieces of the gameplay scene, for the enemy, combat and weapon scripts:
+// level 2's ladder, level 3's prisoner who calls the guard, its gun tutorial area, its bribe button
 // and the guard's gift, level 9's burning barrels, level 19's monster room, gas cylinder and cover
 // wall (the gunman's bullets vanish at walls), and level 20's police helicopter that follows the
 // player and fires at him.

@@ -1,4 +1,4 @@
-// The gameplay scene's enemies, NPCs, hazards and bonuses (issue 7): the prefabs StickManSpawnManager
+// The gameplay scene's enemies, NPCs, hazards and bonuses: the prefabs StickManSpawnManager
 // spawns (guards, gunman, vampire and its bats, skeleton, civilian, deer, laser fence, CCTV camera,
 // search light, pistol), the scene pieces the combat, bonus and tutorial scripts look up, and the
 // levels whose point is enemies or tutorials (2, 3, 4, 5, 7, 8, 19).

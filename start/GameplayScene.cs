@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public static partial class Scenes
 {
-    // Later helpers add their enemy, civilian and objective prefabs (and floors) here.
+    // start/Enemies.cs and start/Objectives.cs add the enemy, civilian and objective prefabs (and floors).
     static partial void AddEnemyPrefabs(StickManSpawnManager spawn);
     static partial void AddObjectivePrefabs(StickManSpawnManager spawn);
 
@@ -217,7 +217,7 @@ public static partial class Scenes
         hud.levelEndScreen = LevelEndScreen(canvas, hud.hudItems, gameItems);
     }
 
-    // A plain guard: it stands where its marker is until the level's enemy helper gives it more.
+    // A plain guard: it stands where its marker is; Enemy (start/Enemies.cs) makes the fighters of it.
     static GameObject GuardPrefab()
     {
         GameObject guard = EngineHost.NewPrefab("Guard");

@@ -1,4 +1,4 @@
-// Issue 8, jobs 19, 20, 22 and 23: the hazards StickManSpawnManager places by id, the lights it
+// Hazards and escapes: the hazards StickManSpawnManager places by id, the lights it
 // spawns, the player's footsteps and door sounds, the guards' blood and stars, and the scene objects
 // of levels 9 (traps and the van), 12 (the car coming), 16 (the plane) and 20 (the dock), each under
 // a root that keeps it on its own level (EnableLevelEscape) unless the script checks the level itself.

@@ -1,7 +1,7 @@
 // The levels of the gameplay scene: a StickManSpawnDef prefab per level number, registered where
 // StickManSpawnManager loads it (Resources "LevelDetails_EscapePlan/Lvl<n>") and listed in
-// SceneSpawnManager.Levels. Every level 1..20 starts as a plain escape level; the enemy and
-// objective helpers replace theirs from their own files (AddEnemyLevels, AddObjectiveLevels).
+// SceneSpawnManager.Levels. Every level 1..20 starts as a plain escape level; start/Enemies.cs and
+// start/Objectives.cs replace theirs (AddEnemyLevels, AddObjectiveLevels).
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// The objective levels of jobs 17 (doors, keys, passwords, vaults) and 18 (heists and carried
+// The objective levels (doors, keys, passwords, vaults; heists and carried
 // objectives): 6 key card and cells, 10 airport, 11 bank, 13 donkey, 14 flower, 15 garbage
 // basket, 17 campfire, 18 torch. Each level's set piece is a floor of the gameplay scene that only
 // that level turns on (StickManSpawnDef.Floors); the player gets the scripts these levels drive,

@@ -1,4 +1,4 @@
-// Hints (job 16) and cinematics (job 21) of the scene pieces in start/CamerasAndHints.cs.
+// Hints and cinematics of the scene pieces in start/CamerasAndHints.cs.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

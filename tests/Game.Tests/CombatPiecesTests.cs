@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12, 13 and 20 on the pieces the placement sweep added: the prisoner who calls the guard,
+// Enemies, combat and hazards on the pieces of start/CombatPieces.cs: the prisoner who calls the guard,
 // the monster room and the gas cylinder, the helicopter's gun, the factory's burning barrels.
 public class CombatPiecesTests : Play
 {

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 12 (enemy AI), 13 (combat, weapons and health), 14 (kill bonus and pickups) and 15
-// (tutorials), played on the levels the start builds for them.
+// Enemy AI, combat, weapons and health, kill bonus and pickups, and tutorials, played on the
+// levels the start builds for them.
 public class EnemyTests : Play
 {
     static void Walk(float seconds) { EngineHost.PressKey(KeyCode.UpArrow, seconds); }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 5: energy, through the start's "Menu" scene.
+// Energy, through the start's "Menu" scene.
 public class EnergyTests : Play
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 19 (vehicles and escape endings), 20 (hazards and traps), 22 (audio) and 23 (effects),
+// Vehicles and escape endings, hazards and traps, audio and effects,
 // through the start's levels 9, 12, 16 and 20.
 public class EscapeHazardTests : Play
 {

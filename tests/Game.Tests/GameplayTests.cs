@@ -1,5 +1,5 @@
-// The gameplay scene: a level set up from its definition (job 10), won or failed with its rewards
-// saved (job 7), and the leaderboard on the result screen (job 9).
+// The gameplay scene: a level set up from its definition, won or failed with its rewards
+// saved, and the leaderboard on the result screen.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The level flow through the start's scenes (jobs 1, 2, 3, 7, 8, 15 and 21): the intro cinematic,
+// The level flow through the start's scenes: the intro cinematic,
 // level 1's movement tutorial, rewards on every way into a level, Next at the paid episodes, and
 // the way back to the level list.
 public class LevelFlowTests : Play

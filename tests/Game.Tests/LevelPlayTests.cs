@@ -1,4 +1,4 @@
-// Playing a level: the player's controls (job 11), hints (job 16), cameras and cinematics (job 21).
+// Playing a level: the player's controls, hints, cameras and cinematics.
 using UnityEngine;
 using Xunit;
 

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 (Menu -> LoadingScene -> level), 2 (menu screens, Back, panels, settings), 3 (episodes),
-// 4 (level list) and 8 (XP rank and level-up), through the start's "Menu" scene.
+// Menu -> LoadingScene -> level, the menu screens, Back, panels and settings, the episodes, the
+// level list, and the XP rank and level-up, through the start's "Menu" scene.
 public class MenuTests : Play
 {
     string loaded;

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Job 6: coins and cash, through the start's "Menu" scene.
+// Coins and cash, through the start's "Menu" scene.
 public class MoneyTests : Play
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 17 (doors, keys, passwords, vaults) and 18 (heist and carry objectives), on the levels of
+// Doors, keys, passwords and vaults, and heist and carry objectives, on the levels of
 // start/Objectives.cs.
 public class ObjectiveTests : Play
 {

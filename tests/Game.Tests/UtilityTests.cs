@@ -5,7 +5,7 @@ using OBDEZA;
 using UnityEngine;
 using Xunit;
 
-// Job 24: the utility libraries Methods, ExtMethods and OBDEZA.
+// The utility libraries Methods, ExtMethods and OBDEZA.
 public class UtilityTests : Play
 {
     public class Saved
