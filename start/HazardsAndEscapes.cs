@@ -255,7 +255,7 @@ public static partial class Scenes
 
     static void Level12Objects(StickManSpawnManager spawn, GameObject player)
     {
-        Transform root = LevelRoot(12).transform;
+        Transform root = LevelRoot(Constants.CarComingLevel).transform;
         GroundPatch("Grass", root, new Vector3(0f, 0f, 1f), 8f, 6f);
         GroundPatch("Asphalt", root, new Vector3(0f, 0f, 17f), 8f, 26f);
         Vector3 stop = new Vector3(4f, 0f, 22f);
@@ -533,7 +533,7 @@ public static partial class Scenes
         drop.tile_destroy_time = 3f;
         def.PopUpDes = new[] { HintSpot(def, new Vector3(0f, 0f, 55f), "The van! Run for it.") };
 
-        def = Level(12, "The guards' car comes at shift change. Let the driver walk off, then take the car.");
+        def = Level(Constants.CarComingLevel, "The guards' car comes at shift change. Let the driver walk off, then take the car.");
         def.isEscapeLevel = false;
         def.PopUpDes = new[]
         {

@@ -118,7 +118,7 @@ public static partial class Scenes
             Guard(def, 8f, 22f);
             def.EscapeCheckPint.position = At(0f, 26f);
 
-            def = Level(11, "Rob the bank: blow the vault open, take the diamond and get out before the time runs out.");
+            def = Level(Constants.bankLevel, "Rob the bank: blow the vault open, take the diamond and get out before the time runs out.");
             def.levelDuration = 120f;
             def.DiamondPosition = Marker(def, "Diamond", At(0f, 13f));
             def.civilians = new[] { Obj("Teller", def.transform, At(6f, 6f)).AddComponent<CivilianData>() };
@@ -128,19 +128,19 @@ public static partial class Scenes
             def.HammerPos = Marker(def, "HammerPos", At(-2f, 3f));
             def.WrenchPos = Marker(def, "WrenchPos", At(2f, 3f));
 
-            def = Level(13, "Paint the donkey to fool its buyer, then take the clothes box and change in the barn.");
+            def = Level(Constants.donkeyLevel, "Paint the donkey to fool its buyer, then take the clothes box and change in the barn.");
             def.isEscapeLevel = false;
             Guard(def, 8f, 20f);
-            def = Level(14, "Get a gift at the store, pick a flower and give it to your girlfriend.");
+            def = Level(Constants.flowerLevel, "Get a gift at the store, pick a flower and give it to your girlfriend.");
             Guard(def, 8f, 20f);
             def.EscapeCheckPint.position = At(-4f, 30f);
-            def = Level(15, "Put the garbage basket on the principal's head and slip out while she can't see.");
+            def = Level(Constants.gerbageThrowLevel, "Put the garbage basket on the principal's head and slip out while she can't see.");
             Guard(def, 6f, 18f);
             def.EscapeCheckPint.position = At(0f, 20f);
             def = Level(17, "Light the campfire to draw the guards, fold the tent and slip away.");
             Guard(def, 6f, 14f);
             def.EscapeCheckPint.position = At(0f, 20f);
-            def = Level(18, "Light the ground fire to get a torch and find the girl in the cave.");
+            def = Level(Constants.TorchLevel, "Light the ground fire to get a torch and find the girl in the cave.");
             def.EscapeCheckPint.position = At(0f, 20f);
         }
 
@@ -365,7 +365,7 @@ public static partial class Scenes
             take.guidingArrow = player.GetComponent<StickManEscape>().ArrowObject;
 
             // The escalator to the upper floor, whose lights come on as the player gets there.
-            Tagged(Trigger("Foot", player.transform, new Vector3(0f, 0.1f, 0f), new Vector3(0.4f, 0.2f, 0.4f)), "PlayerFoot").layer = 2;
+            Tagged(Trigger("Foot", player.transform, new Vector3(0f, 0.1f, 0f), new Vector3(0.4f, 0.2f, 0.4f)), "PlayerFoot").layer = IgnoreRaycast;
             Escalator escalator = Obj("Escalator", f, At(-8f, 7f)).AddComponent<Escalator>();
             escalator.anim = escalator.gameObject.AddComponent<Animator>();
             escalator.IsMovingUp = true;
@@ -393,7 +393,7 @@ public static partial class Scenes
         // alarm and the clock; the diamond, the cash and the locker are there for the taking.
         static void Bank(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
-            Transform f = Floor(spawn, 11, "Bank");
+            Transform f = Floor(spawn, Constants.bankLevel, "Bank");
             Animator anim = player.GetComponent<Animator>();
             PlayerPlaceBomb bomb = player.AddComponent<PlayerPlaceBomb>();
             bomb.bomb = Obj("Bomb", hand, hand.position);
@@ -480,7 +480,7 @@ public static partial class Scenes
         // box and the barn's changing room end the level.
         static void Farm(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
-            Transform f = Floor(spawn, 13, "Farm");
+            Transform f = Floor(spawn, Constants.donkeyLevel, "Farm");
             // The paint bucket stands in the way to the barn; the clothes box and the changing room
             // take up the barn's width.
             Walls(f, 22f, 12f, -1f, 1f);
@@ -519,7 +519,7 @@ public static partial class Scenes
         // for a gift, the flower and the girlfriend.
         static void Hostel(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
-            Transform f = Floor(spawn, 14, "Hostel");
+            Transform f = Floor(spawn, Constants.flowerLevel, "Hostel");
             Animator anim = player.GetComponent<Animator>();
             GiftMachine machine = Zone("GiftMachine", f, 4f, 4f, 2f).AddComponent<GiftMachine>();
             machine.dest = Obj("LeverPlace", f, At(4f, 6f));
@@ -577,7 +577,7 @@ public static partial class Scenes
         // Level 15: the basket, the principal it blinds, a student's phone and a sink to break.
         static void School(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
-            Transform f = Floor(spawn, 15, "School");
+            Transform f = Floor(spawn, Constants.gerbageThrowLevel, "School");
             // The principal stands in the doorway until the basket blinds her and she walks off.
             Walls(f, 22f, 10f, -1f, 1f);
             Tagged(Zone("Basket", f, -4f, 4f, 1f), "basket");
@@ -639,7 +639,7 @@ public static partial class Scenes
         // Level 18: the ground fire that gives the torch, and the girl in the cave.
         static void Cave(StickManSpawnManager spawn, GameObject player, Transform hand)
         {
-            Transform f = Floor(spawn, 18, "Cave");
+            Transform f = Floor(spawn, Constants.TorchLevel, "Cave");
             // The way in is a tunnel through the ground fire; the girl is found across the cave.
             Walls(f, 22f, 9f, -1.1f, 1.1f);
             Across(f, 3f, -1.1f, 1.1f);

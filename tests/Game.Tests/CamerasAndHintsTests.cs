@@ -35,7 +35,7 @@ public class CamerasAndHintsTests : Play
     [Fact]
     public void OnLevel8TheCartStopWalksThePlayerToTheSeatAtTheExit()
     {
-        StartLevel(8);
+        StartLevel(Constants.pipeTutorialLevel);
         EngineHost.PressKey(KeyCode.RightArrow, 1.5f);
         EngineHost.PressKey(KeyCode.UpArrow, 3.9f);
         EngineHost.PressKey(KeyCode.LeftArrow, 1f);

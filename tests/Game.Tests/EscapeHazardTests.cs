@@ -26,7 +26,7 @@ public class EscapeHazardTests : Play
     [Fact]
     public void TheCarComesTheDriverWalksOffAndTheStolenCarWinsTheLevel()
     {
-        Enter(12);
+        Enter(Constants.CarComingLevel);
         EngineHost.PressKey(KeyCode.UpArrow, 1.6f);
         Assert.Equal(1, PlayerLevelEndEscape.HINT_COUNT);
         Assert.Null(Find("GuardCar"));

@@ -139,7 +139,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void Level11TheToolsBreakTheLockerAndDoorsTheBombOpensTheVaultAndTheDiamondIsTakenOut()
     {
-        PlayLevel(11);
+        PlayLevel(Constants.bankLevel);
         Walk(KeyCode.LeftArrow, 0.5f);
         Walk(KeyCode.UpArrow, 0.75f);
         Assert.Null(Find("HammerOnFloor"));
@@ -208,7 +208,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void Level13PaintingTheDonkeyFoolsTheBuyerAndChangingClothesEndsTheLevel()
     {
-        PlayLevel(13);
+        PlayLevel(Constants.donkeyLevel);
         Controller3DExample controls = Player.GetComponent<Controller3DExample>();
         Animator buyer = Find("DonkeyBuyer").GetComponent<Animator>();
         Walk(KeyCode.UpArrow, 2.8f);
@@ -237,7 +237,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void Level14TheGoodsAreSwappedForAGiftAndTheFlowerWinsTheGirl()
     {
-        PlayLevel(14);
+        PlayLevel(Constants.flowerLevel);
         // The gift machine's lever starts the belt; goods off it go in hand.
         Walk(KeyCode.RightArrow, 1f);
         Walk(KeyCode.UpArrow, 1f);
@@ -267,7 +267,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void Level15TheBasketBlindsThePrincipalInTheDoorway()
     {
-        PlayLevel(15);
+        PlayLevel(Constants.gerbageThrowLevel);
         // Without the basket she stands in the way.
         Walk(KeyCode.UpArrow, 3f);
         Assert.InRange(Player.transform.position.z, 8.9f, 9.1f);
@@ -311,7 +311,7 @@ public class ObjectiveTests : Play
     [Fact]
     public void Level18TheGroundFireGivesTheTorchAndTheGirlInTheCaveIsCarriedOut()
     {
-        PlayLevel(18);
+        PlayLevel(Constants.TorchLevel);
         EngineHost.RunSeconds(1f);
         Walk(KeyCode.UpArrow, 2f);
         Assert.False(Player.GetComponent<Controller3DExample>().enabled);
