@@ -45,32 +45,32 @@ public static partial class Scenes
 
     // ---- prefabs ----
 
-    static void HazardPrefabs(GameObject[] h)
+    static void HazardPrefabs(GameObject[] hurdles)
     {
-        h[1] = EngineHost.NewPrefab("SpikeTiles");
-        for (int i = -1; i <= 1; i++) Trigger("Spikes", h[1].transform, new Vector3(i * 2f, 0f, 0f), new Vector3(2f, 1f, 2f)).AddComponent<spike_tiles>();
-        h[2] = SpikeBall("SpikeBall", null);
-        h[3] = EngineHost.NewPrefab("DragonHead");
-        GameObject flame = Trigger("Flame", h[3].transform, new Vector3(0f, 1f, 2f), new Vector3(1.5f, 2f, 4f));
+        hurdles[1] = EngineHost.NewPrefab("SpikeTiles");
+        for (int i = -1; i <= 1; i++) Trigger("Spikes", hurdles[1].transform, new Vector3(i * 2f, 0f, 0f), new Vector3(2f, 1f, 2f)).AddComponent<spike_tiles>();
+        hurdles[2] = SpikeBall("SpikeBall", null);
+        hurdles[3] = EngineHost.NewPrefab("DragonHead");
+        GameObject flame = Trigger("Flame", hurdles[3].transform, new Vector3(0f, 1f, 2f), new Vector3(1.5f, 2f, 4f));
         flame.AddComponent<ParticleSystem>();
         flame.AddComponent<dragon_head>();
         FireEffectParticleScript sparks = flame.AddComponent<FireEffectParticleScript>();
         sparks.recycleTime = 1f;
         sparks.currentMaterial = new Material();
         sparks.fireTextures = new[] { new Texture { name = "Flame" } };
-        h[4] = EngineHost.NewPrefab("RevolvingSpikes");
-        h[4].AddComponent<revolving_hurdle_rotation>();
-        Trigger("Spikes", h[4].transform, new Vector3(2f, 0f, 0f), new Vector3(2f, 1f, 0.5f)).AddComponent<rotate_revolving_spikes>().damage_cost = 10f;
-        h[6] = EngineHost.NewPrefab("SpikeBalls");
-        SpikeBall("SpikeBallLeft", h[6].transform).transform.localPosition = Vector3.left * 1.5f;
-        SpikeBall("SpikeBallRight", h[6].transform).transform.localPosition = Vector3.right * 1.5f;
-        h[7] = EngineHost.NewPrefab("DropTile");
-        BoxCollider tileBox = h[7].AddComponent<BoxCollider>();
+        hurdles[4] = EngineHost.NewPrefab("RevolvingSpikes");
+        hurdles[4].AddComponent<revolving_hurdle_rotation>();
+        Trigger("Spikes", hurdles[4].transform, new Vector3(2f, 0f, 0f), new Vector3(2f, 1f, 0.5f)).AddComponent<rotate_revolving_spikes>().damage_cost = 10f;
+        hurdles[6] = EngineHost.NewPrefab("SpikeBalls");
+        SpikeBall("SpikeBallLeft", hurdles[6].transform).transform.localPosition = Vector3.left * 1.5f;
+        SpikeBall("SpikeBallRight", hurdles[6].transform).transform.localPosition = Vector3.right * 1.5f;
+        hurdles[7] = EngineHost.NewPrefab("DropTile");
+        BoxCollider tileBox = hurdles[7].AddComponent<BoxCollider>();
         tileBox.isTrigger = true;
         tileBox.size = new Vector3(2f, 0.6f, 2f);
-        h[7].AddComponent<drop_tiles>();
-        h[7].AddComponent<TileMovement>();
-        Solid("drop_tile", h[7].transform, new Vector3(0f, -0.1f, 0f), new Vector3(2f, 0.2f, 2f)).AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation;
+        hurdles[7].AddComponent<drop_tiles>();
+        hurdles[7].AddComponent<TileMovement>();
+        Solid("drop_tile", hurdles[7].transform, new Vector3(0f, -0.1f, 0f), new Vector3(2f, 0.2f, 2f)).AddComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation;
     }
 
     // A ball hanging 3 units below its pivot: the pivot sits at the marker.
