@@ -1,4 +1,4 @@
-// The gameplay scene's enemies, NPCs, hazards and bonuses (issue 7): the prefabs StickManSpawnManager
+// The gameplay scene's enemies, NPCs, hazards and bonuses: the prefabs StickManSpawnManager
 // spawns (guards, gunman, vampire and its bats, skeleton, civilian, deer, laser fence, CCTV camera,
 // search light, pistol), the scene pieces the combat, bonus and tutorial scripts look up, and the
 // levels whose point is enemies or tutorials (2, 3, 4, 5, 7, 8, 19).
@@ -75,7 +75,7 @@ public static partial class Scenes
         tutorial.SuperMoveButton.AddComponent<Button>().onClick.AddListener(controls.SuperMove);
 
         SuperMoveTutorials(tutorial, items, player, firing);
-        Placements2(spawn);
+        CombatPieces(spawn);
     }
 
     // Triggers the guards see through: on the "Ignore Raycast" layer.

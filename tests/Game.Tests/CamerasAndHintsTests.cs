@@ -1,10 +1,10 @@
-// Hints (job 16) and cinematics (job 21) of the scene pieces in start/Placements1.cs.
+// Hints and cinematics of the scene pieces in start/CamerasAndHints.cs.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Placements1Tests : Play
+public class CamerasAndHintsTests : Play
 {
     [Fact]
     public void TheArrowPointsToTheExitBobsOverItOnTheFightTutorialAndTheKeyButtonBlinksByTheDoor()
@@ -35,7 +35,7 @@ public class Placements1Tests : Play
     [Fact]
     public void OnLevel8TheCartStopWalksThePlayerToTheSeatAtTheExit()
     {
-        StartLevel(8);
+        StartLevel(Constants.pipeTutorialLevel);
         EngineHost.PressKey(KeyCode.RightArrow, 1.5f);
         EngineHost.PressKey(KeyCode.UpArrow, 3.9f);
         EngineHost.PressKey(KeyCode.LeftArrow, 1f);

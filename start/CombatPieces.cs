@@ -1,5 +1,5 @@
-// Placement sweep (jobs 12-15, 18, 20): the enemy, combat and weapon scripts no scene placed yet.
-// Level 2's ladder, level 3's prisoner who calls the guard, its gun tutorial area, its bribe button
+// Combat pieces of the gameplay scene, for the enemy, combat and weapon scripts:
+// level 2's ladder, level 3's prisoner who calls the guard, its gun tutorial area, its bribe button
 // and the guard's gift, level 9's burning barrels, level 19's monster room, gas cylinder and cover
 // wall (the gunman's bullets vanish at walls), and level 20's police helicopter that follows the
 // player and fires at him.
@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    static void Placements2(StickManSpawnManager spawn)
+    static void CombatPieces(StickManSpawnManager spawn)
     {
         GameObject player = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER);
 
@@ -140,7 +140,7 @@ public static partial class Scenes
     }
 
     // Runs after every level is defined: additions to levels 2, 3, 9 and 19.
-    static void Levels2()
+    static void CombatLevelPieces()
     {
         // Level 2: a ladder comes down the wall by the exit until its foot reaches the ground mark.
         Transform fight = levels[Constants.fightTutorialLevel].TutorialColliderObj.transform;
