@@ -20,8 +20,8 @@ public class BasketThrow : MonoBehaviour {
 
 	public GameObject hint;
 	private PrincipleBasketOnHead principleBasket;
-	private bool lerpCoBool = true;
-	private bool lockBool = true;
+	private bool keepTurning = true;
+	private bool canTurn = true;
 	public int hintCount;
 
 	/// <summary>
@@ -84,23 +84,23 @@ public class BasketThrow : MonoBehaviour {
 	/// </summary>
 	public IEnumerator RotatePlayerCam(float targetAngle)
 	{
-		if (lockBool) {
-			GameObject objCam = GameObject.FindGameObjectWithTag ("CameraPivot");
-			while (lerpCoBool) {
-				Vector3 rot = objCam.transform.eulerAngles;
+		if (canTurn) {
+			GameObject cameraPivot = GameObject.FindGameObjectWithTag ("CameraPivot");
+			while (keepTurning) {
+				Vector3 rot = cameraPivot.transform.eulerAngles;
 				rot = new Vector3 (rot.x, Mathf.LerpAngle (rot.y, targetAngle, Time.deltaTime), rot.z);
-				objCam.transform.eulerAngles = rot;
+				cameraPivot.transform.eulerAngles = rot;
 				// eulerAngles.y is reported in 0 to 360, so targetAngle must lie in that range to
 				// ever land in the one-degree window. For 180 the window is 179 to 181.
-				if (objCam.transform.eulerAngles.y >= targetAngle - 1) {
-					if (objCam.transform.eulerAngles.y <= targetAngle + 1) {
-						lerpCoBool = false;
+				if (cameraPivot.transform.eulerAngles.y >= targetAngle - 1) {
+					if (cameraPivot.transform.eulerAngles.y <= targetAngle + 1) {
+						keepTurning = false;
 					}
 				}
 				yield return new WaitForEndOfFrame ();
 			}
 			// Resets the flag so a later call can rotate again.
-			lerpCoBool = true;
+			keepTurning = true;
 		}
 	}
 
@@ -122,10 +122,10 @@ public class BasketThrow : MonoBehaviour {
 		principleAgent.SetDestination (principleTarget.transform.position);
 		principleBasket.anim.SetTrigger ("blindWalk");
 		StartCoroutine (principleBasket.PlayHelpWithDelay ());
-		GameObject[] enemy = GameObject.FindGameObjectsWithTag (Constants.TANK3D_TAG_ENEMY);
-		foreach(GameObject enem in enemy){
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag (Constants.TANK3D_TAG_ENEMY);
+		foreach(GameObject enemy in enemies){
 			// Every tagged enemy must carry an AIController.
-			enem.GetComponent<AIController> ().runThreshold = 20;
+			enemy.GetComponent<AIController> ().runThreshold = 20;
 		}
 		// Brings back the firing joystick and gun switch that were hidden at pick-up.
 		ChangeGuidingArrow (-256, true);

@@ -7,8 +7,8 @@ using System.Collections;
 /// </summary>
 public class PlayerEscalatorInteractPoint : MonoBehaviour {
 
-	bool lerpCoBool = true;
-	bool lockBool = true;
+	bool keepTurning = true;
+	bool canTurn = true;
 
 	public float PlayerCameraAngle = 90f;
 	public Escalator escalator;
@@ -32,7 +32,7 @@ public class PlayerEscalatorInteractPoint : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Eases the camera yaw toward angle each frame; finishes once within 1 degree. lockBool is
+	/// Eases the camera yaw toward angle each frame; finishes once within 1 degree. canTurn is
 	/// always true here.
 	/// </summary>
 	public IEnumerator RotateCamera(float angle , GameObject CAM)
@@ -40,8 +40,8 @@ public class PlayerEscalatorInteractPoint : MonoBehaviour {
 
 		yield return new WaitForEndOfFrame ();
 		
-		if (lockBool) {
-			while (lerpCoBool) {
+		if (canTurn) {
+			while (keepTurning) {
 				
 				Vector3 rot = CAM.transform.eulerAngles;
 				// Lerping by deltaTime takes a fraction of the remaining angle per frame, so it
@@ -54,14 +54,14 @@ public class PlayerEscalatorInteractPoint : MonoBehaviour {
 				{
 					if (CAM.transform.eulerAngles.y <= angle + 1f)
 					{
-						lerpCoBool = false;
+						keepTurning = false;
 					}
 				}
 				
 				
 				yield return new WaitForEndOfFrame ();
 			}
-			lerpCoBool = true;
+			keepTurning = true;
 		}
 	}
 
@@ -78,13 +78,13 @@ public class PlayerEscalatorInteractPoint : MonoBehaviour {
 			if (isPlayerEntryPoint) {
 				// LiftExitWait blocks a second entry or exit for three seconds.
 				if (!LiftExitWait) {
-					GameObject cameraP = GameObject.FindGameObjectWithTag ("CameraPivot");
+					GameObject cameraPivot = GameObject.FindGameObjectWithTag ("CameraPivot");
 					
 					LiftExitWait = true;
 					escalator.isPlayerOnStep = true;
 					Invoke ("ExitWait_fn", 3f);
 					
-					StartCoroutine (RotateCamera(PlayerCameraAngle, cameraP));
+					StartCoroutine (RotateCamera(PlayerCameraAngle, cameraPivot));
 				}
 			}
 			else
@@ -113,19 +113,19 @@ public class PlayerEscalatorInteractPoint : MonoBehaviour {
 	{
 		
 		Invoke ("ExitWait_fn", 3f);
-		GameObject PLAYER = GameObject.FindGameObjectWithTag (Constants.TANK3D_TAG_PLAYER);
+		GameObject player = GameObject.FindGameObjectWithTag (Constants.TANK3D_TAG_PLAYER);
 		
 		
 		GameObject playerParent  = GameObject.FindGameObjectWithTag (Constants.TAG_PLAYER_POSITION);
 		// The position parent goes to this exit point before the tween moves the player to
 		// finalPoint.
 		playerParent.transform.SetParent (gameObject.transform);
-		PLAYER.GetComponent<Controller3DExample> ().EnableControls ();
+		player.GetComponent<Controller3DExample> ().EnableControls ();
 		escalator.isPlayerOnStep = false;
 		// A new move is not started while one is already running on the player.
-		if (!LeanTween.isTweening(PLAYER))
+		if (!LeanTween.isTweening(player))
 		{
-			LeanTween.move (PLAYER, finalPoint.transform.position, 1f);
+			LeanTween.move (player, finalPoint.transform.position, 1f);
 		}
 		BoxCollider[] boxs = gameObject.GetComponents<BoxCollider>();
 		foreach (BoxCollider box in boxs)
