@@ -105,10 +105,10 @@ public class CarMovement : MonoBehaviour
 	{
 		carData.rotateWheel = false;
 		hud.SetActive(true);
-		GameObject gameObject = GameObject.FindGameObjectWithTag("Hud");
-		if (gameObject != null)
+		GameObject hudObject = GameObject.FindGameObjectWithTag("Hud");
+		if (hudObject != null)
 		{
-			gameObject.GetComponent<HudScript>().lvlComplete();
+			hudObject.GetComponent<HudScript>().lvlComplete();
 		}
 		player.GetComponent<Controller3DExample>().JamJoystick = false;
 	}

@@ -9,7 +9,7 @@ public class Communicator : MonoBehaviour
 {
 	public GameObject Player;
 	private GameObject Wrist;
-	bool true_false;
+	bool isLifting;
 	private GameObject Girl;
 
 	public Vector3[] PosRotSiz;
@@ -33,7 +33,7 @@ public class Communicator : MonoBehaviour
 	IEnumerator TimerToStop()
 	{
 		yield return new WaitForSeconds(TimeToLift);
-		true_false = false;
+		isLifting = false;
 	}
 
 	void PickMeUP()
@@ -44,11 +44,11 @@ public class Communicator : MonoBehaviour
 
 	void MakeMeChild()
 	{
-		NavMeshAgent Girl_Animator = GetComponentInParent<NavMeshAgent>();
-		Girl = Girl_Animator.gameObject;
+		NavMeshAgent girlAgent = GetComponentInParent<NavMeshAgent>();
+		Girl = girlAgent.gameObject;
 		// The agent and box colliders are switched off so they do not drag or push the carried
 		// body.
-		Girl_Animator.enabled = false;
+		girlAgent.enabled = false;
 		BoxCollider[] Colliders = Girl.GetComponents<BoxCollider>();
 		foreach (BoxCollider c in Colliders)
 		{

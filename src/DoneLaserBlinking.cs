@@ -12,7 +12,7 @@ public class DoneLaserBlinking : MonoBehaviour
 
     private float timer;
     private GameObject player;
-    private float dis;
+    private float playerDistance;
     private bool isActiveFire = false;
     GameObject[] forceFailFlameChild;
 
@@ -31,8 +31,8 @@ public class DoneLaserBlinking : MonoBehaviour
                 // The player is looked up lazily and again whenever the reference is null.
                 player = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER);
             }
-            dis = Vector3.Distance(player.transform.position, this.transform.position);
-            if (Constants.playerDieFromLaserFirstTimeTutorial == 0 && dis < 2f)
+            playerDistance = Vector3.Distance(player.transform.position, this.transform.position);
+            if (Constants.playerDieFromLaserFirstTimeTutorial == 0 && playerDistance < 2f)
             {
                 onTime = 0;
                 offTime = 0;
@@ -45,7 +45,7 @@ public class DoneLaserBlinking : MonoBehaviour
                 GetComponent<Collider>().enabled = true;
                 yield return null;
             }
-            else if (Constants.playerDieFromLaserFirstTimeTutorial == 1 && dis < 3f)
+            else if (Constants.playerDieFromLaserFirstTimeTutorial == 1 && playerDistance < 3f)
             {
                 PreferenceManager.setMustDie();
                 this.gameObject.SetActive(false);

@@ -12,7 +12,7 @@ public class DonkeyBuyer : MonoBehaviour {
 	GameObject buyer;
 	UnityEngine.NavMeshAgent buyerAgent;
 	Animator buyerAnim;
-	int loopControll=0;
+	int walkStage=0;
 	// Use this for initialization
 	void Start () {
 		if(Constants.Selected_Level==Constants.donkeyLevel){
@@ -39,10 +39,10 @@ public class DonkeyBuyer : MonoBehaviour {
 
 	IEnumerator StayIdle(){
 
-		// loopControll moves 0 -> 1 -> 2 and is never reset, so the wave-then-leave sequence plays
+		// walkStage moves 0 -> 1 -> 2 and is never reset, so the wave-then-leave sequence plays
 		// once per instance; a StayIdle started after the first ends at once.
-		if (loopControll != 0) yield break;
-		while(loopControll==0){
+		if (walkStage != 0) yield break;
+		while(walkStage==0){
 			yield return new WaitForSeconds (1f);
 			// The lower bound skips the zero remainingDistance an agent can report before its path
 			// is computed.
@@ -50,20 +50,20 @@ public class DonkeyBuyer : MonoBehaviour {
 				buyerAnim.SetBool ("is_walking",false);
 				buyer.transform.LookAt (GameObject.FindGameObjectWithTag (Constants.TANK3D_TAG_PLAYER).gameObject.transform.position);
 				buyerAnim.SetTrigger ("waving");
-				loopControll=1;
+				walkStage=1;
 			}
 		}
 		yield return new WaitForSeconds (2f);
 	
-		// This starts a second StayIdle coroutine; it exits at once because loopControll is
+		// This starts a second StayIdle coroutine; it exits at once because walkStage is
 		// already 1 there.
 		MoveTowardTarget (t2);
 
-		while (loopControll == 1) {
+		while (walkStage == 1) {
 			yield return new WaitForSeconds (1f);
 			if (buyerAgent.remainingDistance < 2f && buyerAgent.remainingDistance > 0.1f) {
 				buyerAnim.SetBool ("is_walking",false);
-				loopControll = 2;
+				walkStage = 2;
 			}
 		}
 	}

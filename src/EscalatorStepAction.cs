@@ -14,7 +14,7 @@ public class EscalatorStepAction : MonoBehaviour {
 
 	private bool trigEnter;
 
-	private bool coroutineStatis;
+	private bool isCheckingDistance;
 
 	private bool waitForExit;
 
@@ -24,13 +24,13 @@ public class EscalatorStepAction : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// coroutineStatis prevents more than one distance check running at once.
+	/// isCheckingDistance prevents more than one distance check running at once.
 	/// </summary>
 	IEnumerator PlayerDistance()
 	{
-		if (!coroutineStatis) {
+		if (!isCheckingDistance) {
 			float dist = 0;
-			coroutineStatis = true;
+			isCheckingDistance = true;
 			yield return new WaitForSeconds(0.5f);
 			GameObject player = GameObject.FindGameObjectWithTag (Constants.TANK3D_TAG_PLAYER);
 
@@ -47,7 +47,7 @@ public class EscalatorStepAction : MonoBehaviour {
 					trigEnter = false;
 				}
 			}
-			coroutineStatis = false;
+			isCheckingDistance = false;
 		}
 	}
 	private void OnTriggerEnter(Collider other)

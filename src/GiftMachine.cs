@@ -10,7 +10,7 @@ public class GiftMachine : MonoBehaviour {
 
 	public GameObject face;
 	private GameObject Girl;
-	private bool true_false;
+	private bool isWalkingToDest;
 	public GameObject dest;
 
 	private GameObject Player;
@@ -19,7 +19,7 @@ public class GiftMachine : MonoBehaviour {
 	public GameObject lever;
 	public ConverBeltGift converBelt;
 
-	private Collider col;
+	private Collider playerCollider;
 	// Use this for initialization
 	void Start () {
 		Girl = face;
@@ -28,9 +28,9 @@ public class GiftMachine : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// true_false stays set only until the first arrival, so StopPlayer is started once per
+		// isWalkingToDest stays set only until the first arrival, so StopPlayer is started once per
 		// approach and not every frame.
-		if (Agent && Agent.isActiveAndEnabled && Agent.remainingDistance < 0.2f && true_false) {
+		if (Agent && Agent.isActiveAndEnabled && Agent.remainingDistance < 0.2f && isWalkingToDest) {
 			StartCoroutine (StopPlayer ());
 			PlayerAnim.SetFloat ("Translate", 0.2f);
 			Player.transform.LookAt (Girl.transform);
@@ -46,7 +46,7 @@ public class GiftMachine : MonoBehaviour {
 			// Raises the animator's Translate value so the walk animation plays while the agent
 			// steers; arrival sets it back to 0.2.
 			PlayerAnim.SetFloat ("Translate", 2.69f);
-			true_false = true;
+			isWalkingToDest = true;
 			Player.transform.LookAt (dest.transform);
 		
 			StartCoroutine (turn (dest, 0.2f));
@@ -56,7 +56,7 @@ public class GiftMachine : MonoBehaviour {
 			other.GetComponent<CharacterController> ().enabled = false;
 			other.GetComponent<Controller3DExample> ().enabled = false;
 			Agent.SetDestination(dest.transform.position);
-			col = other;
+			playerCollider = other;
 	
 		
 		}
@@ -75,7 +75,7 @@ public class GiftMachine : MonoBehaviour {
 		}
 	}
 	IEnumerator StopPlayer(){
-		true_false = false;
+		isWalkingToDest = false;
 		Agent.enabled = false;
 		// Turning off this trigger stops a second entry from restarting the sequence.
 		GetComponent<BoxCollider> ().enabled = false;
@@ -89,9 +89,9 @@ public class GiftMachine : MonoBehaviour {
 	IEnumerator MoveLever(){
 		yield return new WaitForSeconds (1.6f);
 		Player.GetComponent<AttackAnimationEventReciever>().DisableLeverAnim();
-		col.GetComponent<NavMeshAgent> ().enabled = true;
-		col.GetComponent<CharacterController> ().enabled = true;
-		col.GetComponent<Controller3DExample> ().enabled = true;
+		playerCollider.GetComponent<NavMeshAgent> ().enabled = true;
+		playerCollider.GetComponent<CharacterController> ().enabled = true;
+		playerCollider.GetComponent<Controller3DExample> ().enabled = true;
 		// Five frames of LerpAngle only nudge the lever toward -70 degrees on z, so it does not
 		// reach that angle.
 		for (int i = 0; i < 5; i++) {

@@ -89,9 +89,9 @@ public class GirlFriendFlower : MonoBehaviour {
 	}
 
 	public void AlertAllAi(){
-		GameObject[] enemy = GameObject.FindGameObjectsWithTag (Constants.TANK3D_TAG_ENEMY);
-		foreach(GameObject enem in enemy){
-			enem.GetComponent<AIController> ().runThreshold = 30;
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag (Constants.TANK3D_TAG_ENEMY);
+		foreach(GameObject enemy in enemies){
+			enemy.GetComponent<AIController> ().runThreshold = 30;
 		}
 	}
 }

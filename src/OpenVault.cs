@@ -9,7 +9,7 @@ public class OpenVault : MonoBehaviour {
     public Animator playerAnimator;
 	public Animator vaultAnimator;
 	public GameObject vault;
-	Collision collider;
+	Collision playerCollision;
 	public GameObject CAM;
 	bool lookAtVault = false;
 	public HudScript HUD;
@@ -28,7 +28,7 @@ public class OpenVault : MonoBehaviour {
 	void Update () {
 		if(lookAtVault){
 			// Holds the player at a fixed local spot while the camera turns.
-			collider.gameObject.transform.localPosition = new Vector3(-32f,-0.3f,31);
+			playerCollision.gameObject.transform.localPosition = new Vector3(-32f,-0.3f,31);
 		}
 	}
 
@@ -53,10 +53,10 @@ public class OpenVault : MonoBehaviour {
 			yield return new WaitForEndOfFrame();
 		}
 
-		// collider is set only by OnCollisionEnter, so starting the door another way leaves the
+		// playerCollision is set only by OnCollisionEnter, so starting the door another way leaves the
 		// joystick as is.
-		if(collider!=null){
-			collider.gameObject.GetComponent<Controller3DExample>().JamJoystick = false;			
+		if(playerCollision!=null){
+			playerCollision.gameObject.GetComponent<Controller3DExample>().JamJoystick = false;			
 		}
 		lookAtVault = false;
 		
@@ -80,7 +80,7 @@ public class OpenVault : MonoBehaviour {
 		if (col.gameObject.tag.Equals (Constants.TANK3D_TAG_PLAYER)) {
 			// Disabled first so the sequence runs once.
 			gameObject.GetComponent<Collider>().enabled =false;
-			collider=col;
+			playerCollision=col;
 			col.gameObject.GetComponent<Controller3DExample> ().JamJoystick = true;
 			PlayerOpenVault ();
 			// Matches the 4.5 second wait in OpenDoor, so the door turns just after the animation

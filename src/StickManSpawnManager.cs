@@ -532,8 +532,8 @@ public class StickManSpawnManager : MonoBehaviour {
 			for(int i = 0; i < def.Lights.Length; i++){
 				// LightNumber indexes the Lights prefab array, so it must be below Lights.Length.
 				// Only position is copied; rotation comes from the prefab.
-				GameObject obj = Instantiate(Lights[def.Lights[i].LightNumber]);
-				obj.transform.position = def.Lights[i].gameObject.transform.position;
+				GameObject spawnedLight = Instantiate(Lights[def.Lights[i].LightNumber]);
+				spawnedLight.transform.position = def.Lights[i].gameObject.transform.position;
 			}
 		}
 	}
@@ -685,10 +685,10 @@ public class StickManSpawnManager : MonoBehaviour {
 
 	private void spawnFireStuff() {
 		if(def.FireStuff != null){
-			foreach(GameObject obj in def.FireStuff){
-				GameObject fire = Instantiate(FireStuff[obj.GetComponent<FireStuff_data>().FireItemNumber]) as GameObject;
-				fire.transform.position = obj.transform.position;
-				fire.transform.rotation = obj.transform.rotation;
+			foreach(GameObject marker in def.FireStuff){
+				GameObject fire = Instantiate(FireStuff[marker.GetComponent<FireStuff_data>().FireItemNumber]) as GameObject;
+				fire.transform.position = marker.transform.position;
+				fire.transform.rotation = marker.transform.rotation;
 			}
 		}
 	}
@@ -720,8 +720,8 @@ public class StickManSpawnManager : MonoBehaviour {
 			}
 			else if (def.hurdle_positions[i].prefabID == 1)
 			{
-				Component[] spk_t = hurdle.GetComponentsInChildren<spike_tiles>();
-				foreach(spike_tiles spk in spk_t)
+				Component[] spikeTiles = hurdle.GetComponentsInChildren<spike_tiles>();
+				foreach(spike_tiles spk in spikeTiles)
 				{
 					spk.tween_value_up = def.hurdle_positions[i].Twean_value_up;
 					spk.tween_value_down = def.hurdle_positions[i].Twean_value_down;
@@ -740,8 +740,8 @@ public class StickManSpawnManager : MonoBehaviour {
 			}
 			else if (def.hurdle_positions[i].prefabID == 3)
 			{
-				Component[] dh = hurdle.GetComponentsInChildren<dragon_head>();
-				foreach(dragon_head d in dh)
+				Component[] dragonHeads = hurdle.GetComponentsInChildren<dragon_head>();
+				foreach(dragon_head d in dragonHeads)
 				{
 					d.damage_cost = def.hurdle_positions[i].Damage_cost;
 					d.flame_in_time = def.hurdle_positions[i].flame_in_time;
@@ -760,9 +760,9 @@ public class StickManSpawnManager : MonoBehaviour {
 
 			}
 			else if(def.hurdle_positions[i].prefabID == 6) {
-				Component []ps = hurdle.GetComponentsInChildren<pendulum_oscilation>();
+				Component []pendulums = hurdle.GetComponentsInChildren<pendulum_oscilation>();
 				hurdle.transform.localScale = def.hurdle_positions[i].transform.localScale;
-				foreach(pendulum_oscilation p in ps)
+				foreach(pendulum_oscilation p in pendulums)
 				{
 					p.angle =  def.hurdle_positions[i].spikes_ball_angle ;
 					p.speed = def.hurdle_positions[i].spikes_ball_speed;
@@ -796,12 +796,12 @@ public class StickManSpawnManager : MonoBehaviour {
     /// </summary>
     public void EnableEnemiesAndKids()
     {
-		foreach (GameObject obj in enemyObjects){
-			obj.GetComponent<AIController>().enabled = true;
+		foreach (GameObject enemy in enemyObjects){
+			enemy.GetComponent<AIController>().enabled = true;
 		}
 		for (int i=0;i<enemyObjects.Count;i++) {
-			GameObject obj = enemyObjects[i];
-			AIController ai = obj.GetComponent<AIController>();
+			GameObject enemy = enemyObjects[i];
+			AIController ai = enemy.GetComponent<AIController>();
 			if(ai) {
 				// ActivateAfter is assigned again here, after it was first set at spawn time.
 				ai.ActivateAfter = def.positions[i].ActivateAfter;				
@@ -809,22 +809,22 @@ public class StickManSpawnManager : MonoBehaviour {
 				// A frozen enemy has its Animator and line-of-sight object switched off, so it
 				// neither animates nor sees the player.
 				if(ai.freezeMe){
-					obj.GetComponent<Animator>().enabled = false;
+					enemy.GetComponent<Animator>().enabled = false;
 					ai.lineofsight.SetActive(false);
 					}
 			}
-			EnemyDefualtAnimation animation = obj.GetComponent<EnemyDefualtAnimation>();
+			EnemyDefualtAnimation animation = enemy.GetComponent<EnemyDefualtAnimation>();
 			if(animation) {
 				animation.setAnimation();
 			}
 		}
 		
-		foreach(GameObject obj in KidObjects){
-			obj.GetComponent<follow_player>().enabled = true;
+		foreach(GameObject kid in KidObjects){
+			kid.GetComponent<follow_player>().enabled = true;
         }
 		
-		foreach(GameObject obj in WifeObjects){
-			obj.GetComponent<Civilian>().enabled = true;	
+		foreach(GameObject wife in WifeObjects){
+			wife.GetComponent<Civilian>().enabled = true;	
 		}
     }
 

@@ -34,8 +34,8 @@ public class UpdateFloorsStatus : MonoBehaviour
     /// The parameter hides the status field. The trigger passes in the field's value.
     /// </summary>
     public void UpdateStatus(bool status) {
-        foreach (GameObject a in floors) {
-            a.SetActive(status);
+        foreach (GameObject floor in floors) {
+            floor.SetActive(status);
         }
         // This runs after the loop, so these two stay active even when status is false and floors
         // includes them.

@@ -16,10 +16,10 @@ public class drop_tiles : MonoBehaviour {
 	}
 
 	void drop_tile_fn(){
-		GameObject dropTiles = transform.FindChild ("drop_tile").gameObject;
+		GameObject dropTile = transform.FindChild ("drop_tile").gameObject;
 		// Releasing only the Y freeze lets gravity pull the tile down while its other constraints
 		// stay.
-		dropTiles.GetComponent<Rigidbody> ().constraints &= ~RigidbodyConstraints.FreezePositionY;
+		dropTile.GetComponent<Rigidbody> ().constraints &= ~RigidbodyConstraints.FreezePositionY;
 		GetComponent<Collider> ().enabled = false;
 		LeanTween.cancel (gameObject);
 		Transform fighterTransform = transform.FindChild ("Fighter");

@@ -7,7 +7,7 @@ using System.Collections;
 public class gasCylinderScript : MonoBehaviour {
  public GameObject CylinderSprite ,timePanel, GasCylinder, Player;
  public AudioClip ClockTick;
-GameObject obj;
+GameObject droppedCylinder;
 public TextMesh Remtime;
 /// <summary>
 /// Counts from Timer down through 0, so 10 gives eleven one-second ticks.
@@ -29,7 +29,7 @@ void UseCylinder()
 		timePanel.SetActive(true);
 		StartCoroutine(StartTimer());
 		// Spawns 0.2 units above the player with no rotation.
-		obj = (GameObject)Instantiate(GasCylinder, 
+		droppedCylinder = (GameObject)Instantiate(GasCylinder, 
 		new Vector3(Player.transform.position.x,Player.transform.position.y + 0.2f, Player.transform.position.z),Quaternion.identity);
     }
 
@@ -46,7 +46,7 @@ public IEnumerator StartTimer()
 		}
 		KillAllEnimies();
 		timePanel.SetActive(false);
-		obj.SetActive(false);
+		droppedCylinder.SetActive(false);
 		// Deactivating this object ends the coroutine; it has nothing left to run.
 		this.gameObject.SetActive(false);
 	}
@@ -71,11 +71,11 @@ public IEnumerator StartTimer()
 	 void KillAllEnimies()
     {
        // Every object tagged as enemy must carry HealthController or this throws partway through.
-       GameObject[] Sniper_enimies = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
-        foreach (GameObject enimies in Sniper_enimies)
+       GameObject[] enemies = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
+        foreach (GameObject enemy in enemies)
         {
                   // 100 damage is applied to each tagged enemy.
-                  enimies.GetComponent<HealthController>().getHitWithDamage(100f,1,true);
+                  enemy.GetComponent<HealthController>().getHitWithDamage(100f,1,true);
         }
     }
 }

@@ -31,8 +31,8 @@ public class level1doorcut : MonoBehaviour {
     {
         if (col.collider.gameObject.tag == Constants.TANK3D_TAG_File)
         {
-            GameObject iv = Instantiate(Effect) as GameObject;
-            iv.transform.position = col.contacts[0].point;
+            GameObject fireEffect = Instantiate(Effect) as GameObject;
+            fireEffect.transform.position = col.contacts[0].point;
 
             // The flag makes the sound and the FileCutRemains decrement happen once per cut, even
             // if many contacts arrive before the coroutine resets it.

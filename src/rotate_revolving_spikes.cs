@@ -14,19 +14,19 @@ public class rotate_revolving_spikes : MonoBehaviour {
 	float originalX;
 	public float float_range = 1.0f;
 	float speed = 2.0f;
-	int num = 1;
+	int spinDirection = 1;
 
 	// Use this for initialization
 	void Start () {
 		if (is_anti_clock_wise == true) {
-			num = -1;
+			spinDirection = -1;
 		}
 		originalX = transform.position.x;
 	}
 
 	// Update is called once per frame
 	void Update () {
-		transform.Rotate (0.0f, 50.0f*speed*num*Time.deltaTime, 0.0f);
+		transform.Rotate (0.0f, 50.0f*speed*spinDirection*Time.deltaTime, 0.0f);
 	}
 
 

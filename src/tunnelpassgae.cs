@@ -8,7 +8,7 @@ public class tunnelpassgae : MonoBehaviour {
     public Vector3 end_position_offset;
     public GameObject fadeIn;
     AudioSource fadeInSound;
-    Vector3 playertransform;
+    Vector3 playerLocalPosition;
 
     // Use this for initialization
     void Start () {
@@ -28,7 +28,7 @@ public class tunnelpassgae : MonoBehaviour {
     {
         if(other.gameObject.tag == Constants.TANK3D_TAG_PLAYER)
         {
-            playertransform = other.gameObject.transform.localPosition;
+            playerLocalPosition = other.gameObject.transform.localPosition;
 
             fadeIn.SetActive(true);
 
@@ -49,13 +49,13 @@ public class tunnelpassgae : MonoBehaviour {
     /// <summary>
     /// After 0.3 seconds the saved local position is restored and the agent turned back on.
     /// </summary>
-    IEnumerator EnableNavMesh(Collider obj)
+    IEnumerator EnableNavMesh(Collider playerCollider)
     {
         yield return new WaitForSeconds(.3f);
         
-        obj.gameObject.transform.localPosition = playertransform;
+        playerCollider.gameObject.transform.localPosition = playerLocalPosition;
 
-        obj.gameObject.GetComponent<NavMeshAgent>().enabled = true;
+        playerCollider.gameObject.GetComponent<NavMeshAgent>().enabled = true;
 
     }
 
@@ -72,8 +72,8 @@ public class tunnelpassgae : MonoBehaviour {
     {
         fadeIn.SetActive(false);
 
-        Color a = Color.black;
+        Color fadeColor = Color.black;
 
-        a.a = 255;
+        fadeColor.a = 255;
     }
 }
