@@ -38,8 +38,7 @@ public class Communicator : MonoBehaviour
 
 	void PickMeUP()
 	{
-		Animator Player_Animator = Player.GetComponent<Animator>();
-		Player_Animator.SetTrigger("StandUp");
+		Player.GetComponent<Animator>().SetTrigger("StandUp");
 	}
 
 	void MakeMeChild()

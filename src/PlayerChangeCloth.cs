@@ -57,7 +57,7 @@ public class PlayerChangeCloth : MonoBehaviour {
             // Setting the shared material changes the texture on everything that uses it.
             playerMaterial.mainTexture = clothTexture;
             // The effect spawns half a unit above the player's position.
-            GameObject g = (GameObject)Instantiate(HolyEffect, new Vector3(playerCon.gameObject.transform.position.x, (playerCon.gameObject.transform.position.y) + 0.5f, playerCon.gameObject.transform.position.z), Quaternion.identity);
+            Instantiate(HolyEffect, new Vector3(playerCon.gameObject.transform.position.x, (playerCon.gameObject.transform.position.y) + 0.5f, playerCon.gameObject.transform.position.z), Quaternion.identity);
 
         }
        

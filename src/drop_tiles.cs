@@ -24,9 +24,8 @@ public class drop_tiles : MonoBehaviour {
 		LeanTween.cancel (gameObject);
 		Transform fighterTransform = transform.FindChild ("Fighter");
 		if (fighterTransform != null) {
-			GameObject Fighter = fighterTransform.gameObject;
 			// A player parented to the tile is detached so they do not fall with it.
-			Fighter.transform.parent = null;
+			fighterTransform.parent = null;
 			Constants.StandingOnTiles = false;
 		} 
 	}
