@@ -6,8 +6,8 @@ public class point_arrow : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 
-        // The arrow bobs only on level 2 or when isforall is set; otherwise it hides itself.
-        if (Constants.Selected_Level == 2 || isforall)
+        // The arrow bobs only on the fight tutorial or when isforall is set; else it hides itself.
+        if (Constants.Selected_Level == Constants.fightTutorialLevel || isforall)
         {
             LeanTween.moveLocalY(this.gameObject, 1f, .75f).setLoopPingPong();
         }
