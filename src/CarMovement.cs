@@ -2,8 +2,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Level 2 car sequence: the car arrives, the driver gets out, then a fade, the car is robbed and
-/// it drives off.
+/// The car-coming level's sequence: the car arrives, the driver gets out, then a fade, the car
+/// is robbed and it drives off.
 /// </summary>
 public class CarMovement : MonoBehaviour
 {

@@ -26,7 +26,7 @@ public class GetCash : MonoBehaviour {
 			float shortest = 9999f;
 			float dist = 0;
 			GameObject selected = null;
-			if (civilians.Length > 0) {  //if the level doesnt have any civilians, "res" will be null , "res.GetComponent will throw exception"
+			if (civilians.Length > 0) {  //if the level doesnt have any civilians, "selected" stays null
 				for (int i = 0; i < civilians.Length; i++) {
 					dist = Vector3.Distance(civilians[i].transform.position, parent.transform.position);
 					if (dist < shortest) {
