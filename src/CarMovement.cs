@@ -2,8 +2,8 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// Level 2 car sequence: the car arrives, the driver gets out, then a fade, the car is robbed and
-/// it drives off.
+/// The car-coming level's sequence: the car arrives, the driver gets out, then a fade, the car
+/// is robbed and it drives off.
 /// </summary>
 public class CarMovement : MonoBehaviour
 {
@@ -105,10 +105,10 @@ public class CarMovement : MonoBehaviour
 	{
 		carData.rotateWheel = false;
 		hud.SetActive(true);
-		GameObject gameObject = GameObject.FindGameObjectWithTag("Hud");
-		if (gameObject != null)
+		GameObject hudObject = GameObject.FindGameObjectWithTag("Hud");
+		if (hudObject != null)
 		{
-			gameObject.GetComponent<HudScript>().lvlComplete();
+			hudObject.GetComponent<HudScript>().lvlComplete();
 		}
 		player.GetComponent<Controller3DExample>().JamJoystick = false;
 	}
