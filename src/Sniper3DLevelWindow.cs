@@ -85,7 +85,6 @@ public class Sniper3DLevelWindow : MonoBehaviour
             if (LevelID + 1 == PreferenceManager.getEscapeLevel())
             {
                 spider.SetActive(true);
-                girl.SetActive(true);
 
                 gameObject.transform.parent = SingeltonBase<MainMenuManager>.Instance.currentLevelPosition.transform;
             }
